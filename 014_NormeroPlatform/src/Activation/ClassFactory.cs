@@ -1,0 +1,14 @@
+namespace Normero.Platform.Activation
+{
+	public class ClassFactory
+	{
+
+		private ClassFactory()
+		{
+		}
+
+		static ClassFactory()
+		{
+		}
+	}
+}
