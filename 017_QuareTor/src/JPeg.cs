@@ -12,6 +12,8 @@ namespace QuareTor
 
         [DllImport("QuareTor.dll")] public unsafe static extern int ijlWrite(_JPEG_CORE_PROPERTIES* jcprops, int iotype);
         [DllImport("QuareTor.dll", SetLastError = true)] public unsafe static extern RE_REGION* ReListRemoveFirst(tagRE_LIST* pList);
+        [DllImport("QuareTor.dll", SetLastError = true)] public unsafe static extern int ReDetect(byte* pBits, int width, int height, int stride, int bytesPerPixel, int detectionFactor, tagRE_LIST* pList);
+        [DllImport("QuareTor.dll", SetLastError = true)] public unsafe static extern int ReCorrect(byte* pBits, int width, int height, int stride, int bytesPerPixel, RE_REGION* pRegion, int correctionFactor);
         [DllImport("QuareTor.dll", SetLastError = true)] public unsafe static extern int I2E_Execute(void* pObject, I2E_Statistics* pStatistics, I2E_Image* pInputImage, I2E_Image* pOutputImage, I2E_ImageInfo* pImageInfo);
         [DllImport("QuareTor.dll", SetLastError = true)] public unsafe static extern void I2E_Destroy(void* pObject);
         [DllImport("QuareTor.dll", SetLastError = true)] public unsafe static extern int I2E_Exit(void* pObject, sbyte* pError);
