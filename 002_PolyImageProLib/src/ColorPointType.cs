@@ -7,6 +7,7 @@ namespace PolyImageProLib
     {
         WhitePoint,
         GrayPoint,
-        BlackPoint
+        BlackPoint,
+        cpPoint = WhitePoint
     }
 }

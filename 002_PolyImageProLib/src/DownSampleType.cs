@@ -8,6 +8,10 @@ namespace PolyImageProLib
         EliminatePixels,
         FavorBlack,
         FavorWhite,
-        AverageColors
+        AverageColors,
+        DownSampleTypeHighBit,
+        dsNone = EliminatePixels,
+        DownSampleAverage = AverageColors,
+        DownSampleTypeAverage = AverageColors
     }
 }

@@ -81,6 +81,24 @@ namespace PolyImageProLib
         WTHDB = 0x3e,
         XBM = 0x2b,
         XPM = 0x2c,
-        XWD = 0x2d
+        XWD = 0x2d,
+        Bmp = BMP_Uncompressed,
+        Jpg = JPG,
+        Png = PNG,
+        Psd = PSD,
+        LZW = TIFF_LZW,
+        BmpOs2 = 0x100,
+        BmpNt = 0x101,
+        AdobeTiff = 0x102,
+        TIF2 = 0x103,
+        TIF2_ZLIB = 0x104,
+        TIF3 = 0x105,
+        TIF3_ZLIB = 0x106,
+        TIF4 = 0x107,
+        TIF4_ZLIB = 0x108,
+        TIF5 = 0x109,
+        TIF5_ZLIB = 0x10a,
+        TIF6 = 0x10b,
+        TIF6_ZLIB = 0x10c
     }
 }

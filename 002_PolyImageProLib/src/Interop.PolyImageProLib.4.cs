@@ -15,6 +15,8 @@ namespace PolyImageProLib
 		PanningFunction = 2,
 		ZoomingFunction = 3,
 		FreehandSelectFunction = 4,
+		DisplayOnly = NoMouseFunction,
+		eRoam = PanningFunction,
 	}
 
 	public enum ProfileIntentType : int
@@ -35,6 +37,8 @@ namespace PolyImageProLib
 		Mitchell = 5,
 		Lanczos = 6,
 		Sinc = 7,
+		rtMedium = Bilinear,
+		ResampleColorHistogram = Cubic,
 	}
 
 	public enum RotateType : int
@@ -205,6 +209,8 @@ namespace PolyImageProLib
 	[ComVisible(false)]
 	public delegate void _IImageBox2Events_UndoRedoPushEventHandler([In] bool IsUndoPush);
 
+#if POLYIMAGEPRO_COM
+	// The COM class; the managed stand-in in stubs/PolyImageProLib takes its place.
 	[ComImport]
 	[ClassInterface(ClassInterfaceType.None)]
 	[Guid("DCC81972-2060-4134-BBA0-85018A907CC6")]
@@ -299,4 +305,5 @@ namespace PolyImageProLib
 		[return: MarshalAs(UnmanagedType.IDispatch)]
 		public virtual extern object LoadCameraRaw([In] [MarshalAs(UnmanagedType.BStr)] string ImageName, [In] bool HighestQuality);
 	}
+#endif
 }

@@ -9,7 +9,7 @@ namespace DVDPROX2Lib {
     [ComImport, Guid("8E92A015-9FC6-495D-BDE5-1D5201329649"),
 
     InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
-    public interface IDVDWriterPro2 {
+    public partial interface IDVDWriterPro2 {
         /// <summary>
         /// InternalCall has no managed body. The call is forwarded to the COM object, so renaming a
         /// member here does not change which native method runs.

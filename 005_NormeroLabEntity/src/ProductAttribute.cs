@@ -11,5 +11,8 @@ namespace Normero.Lab.Entity {
     SemiMatte = 5,
     ESurface = 6,
     ThinBorder = 7,
+    Linen = 8,
+    Silk = 9,
+    Suede = 10,
   }
 }

@@ -43,15 +43,26 @@ namespace Normero.PhotoFinale.Utility
         WBmp = 41,
 
         /// <summary>
-        /// Video formats use 100 to 104.
+        /// Video formats use 100 to 105.
         /// </summary>
         Avi = 100,
         Mpg = 101,
         Wmv = 102,
         Mov = 103,
         Mp4 = 104,
+        MoxtraMeet = 105,
 
-        Pfx = 200
+        Pfx = 200,
+
+        /// <summary>
+        /// Other names the callers use for the members above.
+        /// </summary>
+        Image = AnyPhoto,
+        Video = AnyVideo,
+        Jpeg = Jpg,
+        NativeJpeg = Jpg,
+        Unsupported = Unknown,
+        PFF = Pfx
     }
 
 }

@@ -17,7 +17,12 @@ namespace Normero.PhotoFinale.Utility {
 
         ScreenLarge2 = 1000,
 
-        ScreenLarge3 = 1200
+        ScreenLarge3 = 1200,
+
+        /// <summary>
+        /// The size shown on screen, the same as Screen.
+        /// </summary>
+        View = Screen
     }
 
 }

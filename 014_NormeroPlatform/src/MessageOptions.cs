@@ -20,5 +20,9 @@ namespace Normero.Platform
 		/// Encrypt the message.
 		/// </summary>
 		Encrypt = 2,
+		/// <summary>
+		/// Identify the signed-on user with the message.
+		/// </summary>
+		Authenticated = 4,
 	}
 }

@@ -115,7 +115,7 @@ namespace Normero.Security
 			if (signature)
 				storeOptions |= MessageOptions.Signature;
 			if (secure)
-				storeOptions |= MessageOptions.Confidentiality;		
+				storeOptions |= MessageOptions.Encrypt;		
 			return (SecurityServiceWse)GetProxy(storeOptions);
 		}
 

@@ -1,9 +1,9 @@
 namespace GarlaRa
 {
 	/// <summary>
-	/// Has no fields or members; constructing it has no effect.
+	/// Has no fields; constructing it has no effect.
 	/// </summary>
-	public class LowSystem {
+	public partial class LowSystem {
 		public LowSystem() {
 		}
 	}

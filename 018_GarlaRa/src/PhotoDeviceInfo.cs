@@ -19,7 +19,25 @@ namespace GarlaRa
 		WiaUnknown = 4,
 		WiaScanner = 2,
 		WiaCamera = 1,
-		None = 0
+		None = 0,
+
+		/// <summary>
+		/// The program's names: the kinds of device a PhotoDeviceInfo holds, and the sets of
+		/// kinds a search for devices asks for.
+		/// </summary>
+		Camera = WiaCamera,
+		CardReader = WiaUnknown,
+		FilmRecorder = TwainUnknown,
+		CD = OpticalDisc,
+		Removeable = RemovableStorage,
+		Scanner = Scanners,
+		CameraMedia = 0x100,
+		Fixed = 0x200,
+		DeviceCamera = Camera|CameraMedia|Fixed|Removeable,
+		DeviceScanner = Scanners,
+		CameraOnly = WiaCamera|TwainCamera,
+		All = StandardDevices|Scanners|TwainCamera|CameraMedia|Fixed,
+		NoTwainCamera = All & ~TwainCamera
 	}
 	
 	public class PhotoDeviceInfo {     

@@ -1,0 +1,11 @@
+using System;
+
+namespace Normero.Platform.IO
+{
+	/// <summary>
+	/// Provides data for the status event of a write.
+	/// </summary>
+	public class WriteStatusEventArgs : EventArgs
+	{
+	}
+}

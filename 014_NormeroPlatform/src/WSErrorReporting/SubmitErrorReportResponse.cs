@@ -1,0 +1,25 @@
+namespace Normero.Platform.WSErrorReporting {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://photolab.example/PhotoServices/ErrorReporting")]
+    public partial class SubmitErrorReportResponse {
+        
+        private int reportIdField;
+        
+        /// <remarks/>
+        public int ReportId {
+            get {
+                return this.reportIdField;
+            }
+            set {
+                this.reportIdField = value;
+            }
+        }
+    }
+}
