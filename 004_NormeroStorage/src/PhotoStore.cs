@@ -8,6 +8,7 @@ using Normero.Platform.IO;
 using Normero.Storage.IO;
 using Normero.Storage.Proxy;
 using Normero.Storage.WSPhoto;
+using My = Normero.Platform.My;
 
 namespace Normero.Storage
 {

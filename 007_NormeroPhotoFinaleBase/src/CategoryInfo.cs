@@ -12,6 +12,13 @@ namespace Normero.PhotoFinale.Base
 	/// </summary>
 	public class CategoryInfo
 	{
+		/// <summary>
+		/// The fixed categories by the names the callers use; the same ids as SpecialCategory.
+		/// </summary>
+		public enum KnownCategory { All = SpecialCategory.AllPhotos,
+									NoCategory = SpecialCategory.NoCategory,
+									ImportedFolders = SpecialCategory.Imported };
+
         /// <summary>
         /// The image lists and the icon cache are static and shared by every category. One icon
         /// file is loaded once and reused through its list index.

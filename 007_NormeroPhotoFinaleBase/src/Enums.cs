@@ -30,7 +30,16 @@ namespace Normero.PhotoFinale.Base
 																	Type = 11,
 																	Width = 12,
 																	Height = 13,
-																	CameraInfo = 14
+																	CameraInfo = 14,
+
+																	// Other names the callers use for the objects above.
+																	Text = AnyText,
+																	Keyword = AnyText,
+																	Attribute = Name,
+																	Caption = Title,
+																	Date = DateTaken,
+																	Directory = Folder,
+																	CategoryId = Category
 	};
 
 	/// <summary>
@@ -69,10 +78,41 @@ namespace Normero.PhotoFinale.Base
 																	FileSizeIs = 29,
 																	FileSizeIsGreaterThan = 30,
 																	FileSizeIsLessThan = 31,
+
+																	// Other names the callers use for the operators above.
+																	Contains = TextContains,
+																	DoesNotContain = TextDoesNotContain,
+																	Is = TextIs,
+																	IsNot = TextIsNot,
+																	StartsWith = TextStartsWith,
+																	EndsWith = TextEndsWith,
+																	Equals = FolderIs,
+																	IsInFolder = FolderIs,
+																	IsNotInFolder = FolderIsNot,
+																	IsInCategory = CategoryIs,
+																	ContainsAnd = CategoryIs,
+																	IsNotInCategory = CategoryIsNot,
+																	IsGreaterThan = RatingIsGreaterThan,
+																	IsLessThan = RatingIsLessThan,
+																	IsInTheRatingRange = RatingIsInTheRange,
+																	IsAfter = DateIsAfter,
+																	IsBefore = DateIsBefore,
+																	IsInTheLast = DateIsInTheLast,
+																	IsNotInTheLast = DateIsNotInTheLast,
+																	IsInTheRange = DateIsInTheRange,
+																	ValueRange = DateIsInTheRange,
+																	IsWidthGreaterThan = WidthHeightIs,
+																	IsHeightGreaterThan = WidthHeightIsGreaterThan,
+																	IsWidthLessThan = WidthHeightIsLessThan,
+																	IsFileSizeEqualTo = FileSizeIs,
+																	IsFileSizeGreaterThan = FileSizeIsGreaterThan,
+																	IsFileSizeLessThan = FileSizeIsLessThan
 															};
 
 	public enum MasterConditionOperator { All = 0,
-																	Any = 1
+																	Any = 1,
+																	And = All,
+																	Or = Any
 					};
 
 
@@ -96,7 +136,16 @@ namespace Normero.PhotoFinale.Base
 													CameraManufacturer = 11,
 													Dimensions = 12,
 													Width = 13,
-													Height = 14
+													Height = 14,
+
+													// Other names the callers use for the fields above.
+													FileName = Filename,
+													Date = DateTaken,
+													DateModified = DateChanged,
+													Size = FileSize,
+													Format = FileFormat,
+													Model = CameraModel,
+													Make = CameraManufacturer
 											};
 
 
@@ -109,7 +158,22 @@ namespace Normero.PhotoFinale.Base
 	public enum DisplayDetail { PhotoOnly = 0,
 															SomeDetail = 1,
 															MoreDetail = 2,
-															TableView = 3
+															TableView = 3,
+
+															// Other names the callers use for the details above; the
+															// thumbnail size list uses Small to ExtraLarge.
+															JustPhoto = PhotoOnly,
+															Thumb = PhotoOnly,
+															Caption = SomeDetail,
+															ThumbName = SomeDetail,
+															PhotoName = SomeDetail,
+															PhotoNameAndOrderingNumber = SomeDetail,
+															Extended = MoreDetail,
+															Table = TableView,
+															Small = PhotoOnly,
+															Medium = SomeDetail,
+															Large = MoreDetail,
+															ExtraLarge = TableView
 					};
 
 	public enum NavigationImage16	{ Globe = 0,
@@ -144,7 +208,8 @@ namespace Normero.PhotoFinale.Base
 
 	public enum PageOrientation	{ Landscape = 0,
 																Portrait = 1,
-																None = 2};
+																None = 2,
+																Dynamic = None};
 
 	/// <summary>
 	/// Values 1 to 8 follow the EXIF Orientation tag codes.

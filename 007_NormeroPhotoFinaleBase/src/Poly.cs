@@ -124,7 +124,7 @@ namespace Normero.PhotoFinale.Base
 					}
 
 					ib.JPEG_SaveQuality = compression;
-					ib.Save(newPath, info.ImageFileFormat, false);
+					ib.Save(newPath, (PolyImageProLib.FormatType)info.ImageFileFormat, false);
 				}
 				else
 				{

@@ -60,7 +60,7 @@ namespace Normero.PhotoFinale.Base
       }
     }
 
-    public static bool ContainsPhotos(DirectoryInfo directoryInfo, List<FileFormatInfo> searchFormats, out long averagePhotoSize)
+    public static bool ContainsPhotos(DirectoryInfo directoryInfo, IList<FileFormatInfo> searchFormats, out long averagePhotoSize)
     {
       try
       {

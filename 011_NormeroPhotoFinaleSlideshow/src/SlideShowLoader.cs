@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using Normero.PhotoFinale.Base;
-using Normero.PhotoFinale.Base.Service;
 using Normero.PhotoFinale.Utility;
 
 namespace Normero.PhotoFinale.Slideshow {

@@ -8,6 +8,7 @@ using System.Web.Services.Protocols;
 using Microsoft.Web.Services3;
 using Microsoft.Web.Services3.Security.Tokens;
 using Normero.Platform.Configuration;
+using Normero.Platform.Data;
 using Normero.Platform.Security;
 
 namespace Normero.Platform

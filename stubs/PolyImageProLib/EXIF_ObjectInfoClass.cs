@@ -14,6 +14,7 @@ namespace PolyImageProLib
 	public class EXIF_ObjectInfoClass : IEXIF_ObjectInfo, EXIF_ObjectInfo
 	{
 		private readonly Dictionary<int, PropertyItem> _items = new Dictionary<int, PropertyItem>();
+		private readonly List<int> _order = new List<int>();
 		private readonly bool _bigEndian;
 
 		/// <summary>
@@ -28,7 +29,11 @@ namespace PolyImageProLib
 		internal EXIF_ObjectInfoClass(Image image, byte[] segment, bool bigEndianFile)
 		{
 			foreach (PropertyItem item in image.PropertyItems)
+			{
+				if (!_items.ContainsKey(item.Id))
+					_order.Add(item.Id);
 				_items[item.Id] = item;
+			}
 			Segment = segment;
 			// On Windows GDI+ hands every value over little-endian; Mono's hands it over in the
 			// byte order of the file.
@@ -174,7 +179,35 @@ namespace PolyImageProLib
 		public virtual void PutGPSDestLatitude(double Degrees, double Minutes, double Seconds) { throw new NotSupportedException(); }
 		public virtual void GetGPSDestLongitude(out double Degrees, out double Minutes, out double Seconds) { throw new NotSupportedException(); }
 		public virtual void PutGPSDestLongitude(double Degrees, double Minutes, double Seconds) { throw new NotSupportedException(); }
-		public virtual void GetExtendedRecord(short Index, out int Tag, out EXIFRecordType Type, out object RecordValue) { throw new NotSupportedException(); }
+		/// <summary>
+		/// The Index-th record of the photo, in the file's order: text as a string, undefined bytes
+		/// as a byte array, rationals as a double, other numbers as an int. Past the last record it
+		/// throws.
+		/// </summary>
+		public virtual void GetExtendedRecord(short Index, out int Tag, out EXIFRecordType Type, out object RecordValue)
+		{
+			if (Index < 0 || Index >= _order.Count)
+				throw new ArgumentOutOfRangeException("Index");
+			PropertyItem item = _items[_order[Index]];
+			Tag = item.Id;
+			Type = (EXIFRecordType)item.Type;
+			switch (item.Type)
+			{
+				case 2:
+					RecordValue = Text(item.Id);
+					break;
+				case 7:
+					RecordValue = item.Value;
+					break;
+				case 5:
+				case 10:
+					RecordValue = Number(item.Id, 0);
+					break;
+				default:
+					RecordValue = (int)Number(item.Id, 0);
+					break;
+			}
+		}
 		public virtual bool PutExtendedRecord(int Tag, EXIFRecordType Type, object RecordValue) { throw new NotSupportedException(); }
 		public virtual void PutSubjectAreaCoords(short X, short Y) { throw new NotSupportedException(); }
 		public virtual void PutSubjectAreaCircle(short X, short Y, short Diameter) { throw new NotSupportedException(); }

@@ -72,10 +72,17 @@ namespace Normero.Storage.IO
 
         public void Start()
         {
+            SetState(StreamTransferState.Started);
             foreach (StreamTransferClient transferClient in List)
             {
                 transferClient.Start();
+                // A transfer aborted by a progress handler starts no further stream.
+                if (State == StreamTransferState.Cancelled)
+                {
+                    return;
+                }
             }
+            SetState(StreamTransferState.Finished);
         }
 
         public void Stop()
@@ -96,7 +103,7 @@ namespace Normero.Storage.IO
             transferClient.TransferProgress += new StreamTransferProgressEventHandler(OnStreamTransferProgress);
             // The total is summed as streams are added: streams of 100 and 250 bytes give 350.
             // Adding a stream later raises the total.
-            _bytesTotal += transferClient.BytesTotal;
+            _bytesTotal += source.Length;
             List.Add(transferClient);
         }
 
@@ -132,7 +139,19 @@ namespace Normero.Storage.IO
         {
             // Each per-stream event is raised again with the overall counts and that stream's own
             // counts.
-            OnTransferProgress(new MultiStreamTransferProgressEventArgs(_bytesTotal, _bytesTransferred, e.BytesTotal, e.BytesTransferred));
+            _bytesTransferred = 0;
+            foreach (StreamTransferClient transferClient in List)
+            {
+                _bytesTransferred += transferClient.BytesTransferred;
+            }
+            _progress = (float)_bytesTransferred / (float)_bytesTotal;
+            MultiStreamTransferProgressEventArgs args = new MultiStreamTransferProgressEventArgs(_bytesTotal, _bytesTransferred, e.BytesTotal, e.BytesTransferred);
+            OnTransferProgress(args);
+            // An abort of the whole transfer stops the stream being copied.
+            if (args.IsCancelled)
+            {
+                e.Abort();
+            }
         }
     }
 }

@@ -236,7 +236,6 @@ namespace Normero.PhotoFinale.Slideshow.Transitions {
 			RectangleF rcUnion=RectangleF.Union(m_rcFirst, m_rcSecond);
 
 			try {
-				float fCenterX=rcBound.X+rcBound.Width/2.0f;
 
 				// working with pages
 				for(int nPart=0;nPart<2;nPart++) {
@@ -250,13 +249,13 @@ namespace Normero.PhotoFinale.Slideshow.Transitions {
 
 					SplitSurfaceToTextures(surf1, m_rcFirstPart,
 						new Point(nPart*(int)m_rcFirst.Width/2, 0),
-						new PointF(-(int)(fCenterX-m_rcFirst.X-nPart*m_rcFirst.Width/2.0f
+						new PointF(-(int)(m_rcFirst.Width/2.0f-nPart*m_rcFirst.Width/2.0f
 						-m_rcFirst.Width/4.0f), 0),
 						ref m_arrTexFirstParts[nPart], ref m_arrVbFirstParts[nPart]);
 
 					SplitSurfaceToTextures(surf2, m_rcSecondPart,
 						new Point(nPart*(int)m_rcSecond.Width/2, 0),
-						new PointF(-(int)(fCenterX-m_rcSecond.X-nPart*m_rcSecond.Width/2.0f
+						new PointF(-(int)(m_rcSecond.Width/2.0f-nPart*m_rcSecond.Width/2.0f
 						-m_rcSecond.Width/4.0f), 0),
 						ref m_arrTexSecondParts[nPart], ref m_arrVbSecondParts[nPart]);
 

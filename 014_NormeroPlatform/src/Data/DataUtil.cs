@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 
-namespace Normero.Platform
+namespace Normero.Platform.Data
 {
 	/// <summary>
 	/// Helpers for moving data sets and their rows around.

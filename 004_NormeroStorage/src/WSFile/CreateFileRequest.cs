@@ -1,0 +1,55 @@
+namespace Normero.Storage.WSFile
+{
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [XmlTypeAttribute(Namespace = "http://photolab.example/PhotoServices/Storage")]
+    public partial class CreateFileRequest
+    {
+        private string nameField;
+
+        private long lengthField;
+
+        private byte[] contentsField;
+
+        public string Name
+        {
+            get
+            {
+                return this.nameField;
+            }
+            set
+            {
+                this.nameField = value;
+            }
+        }
+
+        public long Length
+        {
+            get
+            {
+                return this.lengthField;
+            }
+            set
+            {
+                this.lengthField = value;
+            }
+        }
+
+        [XmlElementAttribute(DataType = "base64Binary")]
+        public byte[] Contents
+        {
+            get
+            {
+                return this.contentsField;
+            }
+            set
+            {
+                this.contentsField = value;
+            }
+        }
+    }
+}

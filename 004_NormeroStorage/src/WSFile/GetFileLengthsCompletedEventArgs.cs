@@ -1,0 +1,28 @@
+namespace Normero.Storage.WSFile
+{
+    using System;
+    using System.ComponentModel;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.42")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [DesignerCategoryAttribute("code")]
+    public partial class GetFileLengthsCompletedEventArgs : AsyncCompletedEventArgs
+    {
+        private object[] results;
+
+        internal GetFileLengthsCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
+            : base(exception, cancelled, userState)
+        {
+            this.results = results;
+        }
+
+        public GetFileLengthsResponse Result
+        {
+            get
+            {
+                this.RaiseExceptionIfNecessary();
+                return (GetFileLengthsResponse)this.results[0];
+            }
+        }
+    }
+}

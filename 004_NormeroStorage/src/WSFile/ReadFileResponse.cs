@@ -1,0 +1,27 @@
+namespace Normero.Storage.WSFile
+{
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [XmlTypeAttribute(Namespace = "http://photolab.example/PhotoServices/Storage")]
+    public partial class ReadFileResponse
+    {
+        private byte[] contentsField;
+
+        [XmlElementAttribute(DataType = "base64Binary")]
+        public byte[] Contents
+        {
+            get
+            {
+                return this.contentsField;
+            }
+            set
+            {
+                this.contentsField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+namespace Normero.Storage.WSPhoto
+{
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [XmlTypeAttribute(Namespace = "http://photolab.example/PhotoServices/Storage")]
+    public partial class GetPhotoResponse : ServiceMessage
+    {
+        private byte[] photoField;
+
+        [XmlElementAttribute(DataType = "base64Binary")]
+        public byte[] Photo
+        {
+            get
+            {
+                return this.photoField;
+            }
+            set
+            {
+                this.photoField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System.IO;
+using Normero.PhotoFinale.Base;
+using Xunit;
+
+namespace PhotoFinale.Tests.Base
+{
+	public class AddressBookStoreTests
+	{
+		[Fact]
+		public void KeepsAddressesInItsFile()
+		{
+			string file = Path.Combine(TestPhotos.NewDirectory("addresses"), "AddressBook.txt");
+			AddressBookStore book = new AddressBookStore(file);
+			book.Add("Zoe Smith", "zoe@example.com");
+			book.Add("Adam Jones", "adam@example.com");
+			book.Save();
+
+			AddressBookStore reread = new AddressBookStore(file);
+			Assert.Equal(2, reread.Items.Count);
+			int adam = reread.Find("Adam Jones", "adam@example.com");
+			Assert.True(adam >= 0);
+			reread.Set(adam, "Adam Jones", "adam.jones@example.com");
+			reread.Remove("Zoe Smith", "zoe@example.com");
+			reread.Save();
+
+			AddressBookStore last = new AddressBookStore(file);
+			Assert.True(last.Exists("Adam Jones", "adam.jones@example.com"));
+			Assert.False(last.Exists("Zoe Smith", "zoe@example.com"));
+		}
+	}
+}
