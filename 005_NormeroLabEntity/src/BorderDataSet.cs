@@ -198,6 +198,8 @@ namespace Normero.Lab.Entity {
             
             private global::System.Data.DataColumn columnName;
             
+            private global::System.Data.DataColumn columnidTemplate;
+            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public BorderDataTable() {
                 this.TableName = "Border";
@@ -243,6 +245,13 @@ namespace Normero.Lab.Entity {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn idTemplateColumn {
+                get {
+                    return this.columnidTemplate;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -263,11 +272,12 @@ namespace Normero.Lab.Entity {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public BorderRow AddBorderRow(int idBorder, string Name) {
+            public BorderRow AddBorderRow(int idBorder, string Name, int idTemplate) {
                 BorderRow rowBorderRow = ((BorderRow)(this.NewRow()));
                 object[] columnValuesArray = new object[] {
                         idBorder,
-                        Name};
+                        Name,
+                        idTemplate};
                 rowBorderRow.ItemArray = columnValuesArray;
                 this.Rows.Add(rowBorderRow);
                 return rowBorderRow;
@@ -300,6 +310,7 @@ namespace Normero.Lab.Entity {
             internal void InitVars() {
                 this.columnidBorder = base.Columns["idBorder"];
                 this.columnName = base.Columns["Name"];
+                this.columnidTemplate = base.Columns["idTemplate"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -308,6 +319,8 @@ namespace Normero.Lab.Entity {
                 base.Columns.Add(this.columnidBorder);
                 this.columnName = new global::System.Data.DataColumn("Name", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnName);
+                this.columnidTemplate = new global::System.Data.DataColumn("idTemplate", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnidTemplate);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("BorderKey1", new global::System.Data.DataColumn[] {
                                 this.columnidBorder}, true));
                 this.columnidBorder.AllowDBNull = false;
@@ -527,6 +540,21 @@ namespace Normero.Lab.Entity {
                 }
                 set {
                     this[this.tableBorder.NameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int idTemplate {
+                get {
+                    try {
+                        return ((int)(this[this.tableBorder.idTemplateColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'idTemplate\' in table \'Border\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableBorder.idTemplateColumn] = value;
                 }
             }
             

@@ -161,6 +161,8 @@ namespace Normero.Lab.Entity {
             
             private global::System.Data.DataColumn columnCode;
             
+            private global::System.Data.DataColumn columnDescription;
+            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public CouponDataTable() {
                 this.TableName = "Coupon";
@@ -206,6 +208,13 @@ namespace Normero.Lab.Entity {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DescriptionColumn {
+                get {
+                    return this.columnDescription;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -226,11 +235,12 @@ namespace Normero.Lab.Entity {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public CouponRow AddCouponRow(int idCoupon, string Code) {
+            public CouponRow AddCouponRow(int idCoupon, string Code, string Description) {
                 CouponRow rowCouponRow = ((CouponRow)(this.NewRow()));
                 object[] columnValuesArray = new object[] {
                         idCoupon,
-                        Code};
+                        Code,
+                        Description};
                 rowCouponRow.ItemArray = columnValuesArray;
                 this.Rows.Add(rowCouponRow);
                 return rowCouponRow;
@@ -263,6 +273,7 @@ namespace Normero.Lab.Entity {
             internal void InitVars() {
                 this.columnidCoupon = base.Columns["idCoupon"];
                 this.columnCode = base.Columns["Code"];
+                this.columnDescription = base.Columns["Description"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -271,6 +282,8 @@ namespace Normero.Lab.Entity {
                 base.Columns.Add(this.columnidCoupon);
                 this.columnCode = new global::System.Data.DataColumn("Code", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnCode);
+                this.columnDescription = new global::System.Data.DataColumn("Description", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDescription);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("CouponKey1", new global::System.Data.DataColumn[] {
                                 this.columnidCoupon}, true));
                 this.columnidCoupon.AllowDBNull = false;
@@ -333,6 +346,21 @@ namespace Normero.Lab.Entity {
                 }
                 set {
                     this[this.tableCoupon.CodeColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string Description {
+                get {
+                    try {
+                        return ((string)(this[this.tableCoupon.DescriptionColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'Description\' in table \'Coupon\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableCoupon.DescriptionColumn] = value;
                 }
             }
         }

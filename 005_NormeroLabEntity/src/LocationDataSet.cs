@@ -173,6 +173,10 @@ namespace Normero.Lab.Entity {
             
             private global::System.Data.DataColumn columnEMail;
             
+            private global::System.Data.DataColumn columnAddressLine2;
+            
+            private global::System.Data.DataColumn columnHours;
+            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public LocationDataTable() {
                 this.TableName = "Location";
@@ -260,6 +264,20 @@ namespace Normero.Lab.Entity {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn AddressLine2Column {
+                get {
+                    return this.columnAddressLine2;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn HoursColumn {
+                get {
+                    return this.columnHours;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -280,7 +298,7 @@ namespace Normero.Lab.Entity {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public LocationRow AddLocationRow(int idLocation, string Name, string AddressLine1, string City, string State, string Zip, string Phone, string EMail) {
+            public LocationRow AddLocationRow(int idLocation, string Name, string AddressLine1, string City, string State, string Zip, string Phone, string EMail, string AddressLine2, string Hours) {
                 LocationRow rowLocationRow = ((LocationRow)(this.NewRow()));
                 object[] columnValuesArray = new object[] {
                         idLocation,
@@ -290,7 +308,9 @@ namespace Normero.Lab.Entity {
                         State,
                         Zip,
                         Phone,
-                        EMail};
+                        EMail,
+                        AddressLine2,
+                        Hours};
                 rowLocationRow.ItemArray = columnValuesArray;
                 this.Rows.Add(rowLocationRow);
                 return rowLocationRow;
@@ -329,6 +349,8 @@ namespace Normero.Lab.Entity {
                 this.columnZip = base.Columns["Zip"];
                 this.columnPhone = base.Columns["Phone"];
                 this.columnEMail = base.Columns["EMail"];
+                this.columnAddressLine2 = base.Columns["AddressLine2"];
+                this.columnHours = base.Columns["Hours"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -349,6 +371,10 @@ namespace Normero.Lab.Entity {
                 base.Columns.Add(this.columnPhone);
                 this.columnEMail = new global::System.Data.DataColumn("EMail", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnEMail);
+                this.columnAddressLine2 = new global::System.Data.DataColumn("AddressLine2", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnAddressLine2);
+                this.columnHours = new global::System.Data.DataColumn("Hours", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnHours);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("LocationKey1", new global::System.Data.DataColumn[] {
                                 this.columnidLocation}, true));
                 this.columnidLocation.AllowDBNull = false;
@@ -501,6 +527,36 @@ namespace Normero.Lab.Entity {
                 }
                 set {
                     this[this.tableLocation.EMailColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string AddressLine2 {
+                get {
+                    try {
+                        return ((string)(this[this.tableLocation.AddressLine2Column]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'AddressLine2\' in table \'Location\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLocation.AddressLine2Column] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string Hours {
+                get {
+                    try {
+                        return ((string)(this[this.tableLocation.HoursColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'Hours\' in table \'Location\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLocation.HoursColumn] = value;
                 }
             }
         }

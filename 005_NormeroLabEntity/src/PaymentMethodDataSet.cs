@@ -171,6 +171,8 @@ namespace Normero.Lab.Entity {
             
             private global::System.Data.DataColumn columnRequireCcv;
             
+            private global::System.Data.DataColumn columnValidate;
+            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public PaymentMethodDataTable() {
                 this.TableName = "PaymentMethod";
@@ -251,6 +253,13 @@ namespace Normero.Lab.Entity {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ValidateColumn {
+                get {
+                    return this.columnValidate;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -271,7 +280,7 @@ namespace Normero.Lab.Entity {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public PaymentMethodRow AddPaymentMethodRow(int idPaymentMethod, int idDealer, string Name, int AccountNumberDigits, int CcvDigits, bool RequireExpiration, bool RequireCcv) {
+            public PaymentMethodRow AddPaymentMethodRow(int idPaymentMethod, int idDealer, string Name, int AccountNumberDigits, int CcvDigits, bool RequireExpiration, bool RequireCcv, bool Validate) {
                 PaymentMethodRow rowPaymentMethodRow = ((PaymentMethodRow)(this.NewRow()));
                 object[] columnValuesArray = new object[] {
                         idPaymentMethod,
@@ -280,7 +289,8 @@ namespace Normero.Lab.Entity {
                         AccountNumberDigits,
                         CcvDigits,
                         RequireExpiration,
-                        RequireCcv};
+                        RequireCcv,
+                        Validate};
                 rowPaymentMethodRow.ItemArray = columnValuesArray;
                 this.Rows.Add(rowPaymentMethodRow);
                 return rowPaymentMethodRow;
@@ -318,6 +328,7 @@ namespace Normero.Lab.Entity {
                 this.columnCcvDigits = base.Columns["CcvDigits"];
                 this.columnRequireExpiration = base.Columns["RequireExpiration"];
                 this.columnRequireCcv = base.Columns["RequireCcv"];
+                this.columnValidate = base.Columns["Validate"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -336,6 +347,8 @@ namespace Normero.Lab.Entity {
                 base.Columns.Add(this.columnRequireExpiration);
                 this.columnRequireCcv = new global::System.Data.DataColumn("RequireCcv", typeof(bool), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnRequireCcv);
+                this.columnValidate = new global::System.Data.DataColumn("Validate", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnValidate);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("PaymentMethodKey1", new global::System.Data.DataColumn[] {
                                 this.columnidPaymentMethod}, true));
                 this.columnidPaymentMethod.AllowDBNull = false;
@@ -473,6 +486,21 @@ namespace Normero.Lab.Entity {
                 }
                 set {
                     this[this.tablePaymentMethod.RequireCcvColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool Validate {
+                get {
+                    try {
+                        return ((bool)(this[this.tablePaymentMethod.ValidateColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'Validate\' in table \'PaymentMethod\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tablePaymentMethod.ValidateColumn] = value;
                 }
             }
         }

@@ -290,6 +290,8 @@ namespace Normero.Lab.Entity {
             
             private global::System.Data.DataColumn columnExpressOrderDefaultQuantity;
             
+            private global::System.Data.DataColumn columnidPhoto;
+            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public ProductDataTable() {
                 this.TableName = "Product";
@@ -405,6 +407,13 @@ namespace Normero.Lab.Entity {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn idPhotoColumn {
+                get {
+                    return this.columnidPhoto;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -425,7 +434,7 @@ namespace Normero.Lab.Entity {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public ProductRow AddProductRow(int idProduct, string Name, string Description, decimal Price, int ProductType, int idTemplate, double Weight, float Width, float Height, int RecommendedDpi, bool ExpressOrder, int ExpressOrderDefaultQuantity) {
+            public ProductRow AddProductRow(int idProduct, string Name, string Description, decimal Price, int ProductType, int idTemplate, double Weight, float Width, float Height, int RecommendedDpi, bool ExpressOrder, int ExpressOrderDefaultQuantity, int idPhoto) {
                 ProductRow rowProductRow = ((ProductRow)(this.NewRow()));
                 object[] columnValuesArray = new object[] {
                         idProduct,
@@ -439,7 +448,8 @@ namespace Normero.Lab.Entity {
                         Height,
                         RecommendedDpi,
                         ExpressOrder,
-                        ExpressOrderDefaultQuantity};
+                        ExpressOrderDefaultQuantity,
+                        idPhoto};
                 rowProductRow.ItemArray = columnValuesArray;
                 this.Rows.Add(rowProductRow);
                 return rowProductRow;
@@ -482,6 +492,7 @@ namespace Normero.Lab.Entity {
                 this.columnRecommendedDpi = base.Columns["RecommendedDpi"];
                 this.columnExpressOrder = base.Columns["ExpressOrder"];
                 this.columnExpressOrderDefaultQuantity = base.Columns["ExpressOrderDefaultQuantity"];
+                this.columnidPhoto = base.Columns["idPhoto"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -510,6 +521,8 @@ namespace Normero.Lab.Entity {
                 base.Columns.Add(this.columnExpressOrder);
                 this.columnExpressOrderDefaultQuantity = new global::System.Data.DataColumn("ExpressOrderDefaultQuantity", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnExpressOrderDefaultQuantity);
+                this.columnidPhoto = new global::System.Data.DataColumn("idPhoto", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnidPhoto);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("ProductKey1", new global::System.Data.DataColumn[] {
                                 this.columnidProduct}, true));
                 this.columnidProduct.AllowDBNull = false;
@@ -1206,6 +1219,21 @@ namespace Normero.Lab.Entity {
                 }
                 set {
                     this[this.tableProduct.ExpressOrderDefaultQuantityColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int idPhoto {
+                get {
+                    try {
+                        return ((int)(this[this.tableProduct.idPhotoColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'idPhoto\' in table \'Product\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableProduct.idPhotoColumn] = value;
                 }
             }
             

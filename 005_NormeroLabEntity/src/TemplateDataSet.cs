@@ -163,6 +163,8 @@ namespace Normero.Lab.Entity {
             
             private global::System.Data.DataColumn columnDescription;
             
+            private global::System.Data.DataColumn columnDefinition;
+            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public TemplateDataTable() {
                 this.TableName = "Template";
@@ -215,6 +217,13 @@ namespace Normero.Lab.Entity {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DefinitionColumn {
+                get {
+                    return this.columnDefinition;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -235,12 +244,13 @@ namespace Normero.Lab.Entity {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public TemplateRow AddTemplateRow(int idTemplate, string Name, string Description) {
+            public TemplateRow AddTemplateRow(int idTemplate, string Name, string Description, string Definition) {
                 TemplateRow rowTemplateRow = ((TemplateRow)(this.NewRow()));
                 object[] columnValuesArray = new object[] {
                         idTemplate,
                         Name,
-                        Description};
+                        Description,
+                        Definition};
                 rowTemplateRow.ItemArray = columnValuesArray;
                 this.Rows.Add(rowTemplateRow);
                 return rowTemplateRow;
@@ -274,6 +284,7 @@ namespace Normero.Lab.Entity {
                 this.columnidTemplate = base.Columns["idTemplate"];
                 this.columnName = base.Columns["Name"];
                 this.columnDescription = base.Columns["Description"];
+                this.columnDefinition = base.Columns["Definition"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -284,6 +295,8 @@ namespace Normero.Lab.Entity {
                 base.Columns.Add(this.columnName);
                 this.columnDescription = new global::System.Data.DataColumn("Description", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDescription);
+                this.columnDefinition = new global::System.Data.DataColumn("Definition", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDefinition);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("TemplateKey1", new global::System.Data.DataColumn[] {
                                 this.columnidTemplate}, true));
                 this.columnidTemplate.AllowDBNull = false;
@@ -361,6 +374,21 @@ namespace Normero.Lab.Entity {
                 }
                 set {
                     this[this.tableTemplate.DescriptionColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string Definition {
+                get {
+                    try {
+                        return ((string)(this[this.tableTemplate.DefinitionColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'Definition\' in table \'Template\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableTemplate.DefinitionColumn] = value;
                 }
             }
         }

@@ -585,13 +585,10 @@ namespace Normero.PhotoFinale.Imaging
 				try
 				{
 					_zoomMode = value;
-					if (value != ViewerZoomMode.FitToViewer)
-					{
-						ScrollLimitsChanged();
-						SetScrollValues(ScrollPosition.CenterAroundLastRegion);
-						VisibleAreaChanged();
-						DrawViewer();
-					}
+					ScrollLimitsChanged();
+					SetScrollValues(ScrollPosition.CenterAroundLastRegion);
+					VisibleAreaChanged();
+					DrawViewer();
 				}
 				catch (Exception ex)
 				{

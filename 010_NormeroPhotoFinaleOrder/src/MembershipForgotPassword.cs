@@ -165,11 +165,11 @@ namespace Normero.PhotoFinale.Order
 				// The lookup is scoped by the dealer code from the application definition, so the
 				// same address under another dealer is not matched.
 				result = clientAgent.SendPassword( _appDef.DealerCode, billingEMail.Text );
-				if( result == POS.WSClient.SendPasswordResult.Sent )
+				if( result == POS.WSClient.SendPasswordResult.Success )
 				{
 					System.Windows.Forms.MessageBox.Show("Your password has been sent.", Application.ProductName);
 				}
-				else if( result == POS.WSClient.SendPasswordResult.NotFound )
+				else if( result == POS.WSClient.SendPasswordResult.UsernameNotFound )
 				{
 					System.Windows.Forms.MessageBox.Show("No user was found with that e-mail address.", Application.ProductName);
 				}

@@ -1090,14 +1090,14 @@ namespace Normero.PhotoFinale.Order
 
 				// On a taken e-mail or nickname the dialog stays open so the user can change that
 				// field.
-				if (result == CreateAccountResult.EMailAddressTaken)
+				if (result == CreateAccountResult.AccountExists)
 				{
 					MessageBox.Show("The e-mail address '" + this.billingEMail.Text + 
 						"' is already taken for " + this._appDef.Brand.Name +
 						".\r\n\r\nIf this is your account you may go back to the main sign in " +
 						"screen and choose Forgot Password.",this._appDef.Brand.Name);
 				}
-				else if (result == CreateAccountResult.NickNameTaken)
+				else if (result == CreateAccountResult.NicknameExists)
 				{
 					MessageBox.Show("The nickname '" + this.nickName.Text + 
 						"' is already taken for " + this._appDef.Brand.Name +

@@ -417,10 +417,10 @@ namespace Normero.PhotoFinale.Order
                     case Normero.POS.WSClient.RenewMembershipResult.Success:
                         MessageBox.Show("Your password has been renewed.", System.Windows.Forms.Application.ProductName);
                         break;
-                    case Normero.POS.WSClient.RenewMembershipResult.CreditInformationInvalid:
+                    case Normero.POS.WSClient.RenewMembershipResult.InvalidPayment:
                         MessageBox.Show("Please make sure the payment information is valid and try again.", System.Windows.Forms.Application.ProductName);
                         break;
-                    case Normero.POS.WSClient.RenewMembershipResult.CustomerInformationInvalid:
+                    case Normero.POS.WSClient.RenewMembershipResult.InvalidCredentials:
                         MessageBox.Show("There was a problem with your membership credentials.  Please try again.", System.Windows.Forms.Application.ProductName);
                         break;
                     default:

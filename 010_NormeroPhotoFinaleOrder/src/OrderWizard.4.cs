@@ -238,12 +238,12 @@ namespace Normero.PhotoFinale.Order {
 				// removed first and re-added only when ticked; the basket never holds more than
 				// one.
 				if (_appDef.Data.PhotoCDOption && _posHelper.CDProduct != null) {
-					BasketItem foundItem = _basket.FindBasketItem(_posHelper.CDProduct);
+					BasketItem foundItem = _basket.FindBasketItem(_posHelper.CDProduct, new string[0]);
 					if (foundItem != null) {
 						_basket.Items.Remove(foundItem);
 					}
 					if (this.addCDtoOrder.Checked) {
-						_basket.Items.Add(_posHelper.CDProduct, 1, null);
+						_basket.Items.Add(_posHelper.CDProduct, 1, (string)null);
 					}
 				}
 

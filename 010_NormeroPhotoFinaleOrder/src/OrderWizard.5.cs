@@ -543,7 +543,7 @@ namespace Normero.PhotoFinale.Order
 				// Waits until no transfer is active and basket processing has finished. DoEvents
 				// keeps the progress form responsive, and the 50 ms sleep stops the loop from
 				// spinning a core.
-				while ((_transferState == FileTransferState.Active) || (_basketProcessingComplete == BasketProcessing.NotComplete))
+				while ((_transferState == FileTransferState.Uploading) || (_basketProcessingComplete == BasketProcessing.NotComplete))
 				{
 					Application.DoEvents();
 					System.Threading.Thread.Sleep(50);
@@ -560,7 +560,7 @@ namespace Normero.PhotoFinale.Order
 				Application.DoEvents();
 
 				// Determine whether to place or submit the order.
-				if ((_transferState == FileTransferState.Complete) || _posHelper.GetOrderPhotoPaths().Count == 0)
+				if ((_transferState == FileTransferState.Finished) || _posHelper.GetOrderPhotoPaths().Count == 0)
 				{
 					// Reached only when the upload completed or the order has no photo paths. A
 					// stopped or failed transfer falls through to the error message instead.
@@ -751,7 +751,7 @@ namespace Normero.PhotoFinale.Order
 						{
 							if (confirm.Quantity > 0)
 							{
-								_posHelper.BasketItemIncrementQuantity(product, confirm.Quantity, null, null);
+								_posHelper.BasketItemIncrementQuantity(product, confirm.Quantity, new System.Collections.Generic.List<string>(), null);
 							}
 							else
 							{

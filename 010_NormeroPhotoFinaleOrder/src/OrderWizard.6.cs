@@ -74,7 +74,7 @@ using Normero.Storage;
                 // Only a fresh or aborted transfer starts an upload. This page's Load and Next
                 // both call here, and the check keeps a running or finished upload from being
                 // started again.
-                if (_transferState == FileTransferState.None || _transferState == FileTransferState.Aborted)
+                if (_transferState == FileTransferState.Stopped || _transferState == FileTransferState.Cancelled)
                 {
                     _basketProcessingComplete = BasketProcessing.NotComplete;
                     uploadProgress.Visible = true;
@@ -85,7 +85,7 @@ using Normero.Storage;
                     // Direct orders skip the transfer and are marked complete at once.
                     if (_directOrderEnabled)
                     {
-                        _transferState = FileTransferState.Completed;
+                        _transferState = FileTransferState.Finished;
                         _basketProcessingComplete = BasketProcessing.Complete;
 
                     }
@@ -120,14 +120,14 @@ using Normero.Storage;
         {
             try
             {
-                if (_transferState == Normero.Storage.FileTransferState.Transferring)
+                if (_transferState == Normero.Storage.FileTransferState.Uploading)
                 {
                     _basket.CancelUpload();
                     uploadProgress.Text = "0%";
                 }
-                // The state is set to Aborted even when nothing was transferring, so the next
+                // The state is set to Cancelled even when nothing was transferring, so the next
                 // StartPhotoUpload begins a new upload from scratch.
-                _transferState = Normero.Storage.FileTransferState.Aborted;
+                _transferState = Normero.Storage.FileTransferState.Cancelled;
             }
             catch (Exception ex)
             {
@@ -585,7 +585,7 @@ using Normero.Storage;
 
                 // After an abort, late progress events from the worker only reset the display to
                 // 0%.
-                if (_transferState == Normero.Storage.FileTransferState.Aborted)
+                if (_transferState == Normero.Storage.FileTransferState.Cancelled)
                 {
                     UIThread.SetControlText(uploadProgress, "0%");
                     return;

@@ -339,7 +339,7 @@ namespace Normero.PhotoFinale.Order
 
         private WorkerThread uploadWorkerThread;
 
-        private Normero.Storage.FileTransferState _transferState = null;
+        private Normero.Storage.FileTransferState _transferState = Normero.Storage.FileTransferState.Stopped;
 
         private POSHelper _posHelper = null;
         private BusyProgressImageForm _uploadProgressForm;

@@ -350,7 +350,7 @@ namespace Normero.PhotoFinale.Order
 			{
 				for (int i = 0; i < _appDef.Products.Count; ++i)
 				{
-					if (_appDef.Products[i].ProductType == (int)ProductType.CD)
+					if (_appDef.Products[i].ProductType == (int)ProductType.Media)
 					{
 						return _appDef.Products[i];
 					}
@@ -502,14 +502,14 @@ namespace Normero.PhotoFinale.Order
 				bool downsizeOptimization = true;
 				try
 				{
-					if (_appDef.Data.DownsizeOption == DownsizeOption.OriginalSize)
+					if (_appDef.Data.DownsizeOption == (int)DownsizeOption.Never)
 					{
 						// don't downsize - use real upload size
 						downsizeOptimization = false;
 					}
-					// OriginalForCD disables downsizing only when a CD item is in the basket;
+					// NoMedia disables downsizing only when a CD item is in the basket;
 					// otherwise the predicted sizes are used.
-					if (   _appDef.Data.DownsizeOption == DownsizeOption.OriginalForCD 
+					if (   _appDef.Data.DownsizeOption == (int)DownsizeOption.NoMedia 
 						&& this.OrderContainsCD)
 					{
 						// don't downsize - order contains a CD
@@ -647,7 +647,7 @@ namespace Normero.PhotoFinale.Order
 			{
 				foreach (BasketItem item in _basket.Items)
 				{
-					if (item.Product != null && item.Product.ProductType == (int)ProductType.CD)
+					if (item.Product != null && item.Product.ProductType == (int)ProductType.Media)
 					{
 						return true;
 					}

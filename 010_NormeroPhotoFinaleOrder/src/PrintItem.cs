@@ -136,7 +136,7 @@ namespace Normero.PhotoFinale.Order
 					quantity.Name = _appDef.Products[i].idProduct.ToString();
 					quantity.Parent =  this;
 					
-					POS.BasketItem basketRow = basket.FindBasketItem( _appDef.Products[i], photoInfo.FileInfo.FullName );
+					POS.BasketItem basketRow = basket.FindBasketItem( _appDef.Products[i], new string[] { photoInfo.FileInfo.FullName } );
 					if( basketRow != null )
 					{
 						// This runs before initialized is set, so quantity_ValueChanged ignores it
@@ -225,7 +225,7 @@ namespace Normero.PhotoFinale.Order
 				}
                 else
                 {
-                    POS.BasketItem basketRow = _basket.FindBasketItem( product, photoInfo.FileInfo.FullName );
+                    POS.BasketItem basketRow = _basket.FindBasketItem( product, new string[] { photoInfo.FileInfo.FullName } );
                     if( basketRow != null )
                     {
                         _basket.Items.Remove( basketRow );

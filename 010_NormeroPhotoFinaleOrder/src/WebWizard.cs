@@ -459,13 +459,13 @@ namespace Normero.PhotoFinale.Order
 				this.uploadWorkerThread.ExecuteFailure += new ExecuteFailureEventHandler( UploadPhotosBackgroundThreadFailure );
 				this.uploadWorkerThread.Start(true, ThreadPriority.BelowNormal);
 
-				this.transferState = FileTransferState.InProgress;
+				this.transferState = FileTransferState.Uploading;
 
 				// The UI thread stays in this loop, pumping messages and redrawing progress every
 				// 400 ms while the worker thread does the work. Only a state change ends it:
 				// StopPhotoUpload or transferProvider_TransferStateChanged setting transferState
-				// to something other than InProgress.
-				while ( transferState == FileTransferState.InProgress )
+				// to something other than Uploading.
+				while ( transferState == FileTransferState.Uploading )
 				{
 					try
 					{

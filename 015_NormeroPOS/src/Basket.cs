@@ -18,6 +18,7 @@ namespace Normero.POS
 	using Normero.Platform.IO;
 	using Normero.Security;
 	using IO = System.IO;
+	using My = Normero.Platform.My;
 	
 	public class Basket : DisposableObject {
 		
@@ -73,7 +74,7 @@ namespace Normero.POS
 			foreach( BasketItem item in Items ) {
 				if( item.Product != null ) {
 					
-					if( item.Product.ProductType == (int)ProductType.PrintProduct ) {
+					if( item.Product.ProductType == (int)ProductType.Print ) {
 						if( item.Photos.Count == 0 ) {
 							return false;
 						}
@@ -84,7 +85,7 @@ namespace Normero.POS
 							}
 						}
 					}
-					else if( item.Product.ProductType == (int)ProductType.ImageProduct ) {
+					else if( item.Product.ProductType == (int)ProductType.Template ) {
 						if( item.Product.IsidTemplateNull() == false ) {
 							if( item.ProductTemplate == null ) {
 								return false;
@@ -116,11 +117,11 @@ namespace Normero.POS
 				PrePaymentRule prePaymentRule = (PrePaymentRule)ApplicationDefinition.Data.PrePaymentOption;
 				
 				if( Total > 0.0M ) {
-					if( prePaymentRule == PrePaymentRule.Always ) {
+					if( prePaymentRule == PrePaymentRule.RequiredAlways ) {
 						return true;
 					}
 					
-					if( prePaymentRule == PrePaymentRule.IfNotShippingOrder && ShipOrder == true ) {
+					if( prePaymentRule == PrePaymentRule.RequiredOnlyForShippedOrders && ShipOrder == true ) {
 						return true;
 					}
 					
@@ -629,11 +630,11 @@ namespace Normero.POS
 				foreach( DiscountDataSet.DiscountRow discountRow in QualifiedDiscounts ) {
 					if( discountRow.IsidProductAwardNull() == false && discountRow.idProductAward == product.idProduct && discountRow.IsQuantityAwardNull() == false ) {
 						if( ignoreBasket == true || discountRow.QuantityAward == 0 || GetProductQuantity(discountRow.idProductAward) < discountRow.QuantityAward ) {
-							if( discountRow.IsAmountAwardNull() == false && discountRow.AwardType == (int)AwardType.Amount ) {
+							if( discountRow.IsAmountAwardNull() == false && discountRow.AwardType == (int)DiscountType.Dollar ) {
 								discount = discount + discountRow.AmountAward;
 								break;
 							}
-							else if( discountRow.IsPercentAwardNull() == false && discountRow.AwardType == (int)AwardType.Percent ) {
+							else if( discountRow.IsPercentAwardNull() == false && discountRow.AwardType == (int)DiscountType.Percent ) {
 								float percent = ( (float)discountRow.PercentAward / 100 );
 								discount = discount + ( (decimal)( (float)product.Price * percent ) );
 								break;
@@ -1081,7 +1082,7 @@ namespace Normero.POS
 			foreach( DiscountDataSet.DiscountRow row in QualifiedDiscounts ) {
 				
 				if( row.OrderSubTotalDiscount ) {
-					if( row.IsAmountAwardNull() == false && row.AwardType == (int)AwardType.Amount ) {
+					if( row.IsAmountAwardNull() == false && row.AwardType == (int)DiscountType.Dollar ) {
 						if( row.IsidCouponNull() == false ) {
 							CouponDataSet.CouponRow coupon = ApplicationDefinition.Coupons.FindByidCoupon(row.idCoupon);
 							
@@ -1104,7 +1105,7 @@ namespace Normero.POS
 							discount = row.AmountAward * multiplier;
 						}
 					}
-					else if( row.IsPercentAwardNull() == false && row.AwardType == (int)AwardType.Percent ) {
+					else if( row.IsPercentAwardNull() == false && row.AwardType == (int)DiscountType.Percent ) {
 						float percent = ( (float)row.PercentAward / 100 );
 						// if its %, that does not matter, cause its the sum of everything
 						discount = (decimal)( (float)subTotal * percent );
@@ -1262,7 +1263,7 @@ namespace Normero.POS
 			get {
 				int count = 0;
 				foreach( BasketItem item in Items ) {
-					if( item.Product != null && item.Product.ProductType == (int)ProductType.PrintProduct ) {
+					if( item.Product != null && item.Product.ProductType == (int)ProductType.Print ) {
 						count = count + item.Quantity;
 					}
 				}

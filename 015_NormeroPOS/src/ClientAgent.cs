@@ -62,7 +62,7 @@ namespace Normero.POS {
 					return "Media";
 				case ProductType.Bundle:
 					return "Bundle";
-				case ProductType.IndexPrint:
+				case ProductType.Index:
 					return "Index Print";
 				case ProductType.ExtendedTemplate:
 					return "Extended Template";
@@ -85,7 +85,7 @@ namespace Normero.POS {
 					return "Pearl";
 				case ProductAttribute.SemiMatte:
 					return "Semi-Matte";
-				case ProductAttribute.EnhancedDensity:
+				case ProductAttribute.ESurface:
 					return "\"E\" Surface";
 				case ProductAttribute.ThinBorder:
 					return "Thin Border";

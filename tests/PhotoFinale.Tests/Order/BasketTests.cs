@@ -1,0 +1,105 @@
+using System;
+using System.IO;
+using Normero.Lab.Entity;
+using Normero.POS;
+using Xunit;
+
+namespace PhotoFinale.Tests.Order
+{
+	public class BasketTests : IDisposable
+	{
+		private readonly string _storage;
+		private readonly string _dealerCode;
+
+		public BasketTests()
+		{
+			_storage = Path.Combine(Path.GetTempPath(), "pf-basket-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(_storage);
+			Normero.Platform.My.FileSystem.StoragePath = _storage;
+
+			// Each test has a dealer of its own, so definitions kept in memory do not carry over.
+			_dealerCode = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			OrderTestData.CacheDefinition(OrderTestData.CreateDefinition(_dealerCode));
+		}
+
+		public void Dispose()
+		{
+			Directory.Delete(_storage, true);
+		}
+
+		private Basket LoadBasket()
+		{
+			Basket basket = new Basket();
+			basket.Load(_dealerCode, Brand.PhotoFinale);
+			return basket;
+		}
+
+		private string PhotoPath(string name)
+		{
+			return Path.Combine(_storage, name);
+		}
+
+		[Fact]
+		public void PrintsArePricedBySizeWithTierCreditsAndCoupon()
+		{
+			Basket basket = LoadBasket();
+			// The member has 3 prepaid 5x7 prints.
+			basket.User = OrderTestData.CreateMember(_dealerCode, OrderTestData.Print5x7, 3);
+			ProductDataSet.ProductRow print4x6 = basket.ApplicationDefinition.Products.FindByidProduct(OrderTestData.Print4x6);
+			ProductDataSet.ProductRow print5x7 = basket.ApplicationDefinition.Products.FindByidProduct(OrderTestData.Print5x7);
+
+			// 12 4x6 prints reach the 10-print tier: 0.19 instead of 0.29 each.
+			basket.Items.Add(print4x6, 12, PhotoPath("beach.jpg"));
+			// 4 5x7 prints of two photos: 3 are paid by the credits, 1 at 0.99.
+			basket.Items.Add(print5x7, 2, PhotoPath("beach.jpg"));
+			basket.Items.Add(print5x7, 2, PhotoPath("garden.jpg"));
+
+			Assert.Equal(16, basket.PrintCount);
+			Assert.Equal(2, basket.UniquePrintCount);
+			Assert.Equal(12 * 0.29m + 4 * 0.99m, basket.SubTotal);
+			Assert.Equal(12 * 0.19m + 0.99m, basket.AdjustedSubTotal);
+
+			basket.Coupons.Add(OrderTestData.CouponCode);
+
+			Assert.Equal(12 * 0.19m + 0.99m - 2m, basket.AdjustedSubTotal);
+			Assert.Equal(basket.SubTotal - basket.AdjustedSubTotal, basket.Discount);
+			Assert.Equal(basket.AdjustedSubTotal, basket.Total);
+
+			// The order made from the basket carries the prices, lines and coupon.
+			OrderDataSet order = basket.CreateOrder(-1);
+			Assert.Equal(basket.Total, order.Order[0].Total);
+			Assert.Equal(3, order.OrderLineItem.Count);
+			Assert.Equal(1, order.OrderCoupon.Count);
+			Assert.Equal(16, order.Order[0].PrintCount);
+			Assert.Equal(3, order.OrderLineItemPhoto.Count);
+		}
+
+		[Fact]
+		public void AnUnknownCouponCodeIsRefused()
+		{
+			Basket basket = LoadBasket();
+			ProductDataSet.ProductRow print4x6 = basket.ApplicationDefinition.Products.FindByidProduct(OrderTestData.Print4x6);
+			basket.Items.Add(print4x6, 2, PhotoPath("beach.jpg"));
+
+			Assert.Throws<ArgumentOutOfRangeException>(() => basket.Coupons.Add("NOSUCHCODE"));
+			Assert.Equal(0, basket.Coupons.Count);
+			Assert.Equal(2 * 0.29m, basket.Total);
+		}
+
+		[Fact]
+		public void TaxFollowsTheShipToZipCodeRange()
+		{
+			Basket basket = LoadBasket();
+			ProductDataSet.ProductRow print5x7 = basket.ApplicationDefinition.Products.FindByidProduct(OrderTestData.Print5x7);
+			basket.Items.Add(print5x7, 4, PhotoPath("beach.jpg"));
+			basket.ShipOrder = true;
+
+			basket.ShipToAddress.ZipCode = "62701";
+			Assert.Equal(4 * 0.99m * 0.0625m, basket.Tax);
+			Assert.Equal(4 * 0.99m + basket.Tax, basket.Total);
+
+			basket.ShipToAddress.ZipCode = "10001";
+			Assert.Equal(0m, basket.Tax);
+		}
+	}
+}
