@@ -165,6 +165,10 @@ namespace Normero.Lab.Entity {
             
             private global::System.Data.DataColumn columnLogoSmall;
             
+            private global::System.Data.DataColumn columnEMail;
+            
+            private global::System.Data.DataColumn columnOrderSite;
+            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public BrandDataTable() {
                 this.TableName = "Brand";
@@ -220,6 +224,20 @@ namespace Normero.Lab.Entity {
             public global::System.Data.DataColumn LogoSmallColumn {
                 get {
                     return this.columnLogoSmall;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn EMailColumn {
+                get {
+                    return this.columnEMail;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn OrderSiteColumn {
+                get {
+                    return this.columnOrderSite;
                 }
             }
             
@@ -285,6 +303,8 @@ namespace Normero.Lab.Entity {
                 this.columnName = base.Columns["Name"];
                 this.columnLogoLarge = base.Columns["LogoLarge"];
                 this.columnLogoSmall = base.Columns["LogoSmall"];
+                this.columnEMail = base.Columns["EMail"];
+                this.columnOrderSite = base.Columns["OrderSite"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -297,6 +317,10 @@ namespace Normero.Lab.Entity {
                 base.Columns.Add(this.columnLogoLarge);
                 this.columnLogoSmall = new global::System.Data.DataColumn("LogoSmall", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnLogoSmall);
+                this.columnEMail = new global::System.Data.DataColumn("EMail", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnEMail);
+                this.columnOrderSite = new global::System.Data.DataColumn("OrderSite", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnOrderSite);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("BrandKey1", new global::System.Data.DataColumn[] {
                                 this.columnidBrand}, true));
                 this.columnidBrand.AllowDBNull = false;
@@ -389,6 +413,36 @@ namespace Normero.Lab.Entity {
                 }
                 set {
                     this[this.tableBrand.LogoSmallColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string EMail {
+                get {
+                    try {
+                        return ((string)(this[this.tableBrand.EMailColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'EMail\' in table \'Brand\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableBrand.EMailColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string OrderSite {
+                get {
+                    try {
+                        return ((string)(this[this.tableBrand.OrderSiteColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'OrderSite\' in table \'Brand\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableBrand.OrderSiteColumn] = value;
                 }
             }
             

@@ -224,6 +224,15 @@ namespace Normero.PhotoFinale.Imaging
 			// Records the saved file in the archive, linked to the photo it came from.
 			PhotoInfo finalPhoto = new PhotoInfo(targetFile, originalPhotoInfo);
 			PhotoArchive.AddPhoto(finalPhoto);
+			// A batch's caption, description and date taken stand in the catalogue record of the temp
+			// copy; they go with the saved file.
+			System.Data.DataRow tempRow = PhotoArchive.FindPhotoRow(sourceFile);
+			if (tempRow != null)
+			{
+				if (!tempRow.IsNull("Title")) finalPhoto.Title = (string)tempRow["Title"];
+				if (!tempRow.IsNull("Description")) finalPhoto.Description = (string)tempRow["Description"];
+				if (!tempRow.IsNull("DateTaken")) finalPhoto.DateTaken = (System.DateTime)tempRow["DateTaken"];
+			}
 		}
 	}
 }

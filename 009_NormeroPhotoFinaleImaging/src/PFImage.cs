@@ -64,6 +64,14 @@ namespace Normero.PhotoFinale.Imaging
 		}
 
 		/// <summary>
+		/// The image's width and height.
+		/// </summary>
+		public Size Size
+		{
+			get { return new Size(Width, Height); }
+		}
+
+		/// <summary>
 		/// A copy of the image.
 		/// </summary>
 		public PFImage(PFImage image) : base(image.Width, image.Height, image.BytesPerPixel * 8)

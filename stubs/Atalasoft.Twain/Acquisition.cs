@@ -97,8 +97,10 @@ namespace Atalasoft.Twain
 				using (Image file = Image.FromFile(page))
 				using (Bitmap image = new Bitmap(file))
 				{
+					// Through a managed stream, so that the program's Windows paths reach the file.
 					if (!string.IsNullOrEmpty(transfer.FileName))
-						image.Save(transfer.FileName, ImageFormat.Bmp);
+						using (FileStream target = File.Create(transfer.FileName))
+							image.Save(target, ImageFormat.Bmp);
 					else if (ImageAcquired != null)
 						ImageAcquired(this, new AcquireEventArgs(image));
 				}
