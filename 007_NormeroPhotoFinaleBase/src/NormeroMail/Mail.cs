@@ -15,7 +15,7 @@ namespace Normero.PhotoFinale.Base.NormeroMail {
     public class Mail : System.Web.Services.Protocols.SoapHttpClientProtocol {
 
         public Mail() {
-            this.Url = "http://localhost/NormeroServices/Mail/Mail.asmx";
+            this.Url = System.Configuration.ConfigurationManager.AppSettings["Normero.PhotoFinale.Base.NormeroMail.Mail"];
         }
 
         /// <summary>
