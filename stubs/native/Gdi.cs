@@ -3,7 +3,8 @@
 // the callbacks through which a BitBlt to a window is drawn with System.Drawing and ShowWindow
 // shows or hides a Windows Forms control, and it turns the stand-in's small bitmap and DC handles
 // into System.Drawing objects (for other stand-ins, and where Image.FromHbitmap or
-// Graphics.FromHdc would take them on Windows).
+// Graphics.FromHdc would take them on Windows), and a System.Drawing bitmap into a bitmap of the
+// stand-in (where Bitmap.GetHbitmap would give one).
 
 using System;
 using System.Drawing;
@@ -35,6 +36,25 @@ namespace NativeStandIn
 		[DllImport("libpfnative.so")]
 		private static extern IntPtr pf_dc_bitmap(IntPtr hdc);
 
+		[StructLayout(LayoutKind.Sequential)]
+		private struct BITMAPINFOHEADER
+		{
+			public int biSize;
+			public int biWidth;
+			public int biHeight;
+			public short biPlanes;
+			public short biBitCount;
+			public int biCompression;
+			public int biSizeImage;
+			public int biXPelsPerMeter;
+			public int biYPelsPerMeter;
+			public int biClrUsed;
+			public int biClrImportant;
+		}
+
+		[DllImport("libpfnative.so")]
+		private static extern IntPtr CreateDIBSection(IntPtr hdc, ref BITMAPINFOHEADER bmi, uint usage, out IntPtr bits, IntPtr section, uint offset);
+
 		/// <summary>
 		/// Hands the window callbacks to the native stand-in when the assembly is loaded. Without
 		/// the library beside the assembly there is nothing to register with.
@@ -60,6 +80,32 @@ namespace NativeStandIn
 			{
 				return pixels.Clone(new Rectangle(0, 0, pixels.Width, pixels.Height), pixels.PixelFormat);
 			}
+		}
+
+		/// <summary>
+		/// A new 32-bit bitmap of the stand-in holding a copy of the pixels of a System.Drawing
+		/// bitmap (where Bitmap.GetHbitmap would give a GDI bitmap on Windows); the caller owns it.
+		/// </summary>
+		public static IntPtr GetHbitmap(Bitmap bitmap)
+		{
+			BITMAPINFOHEADER bih = new BITMAPINFOHEADER();
+			bih.biSize = Marshal.SizeOf(typeof(BITMAPINFOHEADER));
+			bih.biWidth = bitmap.Width;
+			bih.biHeight = -bitmap.Height;
+			bih.biPlanes = 1;
+			bih.biBitCount = 32;
+			IntPtr bits;
+			IntPtr hbitmap = CreateDIBSection(IntPtr.Zero, ref bih, 0, out bits, IntPtr.Zero, 0);
+			if (hbitmap == IntPtr.Zero)
+			{
+				throw new ArgumentException("The bitmap can't be made.", "bitmap");
+			}
+			using (Bitmap target = Wrap(hbitmap))
+			using (Graphics graphics = Graphics.FromImage(target))
+			{
+				graphics.DrawImage(bitmap, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
+			}
+			return hbitmap;
 		}
 
 		/// <summary>

@@ -621,6 +621,35 @@ EXPORT void SHChangeNotify(int32_t event, uint32_t flags, const void *item1, con
 	(void)event; (void)flags; (void)item1; (void)item2;
 }
 
+#define SPI_SETDESKWALLPAPER 0x14
+
+/*
+ * No desktop here: the wallpaper set is recorded in the environment variable PF_WALLPAPER and,
+ * when PF_WALLPAPER_FILE names a file, written into that file. Other settings are not supported.
+ */
+EXPORT BOOL SystemParametersInfo(uint32_t action, uint32_t param, void *pv, uint32_t winini)
+{
+	const char *path = pv, *record;
+	FILE *file;
+	(void)param; (void)winini;
+	if (action != SPI_SETDESKWALLPAPER || !path) {
+		last_error = 50;	/* ERROR_NOT_SUPPORTED */
+		return 0;
+	}
+	setenv("PF_WALLPAPER", path, 1);
+	record = getenv("PF_WALLPAPER_FILE");
+	if (record && *record) {
+		file = fopen(record, "w");
+		if (!file) {
+			last_error = 5;	/* ERROR_ACCESS_DENIED */
+			return 0;
+		}
+		fputs(path, file);
+		fclose(file);
+	}
+	return 1;
+}
+
 /* no shell printer dialogs here */
 EXPORT BOOL SHInvokePrinterCommand(HANDLE hwnd, uint32_t action, const char *buf1, const char *buf2, BOOL modal)
 {

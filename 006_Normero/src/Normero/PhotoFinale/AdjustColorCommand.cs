@@ -156,7 +156,7 @@ namespace Normero.PhotoFinale
             IntPtr imageDC = image.GetImageDC();
             // The result is drawn back onto the image's own device context, so the image passed in
             // is changed and then returned itself rather than a copy.
-            ip1.DrawImage((int)imageDC, 0, 0, image.Width - 1, image.Height - 1, false, false, false, DownSampleType.dsNone);
+            ip1.DrawImage((int)imageDC, 0, 0, image.Width, image.Height, false, false, false, DownSampleType.dsNone);
             image.ReleaseImageDC();
 
             //release the image

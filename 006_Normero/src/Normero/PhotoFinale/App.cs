@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using Normero.Lab.Agents;
 using Normero.Lab.Entity;
 
 using Normero.PhotoFinale.Base;
@@ -9,11 +8,7 @@ using Normero.PhotoFinale.DataStore;
 using Normero.PhotoFinale.Imaging;
 using Normero.PhotoFinale.Order;
 using Normero.PhotoFinale.Slideshow;
-using Normero.PhotoFinale.Printing;
-using Normero.PhotoFinale.Printing.Pricing;
 using Normero.PhotoFinale.Properties;
-using Normero.PhotoFinale.Security;
-using Normero.PhotoFinale.Template;
 using Normero.PhotoFinale.Transfer;
 using Normero.PhotoFinale.Utility;
 using Normero.PhotoFinale.Utility.Assemblies;

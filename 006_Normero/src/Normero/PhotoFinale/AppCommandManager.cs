@@ -61,7 +61,7 @@ namespace Normero.PhotoFinale {
 		/// promptUser is true, shows the upgrade dialog. The result is returned either way.
 		/// </summary>
 		public bool Available(AppCommand command, bool promptUser) {
-			bool available = command.IsAvailable(App.Data.Package);
+			bool available = command.IsAvailable((int)App.Data.Package);
 			if (!available) {
 				if (promptUser) {
 					// The {0} placeholder takes the command's display name; the escaped quotes

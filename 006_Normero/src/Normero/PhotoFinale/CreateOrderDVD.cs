@@ -47,6 +47,14 @@ namespace Normero.PhotoFinale
 				this._orderPath = orderPath;
 
 				this.dvd = new DVDWriterPro2Class();
+				this.dvd.PreparingToWrite += dvd_PreparingToWrite;
+				this.dvd.TrackWriteStatus += dvd_TrackWriteStatus;
+				this.dvd.ClosingTrack += dvd_ClosingTrack;
+				this.dvd.ClosingSession += dvd_ClosingSession;
+				this.dvd.ClosingDisc += dvd_ClosingDisc;
+				this.dvd.WriteComplete += dvd_WriteComplete;
+				this.dvd.WriteCancelled += dvd_WriteCancelled;
+				this.dvd.WriteError += dvd_WriteError;
 				this.dvd.LicenseCode = "YOUR-DVDPRO-LICENSE-CODE";
 				this.dvd.SetLogging(App.Data.ApplicationDataDirectory + "\\BurnLog.txt", true);
 

@@ -19,7 +19,7 @@ namespace Normero.PhotoFinale {
         public static ServerStatus TestConnection() {
 
             // Stays NotRunning if reading settings or contacting the server throws.
-            ServerStatus status = ServerStatus.NotRunning;
+            ServerStatus status = ServerStatus.Unavailable;
 
             try {
                 string host = (string)Config.GetValue("Direct Order Host");
@@ -36,7 +36,7 @@ namespace Normero.PhotoFinale {
                 // for the caller to act on.
                 status = ClientAgent.GetOrderServerStatus();
 
-                if (status != ServerStatus.Running) {
+                if (status != ServerStatus.Ready) {
                     MessageBox.Show("Unable to connect.  Please make sure Photo Finale LAB is running, and that this computer has a working network connection.", "Direct Order");
                 }
 
@@ -56,7 +56,7 @@ namespace Normero.PhotoFinale {
         /// <param name="directHost">the server name</param>
         /// <param name="directPort">the server port</param>
         public static ServerStatus TestConnection(bool directEnabled, string directHost, int directPort) {
-            ServerStatus status = ServerStatus.NotRunning;
+            ServerStatus status = ServerStatus.Unavailable;
 
             try {
                 ClientAgent.OrderServerHostName = directHost;
@@ -64,7 +64,7 @@ namespace Normero.PhotoFinale {
 
                 status = ClientAgent.GetOrderServerStatus();
 
-                if (status != ServerStatus.Running) {
+                if (status != ServerStatus.Ready) {
                     MessageBox.Show("Unable to connect.  Please make sure Photo Finale LAB is running, and that this computer has a working network connection.", "Direct Order");
                 }
 

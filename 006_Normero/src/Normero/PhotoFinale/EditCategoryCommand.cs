@@ -1,6 +1,7 @@
 using System;
 using System.Drawing.Imaging;
 using Normero.PhotoFinale.Base;
+using Normero.PhotoFinale.Imaging;
 using Normero.PhotoFinale.Utility;
 
 namespace Normero.PhotoFinale 

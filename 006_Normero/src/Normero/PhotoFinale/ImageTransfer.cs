@@ -5,6 +5,7 @@ using Atalasoft.Twain;
 using GarlaRa;
 using System.Collections.Generic;
 using Normero.PhotoFinale.Base;
+using Normero.PhotoFinale.Hardware;
 using Normero.PhotoFinale.Utility;
 
 namespace Normero.PhotoFinale {

@@ -121,17 +121,17 @@ namespace Normero.PhotoFinale
                     _image = new PFImage(_command.FileInfo.FullName);
                 }
 
-                Bitmap image = Bitmap.FromHbitmap(_image.GetHBitmap());
+                Bitmap image = NativeStandIn.Gdi.FromHbitmap(_image.GetHBitmap());
 
                 // Both boxes show a copy scaled to fit a square half the primary screen's width,
                 // so a 1920-wide screen gives at most 960 x 960 regardless of the photo's size.
                 Bitmap scaledim = (Bitmap)ImageUtil.Copy((System.Drawing.Image)image, 
                     ImageUtil.FitRectangleInside(new Size(Screen.PrimaryScreen.Bounds.Width/2, Screen.PrimaryScreen.Bounds.Width/2), image.Size));
-                original.LoadBitmap((int)scaledim.GetHbitmap());
+                original.LoadBitmap((int)NativeStandIn.Gdi.GetHbitmap(scaledim));
 
                 // The preview gets its own copy so adjusting it leaves the original box untouched.
                 Bitmap scaledim2 = (Bitmap)ImageUtil.Copy((System.Drawing.Image)scaledim);
-                preview.LoadBitmap((int)scaledim2.GetHbitmap());
+                preview.LoadBitmap((int)NativeStandIn.Gdi.GetHbitmap(scaledim2));
 
                 // The full-size bitmap is no longer needed once both scaled copies are loaded.
                 image.Dispose();

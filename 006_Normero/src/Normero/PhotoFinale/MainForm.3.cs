@@ -107,7 +107,7 @@ namespace Normero.PhotoFinale
 					return;
 				}
 
-				if (App.Data.OrderService == OrderSystemType.Path)
+				if (App.Data.OrderService == OrderServiceType.PFLab)
 					StartNewOrderWizard();
 				else
 				{
@@ -686,7 +686,7 @@ namespace Normero.PhotoFinale
 
 			// Save and the editing commands are disabled while any tool mode is active, even with
 			// an image loaded.
-			if (_viewer.ImageLoaded && _viewer.PhotoInfo != null && _toolMode == ToolMode.None)
+			if (_viewer.ImageLoaded && _viewer.PhotoInfo != null && _toolMode == ToolMode.Main)
 				menuItem_Save.Enabled = true;
 			else
 				menuItem_Save.Enabled = false;
@@ -715,7 +715,7 @@ namespace Normero.PhotoFinale
 				}
 			}
 
-			if (_viewer.ImageLoaded && _toolMode == ToolMode.None)
+			if (_viewer.ImageLoaded && _toolMode == ToolMode.Main)
 			{
 				menuItem_LightColor.Enabled = true;
 				effectsMenu_BlackAndWhite.Enabled = true;

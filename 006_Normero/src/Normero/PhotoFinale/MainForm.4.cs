@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 
-using Normero.DataStore.Agent;
 using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Controls;
 using Normero.PhotoFinale.Imaging;
@@ -167,13 +166,13 @@ namespace Normero.PhotoFinale
                 case Keys.F7:
                     // Dealer-code maintenance needs Ctrl+Shift+F7 and is ignored while any tool
                     // mode is active.
-                    if (_toolMode == ToolMode.None && e.Control && e.Shift)
+                    if (_toolMode == ToolMode.Main && e.Control && e.Shift)
                     {
                         MaintenanceOptions(MaintenanceMode.DealerCode);
                     }
                     break;
                 case Keys.F8:
-                    if (_toolMode == ToolMode.None && e.Control)
+                    if (_toolMode == ToolMode.Main && e.Control)
                         MaintenanceOptions(MaintenanceMode.General);
                     break;
                 case Keys.F9:

@@ -21,8 +21,7 @@ using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Imaging;
 using Normero.PhotoFinale.Utility;
 using Normero.PhotoFinale.Controls;
-using Normero.PhotoFinale.Controls.UIThread;
-using Normero.PhotoFinale.CountryData;
+using Normero.PhotoFinale.Hardware;
 
 using Normero.PhotoFinale.Order;
 

@@ -405,7 +405,7 @@ namespace Normero.PhotoFinale
                 // lists change.
                 Config.SetValue("NavigationPanelDisplay", (int)_displayMode);
 
-                if (_displayMode == NavigationPanelDisplay.icons)
+                if (_displayMode == NavigationPanelDisplay.Large)
                 {
                     _categoryTreeView.ImageListEx = Normero.PhotoFinale.Base.CategoryInfo.LargeImageList;
                     _categoryTreeView.CheckedImageList = this._checkBox32;
@@ -733,8 +733,10 @@ namespace Normero.PhotoFinale
                     // When category parent is changed, it loses all of it's children
                     if(categoryInfo.Parent != categoryDetailsForm.CategoryArgs.ParentCategory && categoryInfo != categoryDetailsForm.CategoryArgs.ParentCategory)
                     {
+                        PhotoCollection photos = PhotoArchive.GetPhotos(categoryDetailsForm.CategoryArgs.Category);
                         PhotoArchive.Categories.Remove(categoryDetailsForm.CategoryArgs.Category);
                         PhotoArchive.Categories.Add(categoryDetailsForm.CategoryArgs.ParentCategory, categoryDetailsForm.CategoryArgs.Category);
+                        photos.AddCategory(categoryDetailsForm.CategoryArgs.Category);
                     }
                 }
             }
@@ -1314,9 +1316,12 @@ namespace Normero.PhotoFinale
 
                     // The move is a remove and then an insert. The event handlers reuse the node
                     // kept in category.Tag, so reselecting nodeSelected afterwards still points at
-                    // the moved entry.
+                    // the moved entry. Remove strips the category from its photos, so they are
+                    // taken first and given it back after the insert.
+                    PhotoCollection photos = PhotoArchive.GetPhotos(categoryInfoSelected);
                     PhotoArchive.Categories.Remove(categoryInfoSelected);
                     PhotoArchive.Categories.Insert(categoryInfoParentNode, categoryInfoSelected, index-1);
+                    photos.AddCategory(categoryInfoSelected);
 
                     _categoryTreeView.SelectedNode = nodeSelected;
                 }
@@ -1345,11 +1350,13 @@ namespace Normero.PhotoFinale
                     CategoryInfo categoryInfoSelected   = (CategoryInfo)nodeSelected.Tag;
                     CategoryInfo categoryInfoParentNode = (CategoryInfo)parentNode.Tag;
 
+                    PhotoCollection photos = PhotoArchive.GetPhotos(categoryInfoSelected);
                     PhotoArchive.Categories.Remove(categoryInfoSelected);
                     // The index is taken before the remove. After the remove, index + 1 places the
                     // node after what was its next sibling. For example, a node at 2 with a
                     // sibling at 3 drops into slot 3, after that sibling.
                     PhotoArchive.Categories.Insert(categoryInfoParentNode, categoryInfoSelected, index + 1);
+                    photos.AddCategory(categoryInfoSelected);
 
                     _categoryTreeView.SelectedNode = nodeSelected;
 
@@ -3201,7 +3208,7 @@ namespace Normero.PhotoFinale
             if ((bool)Config.GetValue("Direct Order Enabled"))
             {
                 ServerStatus status = DirectOrder.TestConnection();
-                if (status != ServerStatus.OK)
+                if (status != ServerStatus.Ready)
                 {
                     return;
                 }
@@ -3788,7 +3795,7 @@ namespace Normero.PhotoFinale
                 {
                     PhotoArchive.RemoveFolder(photoFolder);
                 }
-                else if (missingFolder.MissingFolderAction == MissingFolderAction.RepathAndPopulate)
+                else if (missingFolder.MissingFolderAction == MissingFolderAction.Reconnect)
                 {
                     PhotoArchive.SetFolderDirectory(photoFolder, missingFolder.NewPath);
                     LoadFolderListView();

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Normero.PhotoFinale.Imaging;
 using Normero.PhotoFinale.Utility;
 
 namespace Normero.PhotoFinale 

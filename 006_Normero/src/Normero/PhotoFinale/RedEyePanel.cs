@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using SharpLibrary.Scripting;
-using App = Normero.Lab.Entity.Application;
+using App = Normero.PhotoFinale.App;
 using Normero.PhotoFinale.Imaging;
 
 namespace Normero.PhotoFinale

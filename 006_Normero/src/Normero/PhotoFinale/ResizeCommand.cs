@@ -72,7 +72,7 @@ namespace Normero.PhotoFinale
 			{
 				targetSize = GetSizeBasedOnPercentage(imageSize, this.SizePercentage);
 			}
-			else if (this.ResizeMode == ResizeMode.Pixels)
+			else if (this.ResizeMode == ResizeMode.PixelSize)
 			{
 				if (!this.MaintainAspectRatio)
 				{

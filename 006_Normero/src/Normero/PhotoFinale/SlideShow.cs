@@ -872,7 +872,7 @@ namespace Normero.PhotoFinale
         ///</summary>
 		public AutoFindCommand()
 		{
-			this.RequiredPackage = AppDataBase.Package.Pro;
+			this.RequiredPackage = AppFeatures.ProUpdate;
 			this.Name = "AutoFind";
 			this.DisplayName = "Automatically Find and Organize Photos";
 			this.MenuName = "&Find Photos Automatically...";
@@ -920,7 +920,7 @@ namespace Normero.PhotoFinale
         ///</summary>
 		public BatchWizardCommand()
 		{
-			this.RequiredPackage = AppDataBase.Package.Basic;
+			this.RequiredPackage = AppFeatures.StandardUpdate;
 			this.Name = "BatchWizard";
 			this.DisplayName = "Work on Multiple Photos";
 			this.MenuName = "Work on Multiple Photos...";
@@ -949,7 +949,7 @@ namespace Normero.PhotoFinale
         ///</summary>
 		public AdvancedSearchCommand()
 		{
-			this.RequiredPackage = AppDataBase.Package.Basic;
+			this.RequiredPackage = AppFeatures.StandardUpdate;
 			this.Name = "AdvancedSearch";
 			this.DisplayName = "Advanced Search";
 			this.MenuName = "Search...";
@@ -978,7 +978,7 @@ namespace Normero.PhotoFinale
         ///</summary>
 		public StackItemsCommand()
 		{
-			this.RequiredPackage = AppDataBase.Package.Basic;
+			this.RequiredPackage = AppFeatures.StandardUpdate;
 			this.Name = "StackItems";
 			this.DisplayName = "Stack Items";
 			this.MenuName = "Stack Items...";
@@ -1007,7 +1007,7 @@ namespace Normero.PhotoFinale
         ///</summary>
 		public AdvancedSlideshowCommand()
 		{
-			this.RequiredPackage = AppDataBase.Package.Basic;
+			this.RequiredPackage = AppFeatures.StandardUpdate;
 			this.Name = "AdvancedSlideshow";
 			this.DisplayName = "3D Slideshow with Ken Burns Effects";
 			this.MenuName = "3D Slideshow...";
@@ -1036,7 +1036,7 @@ namespace Normero.PhotoFinale
         ///</summary>
 		public EMailPhotoCommand()
 		{
-			this.RequiredPackage = AppDataBase.Package.Pro;
+			this.RequiredPackage = AppFeatures.ProUpdate;
 			this.Name = "EMailPhoto";
 			this.DisplayName = "E-Mail Photo";
 			this.MenuName = "E-&Mail...";
@@ -1065,7 +1065,7 @@ namespace Normero.PhotoFinale
         ///</summary>
 		public OpenFileCommand()
 		{
-			this.RequiredPackage = AppDataBase.Package.Pro;
+			this.RequiredPackage = AppFeatures.ProUpdate;
 			this.Name = "OpenFile";
 			this.DisplayName = "Open";
 			this.MenuName = "Open...";

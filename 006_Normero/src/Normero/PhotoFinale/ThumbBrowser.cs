@@ -2561,12 +2561,12 @@ namespace Normero.PhotoFinale
         /// </summary>
         private void Events_SortOrderChanged(PhotoCollection sender)
         {
-            ListViewControl.SortOrder = Photos.SortOrder;
-            _listViewControl.Sorting = Photos.SortOrder;
+            ListViewControl.SortOrder = (System.Windows.Forms.SortOrder)sender.SortOrder;
+            _listViewControl.Sorting = (System.Windows.Forms.SortOrder)sender.SortOrder;
 
             foreach (ThumbBrowserColumnHeader columnHeader in _listViewControl.Columns)
             {
-                if (columnHeader.SortField == Photos.SortField)
+                if (columnHeader.SortField == sender.SortField)
                 {
                     ListViewControl.SetSortColumnIndex(columnHeader.Index);
                 }
@@ -2782,7 +2782,7 @@ namespace Normero.PhotoFinale
                 ListViewControl.Visible = true;
 
                 ListViewControl.VirtualItemCount = _photoCollection.Count;
-                ListViewControl.SortOrder = Photos.SortOrder;
+                ListViewControl.SortOrder = (System.Windows.Forms.SortOrder)Photos.SortOrder;
 
                 SortField sortField = _photoCollection.SortField;
                 // Sorting by file name is marked on the Name column, which has no file-name sort

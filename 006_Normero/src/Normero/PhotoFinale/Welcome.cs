@@ -8,11 +8,9 @@ using System.Runtime.Remoting;
 using System.Collections.Generic;
 using System.Web.Services.Protocols;
 
-using Normero.DataStore.Agent;
 using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Controls;
 using Normero.PhotoFinale.Imaging;
-using Normero.PhotoFinale.Imaging.Library;
 using Normero.PhotoFinale.Utility;
 using Normero.Platform;
 using Normero.POS;

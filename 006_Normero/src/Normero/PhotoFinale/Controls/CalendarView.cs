@@ -6,7 +6,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using SharpLibrary.WinControls;
 using System.Resources;
-using Normero.PhotoFinale.App;
 using Normero.PhotoFinale.Base;
 
 

@@ -4,7 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Normero.PhotoFinale.Base;
-using Normero.PhotoFinale.App;
 
 namespace Normero.PhotoFinale.Controls
 {
@@ -20,7 +19,7 @@ namespace Normero.PhotoFinale.Controls
 		public event SelectionChangedEventHandler SelectionChanged;
 		
 		private ArrayList monthList = new ArrayList();
-		private CalendarDisplayMode _displayMode = CalendarDisplayMode.Month;
+		private CalendarDisplayMode _displayMode = CalendarDisplayMode.Months;
         private PhotoCalendarSelection _selection = new PhotoCalendarSelection();
 		private SearchCondition _searchCondition;
 		private DateRange _dateRange;
@@ -237,7 +236,7 @@ namespace Normero.PhotoFinale.Controls
 						_firstLoadHack = false;
 					}
 					
-					if (_displayMode == CalendarDisplayMode.Month)
+					if (_displayMode == CalendarDisplayMode.Months)
 						InitializeMonthsDisplay();
 					else
 						InitializeYearsDisplay();
@@ -349,7 +348,7 @@ namespace Normero.PhotoFinale.Controls
 			DateTime date;
 			// The time of day is dropped, so matching is by calendar day only.
 			date = new DateTime(photoInfo.DateTaken.Year, photoInfo.DateTaken.Month, photoInfo.DateTaken.Day);
-			if (_displayMode == CalendarDisplayMode.Month)
+			if (_displayMode == CalendarDisplayMode.Months)
 				return _selection.IsDaySelected(date);
 			else
 				return _selection.IsMonthSelected(date);
@@ -357,7 +356,7 @@ namespace Normero.PhotoFinale.Controls
 
 		private void PhotoArchive_DateRangeChangedHandler()
 		{
-			if (_displayMode == CalendarDisplayMode.Month)
+			if (_displayMode == CalendarDisplayMode.Months)
 				InitializeMonthsDisplay();
 			else
 				InitializeYearsDisplay();

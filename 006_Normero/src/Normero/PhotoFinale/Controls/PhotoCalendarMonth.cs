@@ -7,7 +7,6 @@ using System.Threading;
 
 using Normero.PhotoFinale.Utility;
 using Normero.PhotoFinale.Base;
-using Normero.PhotoFinale.App;
 using Normero.Platform.Threading;
 using Normero.Platform;
 

@@ -1,0 +1,4 @@
+namespace Normero.ApplicationUpdater
+{
+	public delegate void UpdateFailedEventHandler(object sender, UpdateFailedEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace Normero.ApplicationUpdater
+{
+	public delegate void UpdaterActionEventHandler(object sender, UpdaterActionEventArgs e);
+}
