@@ -230,7 +230,7 @@ namespace Normero.PhotoFinale.Imaging
 		{
 			get
 			{
-				Bitmap image = System.Drawing.Image.FromHbitmap(_pfImage.GetHBitmap());
+				Bitmap image = NativeStandIn.Gdi.FromHbitmap(_pfImage.GetHBitmap());
 				return image;
 			}
 		}
@@ -455,7 +455,7 @@ namespace Normero.PhotoFinale.Imaging
 					viewerImageBox.DrawImage((int)hdcGraphicsObject, (int)_viewerDisplayArea.X, (int)_viewerDisplayArea.Y, (int)_viewerDisplayArea.Right, (int)_viewerDisplayArea.Bottom, true, false, false, DownSampleType.DownSampleTypeHighBit);
 
 					photoImage.ReleaseImageDC();
-					Bitmap image = System.Drawing.Image.FromHbitmap(photoImage.GetHBitmap());
+					Bitmap image = NativeStandIn.Gdi.FromHbitmap(photoImage.GetHBitmap());
 					return image;
 				}
 				catch (Exception ex)
@@ -939,7 +939,7 @@ namespace Normero.PhotoFinale.Imaging
 				if (_toolList.Count == 0)
 					return;
 
-				g = Graphics.FromHdc(hdc);
+				g = NativeStandIn.Gdi.FromHdc(hdc);
 				for (int i = 0; i < _toolList.Count; i++)
 				{
 					Tool item = _toolList[i];

@@ -31,7 +31,7 @@ namespace Normero.PhotoFinale.Order
 				this._posHelper = posHelper;
 				this._action = action;
 				this.Text = this._posHelper.AppDef.Brand.Name;
-				this.rememberMe.Checked = (bool)Normero.PhotoFinale.Base.Config.GetValue("Remember Me");
+				this.rememberMe.Checked = (bool)Normero.PhotoFinale.Base.Config.GetValue("Recall Personal Info");
 				// Saved e-mail and password are filled in only when Remember Me is set and the
 				// in-store interface is off.
 				if (this.rememberMe.Checked && !this._InStoreUIEnabled)
@@ -269,7 +269,9 @@ namespace Normero.PhotoFinale.Order
 				}
 				else
 				{
-					// The dealer code goes in the credential's domain field.
+					// The dealer code goes in the credential's domain field. A member who has just
+					// joined is signed in already, and signs in anew.
+					Normero.Platform.Security.AuthenticationService.Logoff();
 					bool loginResult = Normero.Platform.Security.AuthenticationService.Logon(new System.Net.NetworkCredential(this.logonEMail.Text, this.logonPassword.Text, this._posHelper.AppDef.DealerCode));
 					if (!loginResult)
 					{
@@ -282,7 +284,7 @@ namespace Normero.PhotoFinale.Order
 						if (!this._InStoreUIEnabled)
 						{
 							Normero.PhotoFinale.Base.Config.SetValue("My EMail Address", this.logonEMail.Text);
-							Normero.PhotoFinale.Base.Config.SetValue("Remember Me", this.rememberMe.Checked);
+							Normero.PhotoFinale.Base.Config.SetValue("Recall Personal Info", this.rememberMe.Checked);
 							Normero.PhotoFinale.Base.Config.SetHiddenStringValue("My Password", this.logonPassword.Text);
 							Normero.PhotoFinale.Base.Config.SaveSettings();
 						}

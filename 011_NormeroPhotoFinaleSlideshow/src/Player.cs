@@ -236,7 +236,7 @@ namespace Normero.PhotoFinale.Slideshow
                 timerAnimate.Stop();
 
                 //check for ending the loop
-                if (m_eventStop.WaitOne(0, false))
+                if (m_eventStop.WaitOne(0, false) && m_nCurFrame < m_nFrameCount)
                 {
                     // A stop request skips straight to the last frame, so the next tick signals
                     // completion and DoPlayback can leave its loop.

@@ -16,12 +16,7 @@ namespace Normero.PhotoFinale.Utility
 		{
 			get
 			{
-				Assembly assembly = Assembly.GetEntryAssembly();
-				if (assembly == null)
-				{
-					assembly = Assembly.GetExecutingAssembly();
-				}
-				return assembly.Location;
+				return Assembly.GetExecutingAssembly().Location;
 			}
 		}
 

@@ -142,6 +142,7 @@ namespace Normero.POS {
 				result = response.Result;
 			}
 			if (result == RenewMembershipResult.Success) {
+				AuthenticationService.Logoff();
 				if (AuthenticationService.Logon(new NetworkCredential(userName, password, dealerCode))) {
 					NormeroUser currentUser = NormeroUser.Current;
 

@@ -359,11 +359,12 @@ namespace NormeroServices
 
 		/// <summary>
 		/// Saves the new, changed (renamed) and deleted photos of the user, and answers the rows that were
-		/// sent less the deleted ones, in the same order, as kept.
+		/// sent less the deleted ones, in the same order, as kept. A call that is not signed (the photos of
+		/// a guest's order) may only add photos, which have no owner then.
 		/// </summary>
 		private XElement UpdatePhotos(SoapCall call)
 		{
-			Account account = _accounts.Authenticate(call);
+			Account account = _accounts.AuthenticateIfSigned(call);
 			ChangeSet changes = new ChangeSet();
 			List<XElement> answer = new List<XElement>();
 			foreach (RowChange change in DataSetXml.Read(call.Bytes("Photos")).Where(c => c.Table == "Photo"))
@@ -372,19 +373,20 @@ namespace NormeroServices
 				{
 					case RowState.Inserted:
 						XElement added = changes.Insert(Photos, change.Row);
-						PhotoOwners.Add(Row.New("PhotoOwner", "idPhoto", Row.Int(added, "idPhoto"), "idUser", account.UserId));
+						if (account != null)
+							PhotoOwners.Add(Row.New("PhotoOwner", "idPhoto", Row.Int(added, "idPhoto"), "idUser", account.UserId));
 						answer.Add(added);
 						break;
 					case RowState.Modified:
-						XElement photo = OwnPhoto(Row.Int(change.Before ?? change.Row, "idPhoto"), account);
+						XElement photo = OwnPhoto(Row.Int(change.Before ?? change.Row, "idPhoto"), account ?? _accounts.Authenticate(call));
 						changes.Update(Photos, photo, change.Row);
 						answer.Add(photo);
 						break;
 					case RowState.Unchanged:
-						answer.Add(OwnPhoto(Row.Int(change.Row, "idPhoto"), account));
+						answer.Add(OwnPhoto(Row.Int(change.Row, "idPhoto"), account ?? _accounts.Authenticate(call)));
 						break;
 					case RowState.Deleted:
-						RemovePhoto(OwnPhoto(Row.Int(change.Before, "idPhoto"), account));
+						RemovePhoto(OwnPhoto(Row.Int(change.Before, "idPhoto"), account ?? _accounts.Authenticate(call)));
 						break;
 				}
 			}

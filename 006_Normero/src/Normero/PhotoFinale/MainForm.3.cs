@@ -355,7 +355,7 @@ namespace Normero.PhotoFinale
 		/// layout and sort settings and then sets StartupCompletePrimaryThread. Every later pass
 		/// validates menus, starts the single update check and loads a pending first photo.
 		/// </summary>
-		private void Application_Idle(object sender, System.EventArgs e)
+		private void IdleWork(object sender, System.EventArgs e)
 		{
 			if (StartupCompleteConstructor && StartupCompletePrimaryThread)
 			{

@@ -418,8 +418,13 @@ namespace Normero.PhotoFinale
             {
                 // Runs even when an exception is caught, so a failure during teardown never leaves
                 // the application running. It is skipped only when the user cancels, because that
-                // path returns before the try block ends.
-                Application.Exit();
+                // path returns before the try block ends. Asked once: Mono's Application.Exit raises
+                // Closing again, which would otherwise call it again without end.
+                if (!_exitRequested)
+                {
+                    _exitRequested = true;
+                    Application.Exit();
+                }
             }
         }
 

@@ -769,7 +769,7 @@ namespace Normero.PhotoFinale
 
                             // FromHbitmap makes a GDI+ copy of the bitmap, which is disposed in
                             // finally.
-                            source = System.Drawing.Image.FromHbitmap(_viewer.PFImage.GetHBitmap());
+                            source = NativeStandIn.Gdi.FromHbitmap(_viewer.PFImage.GetHBitmap());
                             scaled = ImageUtil.Copy(source, fitSize);
                             scaled.Save(wallpaperPath, System.Drawing.Imaging.ImageFormat.Bmp);
                             GarlaRa.LowSystem.SetDesktopWallPaper(wallpaperPath);

@@ -182,7 +182,10 @@ namespace Normero.PhotoFinale
 					if (photo.Remote)
 					{
 						remote = true;
-						Normero.Storage.PhotoStore.DeletePhoto(photo.RemotePhotoKey);
+						using (Normero.Storage.Agent.PhotoAgent agent = new Normero.Storage.Agent.PhotoAgent())
+						{
+							agent.DeletePhotos(new int[] { photo.RemotePhotoKey });
+						}
 					}
 					else
 					{
@@ -332,6 +335,30 @@ namespace Normero.PhotoFinale
 		#endregion
 
 		#region Event handlers
+
+		private bool _idleRunning;
+		private bool _exitRequested;
+
+		/// <summary>
+		/// Runs the idle work (IdleWork) once at a time. Mono raises Idle inside the modal loop of
+		/// a dialog that the idle work opens (the viewer's message box for a missing photo), which
+		/// would otherwise run the idle work again inside itself, without end.
+		/// </summary>
+		private void Application_Idle(object sender, EventArgs e)
+		{
+			if (_idleRunning)
+				return;
+
+			_idleRunning = true;
+			try
+			{
+				IdleWork(sender, e);
+			}
+			finally
+			{
+				_idleRunning = false;
+			}
+		}
 
 		/// <summary>
 		/// A photo chosen in the thumbnails is shown in the viewer; false (the user kept unsaved
