@@ -1,6 +1,7 @@
 // Part of the stand-in for the PolyImageProLib imaging COM server (no COM under Mono): reading
 // and writing image files with System.Drawing, and the metadata blocks of JPEG files (the EXIF
-// APP1 and the IPTC APP13 segments), which System.Drawing can't write.
+// APP1 and the IPTC APP13 segments), which System.Drawing can't write. Paths go through
+// Path.GetFullPath, which maps the program's backslashes under MONO_IOMAP (libgdiplus doesn't).
 namespace PolyImageProLib
 {
 	using System;
@@ -26,7 +27,7 @@ namespace PolyImageProLib
 		{
 			try
 			{
-				return Image.FromFile(path);
+				return Image.FromFile(Path.GetFullPath(path));
 			}
 			catch (Exception)
 			{
@@ -202,12 +203,12 @@ namespace PolyImageProLib
 					using (EncoderParameters parameters = new EncoderParameters(1))
 					{
 						parameters.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)Math.Max(1, Math.Min(100, jpegQuality)));
-						output.Save(path, codec, parameters);
+						output.Save(Path.GetFullPath(path), codec, parameters);
 					}
 				}
 				else
 				{
-					output.Save(path, format);
+					output.Save(Path.GetFullPath(path), format);
 				}
 				return true;
 			}

@@ -1,10 +1,8 @@
 using System;
-using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
@@ -16,8 +14,9 @@ namespace PhotoFinale.Tests.Services
 {
 	/// <summary>
 	/// The tests that call the maker's services share one run of their stand-in (stubs/NormeroServices),
-	/// built, then started with mono on the port of the services' configured address, over a new, empty
-	/// data folder; the client's own files (the sign-in cache) go to a new folder too.
+	/// built, then started with mono on the port of the services' configured address (in the program's
+	/// configuration, which the run reads: ProgramTestFramework), over a new, empty data folder; the
+	/// client's own files (the sign-in cache) go to a new folder too.
 	/// </summary>
 	[CollectionDefinition("NormeroServices")]
 	public class NormeroServicesCollection : ICollectionFixture<NormeroServicesFixture>
@@ -45,7 +44,6 @@ namespace PhotoFinale.Tests.Services
 			string program = Path.Combine(root, "stubs", "NormeroServices", "bin", "Debug", "net48", "NormeroServices.exe");
 			Run("dotnet", "build \"" + project + "\" -nologo -v q");
 
-			UseProgramConfiguration();
 			int port = ConfiguredPort();
 			BaseUrl = "http://localhost:" + port;
 			DataFolder = Path.Combine(Path.GetTempPath(), "pf-services-" + Guid.NewGuid().ToString("N"));
@@ -120,26 +118,6 @@ namespace PhotoFinale.Tests.Services
 		private static string RepositoryRoot([CallerFilePath] string source = "")
 		{
 			return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "..", "..", ".."));
-		}
-
-		/// <summary>
-		/// The test host runs on its own configuration file; the agents read the services' addresses (and
-		/// the security provider) from the program's, PhotoFinale.dll.config beside the tests. The domain is
-		/// pointed at that file and Mono's configuration system made anew on it, before any agent reads it.
-		/// </summary>
-		private static void UseProgramConfiguration()
-		{
-			string file = typeof(Normero.Platform.AgentBase).Assembly.Location + ".config";
-			if (AppDomain.CurrentDomain.SetupInformation.ConfigurationFile == file)
-				return;
-			// The first SOAP call puts System.Web's configuration system in place, which reads the
-			// configuration of the entry assembly (the test host); it is put in place first, then replaced.
-			object webServices = System.Web.Services.Configuration.WebServicesSection.Current;
-			PropertyInfo setup = typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance);
-			((AppDomainSetup)setup.GetValue(AppDomain.CurrentDomain)).ConfigurationFile = file;
-			Type manager = typeof(ConfigurationManager);
-			object system = Activator.CreateInstance(manager.Assembly.GetType("System.Configuration.ClientConfigurationSystem", true), true);
-			manager.GetMethod("ChangeConfigurationSystem", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { system });
 		}
 
 		/// <summary>

@@ -771,7 +771,7 @@ namespace Normero.PhotoFinale
                             // finally.
                             source = NativeStandIn.Gdi.FromHbitmap(_viewer.PFImage.GetHBitmap());
                             scaled = ImageUtil.Copy(source, fitSize);
-                            scaled.Save(wallpaperPath, System.Drawing.Imaging.ImageFormat.Bmp);
+                            scaled.Save(Path.GetFullPath(wallpaperPath), System.Drawing.Imaging.ImageFormat.Bmp);
                             GarlaRa.LowSystem.SetDesktopWallPaper(wallpaperPath);
                         }
                         catch (Exception ex)

@@ -1,0 +1,83 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Normero.PhotoFinale;
+using Normero.PhotoFinale.Base;
+using PhotoFinale.Tests.Organise;
+using Xunit;
+using static PhotoFinale.Tests.Share.ShareTestSupport;
+using PFApp = Normero.PhotoFinale.App;
+
+namespace PhotoFinale.Tests.Share
+{
+	/// <summary>
+	/// Maintenance (Help > Maintenance): resetting the catalogue and its thumbnails, and the
+	/// licence page.
+	/// </summary>
+	[Collection("PhotoArchive")]
+	public class MaintenanceTests
+	{
+		/// <summary>
+		/// Job: maintenance rebuilds the catalogue and thumbnails. "Reset folders and categories",
+		/// confirmed, empties the catalogue and the thumbnail cache of the main window (the photo
+		/// files stay), and a photo's thumbnail is made anew when it is asked for.
+		/// </summary>
+		[Fact]
+		public void ResetEmptiesTheCatalogueAndItsThumbnails()
+		{
+			OrganiseApp.Run(delegate
+			{
+				MainForm mainForm = OrganiseApp.Fresh();
+				PhotoFolder folder = OrganiseApp.AddFolder("maintenance", 2);
+				PhotoInfo photo = OrganiseApp.Photo(folder, "a.jpg");
+				ImageCache.CacheThumbnail(photo);
+				string cache = PFApp.Data.CacheDataDirectory;
+				Assert.NotEmpty(Directory.GetFiles(cache, "*", SearchOption.AllDirectories));
+
+				// clicked from the dialog's own loop, so its message box can be answered in turn
+				OrganiseApp.WhenShown<Maintenance>(form => form.BeginInvoke(new MethodInvoker(() => OrganiseApp.Click(form, "reset"))));
+				OrganiseApp.AnswerMessageBox(DialogResult.Yes);
+				// finding photos again is no part of the QuickStart package: its upgrade note is shown
+				OrganiseApp.WhenShown<UpgradeNotify>(form => OrganiseApp.Click(form, "dontUpgrade"));
+				OrganiseApp.Call(mainForm, "MaintenanceOptions", MaintenanceMode.General);
+
+				Assert.Empty(PhotoArchive.AllPhotos);
+				Assert.Empty(Directory.GetFiles(cache, "*", SearchOption.AllDirectories));
+				Assert.True(File.Exists(photo.FileInfo.FullName));
+				using (System.Drawing.Bitmap thumbnail = ImageCache.GetThumbnail(new PhotoInfo(photo.FileInfo.FullName)))
+				{
+					Assert.NotNull(thumbnail);
+				}
+			});
+		}
+
+		/// <summary>
+		/// Job: revoking the licence, confirmed, is refused when no licence is installed: nothing
+		/// is revoked and no revocation code is given.
+		/// </summary>
+		[Fact]
+		public void RevokingIsRefusedWithoutALicence()
+		{
+			string dir = NewDirectory("maintenance");
+			try
+			{
+				StartProgramData(dir);
+				using (Maintenance form = new Maintenance(MaintenanceMode.License))
+				{
+					form.Show();
+					using (Answers answers = new Answers(window => AnswerMessageBox(window, DialogResult.Yes)))
+					{
+						Click(form, "revokeLicense");
+						Assert.Equal(2, answers.Messages.Count);
+						Assert.StartsWith("Are you sure you want to revoke the license", answers.Messages[0]);
+						Assert.Equal("Photo Finale registration was not detected on this system.", answers.Messages[1]);
+					}
+				}
+			}
+			finally
+			{
+				Directory.Delete(dir, true);
+			}
+		}
+	}
+}

@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+using Normero.PhotoFinale.Base;
+using Normero.PhotoFinale.Imaging;
+using PFApp = Normero.PhotoFinale.App;
+
+namespace PhotoFinale.Tests.Share
+{
+	/// <summary>
+	/// Photos, settings and a catalogue of their own, and the clicks and answers a user gives, for
+	/// the tests of sharing and output.
+	/// </summary>
+	internal static class ShareTestSupport
+	{
+		public static string NewDirectory(string name)
+		{
+			string path = Path.Combine(Path.GetTempPath(), "pf-share-tests", name + "-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+			Directory.CreateDirectory(path);
+			return path;
+		}
+
+		/// <summary>
+		/// Settings, catalogue and image cache in the folder, as the program's start makes them.
+		/// </summary>
+		public static void StartProgramData(string directory)
+		{
+			Config.Initialize(Path.Combine(directory, "settings"));
+			PhotoArchive.Initialize(Path.Combine(directory, "archive"));
+			ImageCache.Initialize(Path.Combine(directory, "cache"));
+			AppCommand.AppDataBase = PFApp.Data;
+		}
+
+		/// <summary>
+		/// A JPEG of one colour.
+		/// </summary>
+		public static string Jpeg(string directory, string name, int width, int height, Color color)
+		{
+			string path = Path.Combine(directory, name);
+			using (Bitmap bitmap = new Bitmap(width, height))
+			{
+				using (Graphics g = Graphics.FromImage(bitmap))
+				{
+					g.Clear(color);
+				}
+				bitmap.Save(path, ImageFormat.Jpeg);
+			}
+			return path;
+		}
+
+		public static Size ImageSize(string path)
+		{
+			using (Image image = Image.FromFile(path))
+			{
+				return image.Size;
+			}
+		}
+
+		/// <summary>
+		/// The colour is about the expected one (JPEG and scaling move it a little).
+		/// </summary>
+		public static bool Near(Color actual, Color expected)
+		{
+			return Math.Abs(actual.R - expected.R) < 40 && Math.Abs(actual.G - expected.G) < 40 && Math.Abs(actual.B - expected.B) < 40;
+		}
+
+		public static T Field<T>(object owner, string name)
+		{
+			for (Type type = owner.GetType(); type != null; type = type.BaseType)
+			{
+				FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (field != null)
+				{
+					return (T)field.GetValue(owner);
+				}
+			}
+			throw new MissingFieldException(owner.GetType().Name, name);
+		}
+
+		/// <summary>
+		/// Clicks the control the form keeps in the field, as the user does.
+		/// </summary>
+		public static void Click(object owner, string name)
+		{
+			Control control = Field<Control>(owner, name);
+			Button button = control as Button;
+			if (button != null)
+			{
+				button.PerformClick();
+			}
+			else
+			{
+				try
+				{
+					typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+				}
+				catch (TargetInvocationException e)
+				{
+					ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Answers the windows the program opens while it runs: each shown form (a dialog, or a
+		/// message box as "MessageBoxForm") is handed to the answer, once. The texts of the message
+		/// boxes are kept in Messages; one the answer leaves open is cancelled, so that the test
+		/// fails instead of waiting. Dispose stops answering.
+		/// </summary>
+		public sealed class Answers : IDisposable
+		{
+			private readonly Timer _timer = new Timer();
+			private readonly List<Form> _answered = new List<Form>();
+			public readonly List<string> Messages = new List<string>();
+
+			public Answers(Action<Form> answer)
+			{
+				_timer.Interval = 50;
+				_timer.Tick += delegate
+				{
+					foreach (Form form in new List<Form>(OpenForms()))
+					{
+						if (!form.Visible || _answered.Contains(form))
+						{
+							continue;
+						}
+						_answered.Add(form);
+						if (form.GetType().Name == "MessageBoxForm")
+						{
+							FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+							Messages.Add(text != null ? (string)text.GetValue(form) : form.Text);
+						}
+						answer(form);
+						if (form.GetType().Name == "MessageBoxForm" && form.DialogResult == DialogResult.None)
+						{
+							form.DialogResult = DialogResult.Cancel;
+						}
+					}
+				};
+				_timer.Start();
+			}
+
+			private static IEnumerable<Form> OpenForms()
+			{
+				foreach (Form form in Application.OpenForms)
+				{
+					yield return form;
+				}
+			}
+
+			public void Dispose()
+			{
+				_timer.Stop();
+				_timer.Dispose();
+			}
+		}
+
+		/// <summary>
+		/// OK (the first button) for a message box.
+		/// </summary>
+		public static bool AnswerMessageBox(Form form, DialogResult answer)
+		{
+			if (form.GetType().Name != "MessageBoxForm")
+			{
+				return false;
+			}
+			form.DialogResult = answer;
+			return true;
+		}
+
+		/// <summary>
+		/// Runs the message loop until the condition holds; false when it did not in the time.
+		/// </summary>
+		public static bool WaitFor(Func<bool> condition, int seconds)
+		{
+			DateTime end = DateTime.Now.AddSeconds(seconds);
+			while (!condition())
+			{
+				if (DateTime.Now > end)
+				{
+					return false;
+				}
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(20);
+			}
+			return true;
+		}
+	}
+}
