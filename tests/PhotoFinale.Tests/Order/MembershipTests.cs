@@ -8,6 +8,7 @@ using Normero.Platform.Security;
 using Normero.PhotoFinale.Order;
 using Normero.POS;
 using Normero.Security;
+using PhotoFinale.Tests.Base;
 using PhotoFinale.Tests.Services;
 using Xunit;
 
@@ -31,7 +32,7 @@ namespace PhotoFinale.Tests.Order
 		public MembershipTests(NormeroServicesFixture services)
 		{
 			_services = services;
-			OrderUser.StartProgramData(OrderUser.NewDirectory("membership"));
+			OrderUser.StartProgramData(TestPhotos.NewDirectory("membership"));
 			// The dealer's definition, as the program's start loads it (DealerBrand).
 			_dealer = ClientAgent.Instance.RequestApplicationDefinition(_dealerCode, Brand.PhotoFinale, true);
 		}

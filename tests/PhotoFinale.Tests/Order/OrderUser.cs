@@ -207,13 +207,6 @@ namespace PhotoFinale.Tests.Order
 			return true;
 		}
 
-		public static string NewDirectory(string name)
-		{
-			string path = Path.Combine(Path.GetTempPath(), "pf-order-tests", name + "-" + Guid.NewGuid().ToString("N").Substring(0, 8));
-			Directory.CreateDirectory(path);
-			return path;
-		}
-
 		/// <summary>
 		/// The program's settings, catalogue and image cache in the folder, as its start makes them.
 		/// </summary>

@@ -8,6 +8,7 @@ using ActiproSoftware.Wizard;
 using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Order;
 using Normero.POS;
+using PhotoFinale.Tests.Base;
 using PhotoFinale.Tests.Services;
 using Xunit;
 
@@ -31,7 +32,7 @@ namespace PhotoFinale.Tests.Order
 		{
 			_services = services;
 			_orderServer = orderServer;
-			_folder = OrderUser.NewDirectory("wizard");
+			_folder = TestPhotos.NewDirectory("wizard");
 			OrderUser.StartProgramData(_folder);
 		}
 

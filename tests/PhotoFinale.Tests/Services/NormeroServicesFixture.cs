@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -8,6 +9,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Xml.Linq;
+using Normero.Lab.Entity;
 using Xunit;
 
 namespace PhotoFinale.Tests.Services
@@ -142,6 +144,33 @@ namespace PhotoFinale.Tests.Services
 				process.WaitForExit();
 				if (process.ExitCode != 0)
 					throw new InvalidOperationException(file + " " + arguments + " failed.");
+			}
+		}
+
+		/// <summary>
+		/// Makes a member's account through the client service, as the membership's join does: a
+		/// UserDataSet with the new Person and User rows, as a DiffGram.
+		/// </summary>
+		public void CreateAccount(string dealerCode, string userName, string password)
+		{
+			UserDataSet userData = new UserDataSet();
+			UserDataSet.PersonRow person = userData.Person.AddPersonRow("Ann", "Lee", "", "1 Main Street", "Springfield", "IL", "62701", "US", userName, "217-555-0101", "", true, false);
+			UserDataSet.UserRow user = userData.User.AddUserRow(userName, password, "", -1, person, -1, "", "", 1, DateTime.Now, DateTime.Now,
+				false, false, null, null, DateTime.Now, false, false, 0, false, true, DateTime.Now, 0, 0);
+			user.SetidPhotoNull();
+			MemoryStream diffGram = new MemoryStream();
+			userData.WriteXml(diffGram, XmlWriteMode.DiffGram);
+
+			string ns = "http://www.photoservices.example/ClientServices/Client";
+			string envelope = "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
+				+ "<CreateUserAccount xmlns=\"" + ns + "\"><request><DealerCode>" + dealerCode + "</DealerCode><UserAccount>"
+				+ Convert.ToBase64String(diffGram.ToArray()) + "</UserAccount></request></CreateUserAccount></soap:Body></soap:Envelope>";
+			using (WebClient client = new WebClient())
+			{
+				client.Headers["Content-Type"] = "text/xml; charset=utf-8";
+				client.Headers["SOAPAction"] = "\"" + ns + "/CreateUserAccount\"";
+				string answer = client.UploadString(BaseUrl + "/NormeroServices/Client/ClientService.asmx", envelope);
+				Assert.Contains("<Result>Success</Result>", answer);
 			}
 		}
 

@@ -36,38 +36,13 @@ namespace PhotoFinale.Tests.Storage
 			_folder = Path.Combine(services.DataFolder, "photos-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(_folder);
 			string userName = "ann." + Guid.NewGuid().ToString("N") + "@example.com";
-			CreateAccount(userName, "Secret-1");
+			_services.CreateAccount(DealerCode, userName, "Secret-1");
 			Assert.True(AuthenticationService.Logon(new NetworkCredential(userName, "Secret-1", DealerCode)));
 		}
 
 		public void Dispose()
 		{
 			AuthenticationService.Logoff();
-		}
-
-		/// <summary>
-		/// The member's account, made through the client service as the membership's join makes it.
-		/// </summary>
-		private void CreateAccount(string userName, string password)
-		{
-			UserDataSet userData = new UserDataSet();
-			UserDataSet.PersonRow person = userData.Person.AddPersonRow("Ann", "Lee", "", "1 Main Street", "Springfield", "IL", "62701", "US", userName, "217-555-0101", "", true, false);
-			UserDataSet.UserRow user = userData.User.AddUserRow(userName, password, "", -1, person, -1, "", "", 1, DateTime.Now, DateTime.Now,
-				false, false, null, null, DateTime.Now, false, false, 0, false, true, DateTime.Now, 0, 0);
-			user.SetidPhotoNull();
-			MemoryStream diffGram = new MemoryStream();
-			userData.WriteXml(diffGram, XmlWriteMode.DiffGram);
-
-			string ns = "http://www.photoservices.example/ClientServices/Client";
-			string envelope = "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
-				+ "<CreateUserAccount xmlns=\"" + ns + "\"><request><DealerCode>" + DealerCode + "</DealerCode><UserAccount>"
-				+ Convert.ToBase64String(diffGram.ToArray()) + "</UserAccount></request></CreateUserAccount></soap:Body></soap:Envelope>";
-			using (WebClient client = new WebClient())
-			{
-				client.Headers["Content-Type"] = "text/xml; charset=utf-8";
-				client.Headers["SOAPAction"] = "\"" + ns + "/CreateUserAccount\"";
-				Assert.Contains("<Result>Success</Result>", client.UploadString(_services.BaseUrl + "/NormeroServices/Client/ClientService.asmx", envelope));
-			}
 		}
 
 		private string Jpeg(string name, int width, int height, Color color)

@@ -8,6 +8,7 @@ using AxPolyImageProLib;
 using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Imaging;
+using PhotoFinale.Tests.Base;
 using SharpLibrary.WinControls;
 using Xunit;
 using static PhotoFinale.Tests.Edit.EditTestSupport;
@@ -23,7 +24,7 @@ namespace PhotoFinale.Tests.Edit
 	[Collection("PhotoArchive")]
 	public class EditFormTests : IDisposable
 	{
-		private readonly string dir = NewDirectory();
+		private readonly string dir = TestPhotos.NewDirectory("edit");
 
 		public EditFormTests()
 		{

@@ -6,6 +6,7 @@ using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Controls;
 using Normero.PhotoFinale.Imaging;
+using PhotoFinale.Tests.Base;
 using SharpLibrary.WinControls;
 using Xunit;
 using static PhotoFinale.Tests.Edit.EditTestSupport;
@@ -20,7 +21,7 @@ namespace PhotoFinale.Tests.Edit
 	[Collection("PhotoArchive")]
 	public class EditPanelTests : IDisposable
 	{
-		private readonly string dir = NewDirectory();
+		private readonly string dir = TestPhotos.NewDirectory("edit");
 		private readonly Form window = new Form();
 		private readonly Form tools = new Form();
 		private readonly bool designMode = ControlSystem.DesignMode;

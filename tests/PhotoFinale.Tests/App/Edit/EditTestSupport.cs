@@ -16,13 +16,6 @@ namespace PhotoFinale.Tests.Edit
 	/// </summary>
 	internal static unsafe class EditTestSupport
 	{
-		public static string NewDirectory()
-		{
-			string path = Path.Combine(Path.GetTempPath(), "pf-edit-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(path);
-			return path;
-		}
-
 		public static string Photo(string directory, string name, int width, int height, Action<Graphics> draw)
 		{
 			string path = Path.Combine(directory, name);

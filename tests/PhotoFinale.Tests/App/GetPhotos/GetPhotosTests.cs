@@ -10,9 +10,11 @@ using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Controls;
 using Normero.PhotoFinale.Utility;
+using PhotoFinale.Tests.Order;
 using PhotoFinale.Tests.Organise;
 using SharpLibrary.WinControls;
 using Xunit;
+using static PhotoFinale.Tests.Base.TestPhotos;
 
 namespace PhotoFinale.Tests.GetPhotos
 {
@@ -249,7 +251,7 @@ namespace PhotoFinale.Tests.GetPhotos
 			OrganiseApp.WhenShown<ImportFolder>(delegate(ImportFolder dialog)
 			{
 				dialog.SetCurrentFolderUseShortestPath(folder, true);
-				OrganiseApp.Field<ExplorerTree>(dialog, "explorerTree").SelectedNode.Checked = true;
+				OrderUser.Field<ExplorerTree>(dialog, "explorerTree").SelectedNode.Checked = true;
 				OrganiseApp.Click(dialog, "ok1");
 			});
 			navigation.UserAddPhotos();
@@ -294,7 +296,7 @@ namespace PhotoFinale.Tests.GetPhotos
 		/// </summary>
 		private static void Fill(ImageTransferForm dialog, PhotoDeviceType device, string target, string folderName)
 		{
-			DataComboBox devices = OrganiseApp.Field<DataComboBox>(dialog, "cameraList");
+			DataComboBox devices = OrderUser.Field<DataComboBox>(dialog, "cameraList");
 			for (int i = 0; i < devices.Items.Count; i++)
 			{
 				if (((PhotoDeviceInfo)devices.GetUserData(i)).Type == device)
@@ -303,10 +305,10 @@ namespace PhotoFinale.Tests.GetPhotos
 				}
 			}
 			Assert.Equal(device, ((PhotoDeviceInfo)devices.GetUserData(devices.SelectedIndex)).Type);
-			OrganiseApp.Field<Label>(dialog, "baseDir").Text = target;
-			OrganiseApp.Field<TextBox>(dialog, "subDir").Text = folderName;
+			OrderUser.Field<Label>(dialog, "baseDir").Text = target;
+			OrderUser.Field<TextBox>(dialog, "subDir").Text = folderName;
 
-			TreeViewEx tree = OrganiseApp.Field<TreeViewEx>(dialog, "_treeView");
+			TreeViewEx tree = OrderUser.Field<TreeViewEx>(dialog, "_treeView");
 			TreeNode category = FirstCategory(tree.Nodes);
 			OrganiseApp.Call(dialog, "_treeView_AfterSelect", tree, new TreeViewEventArgs(category));
 		}
@@ -353,13 +355,6 @@ namespace PhotoFinale.Tests.GetPhotos
 			};
 			timer.Start();
 			return timer;
-		}
-
-		private static string NewDirectory(string name)
-		{
-			string path = Path.Combine(Path.GetTempPath(), "pf-getphotos-tests", name + "-" + Guid.NewGuid().ToString("N").Substring(0, 8));
-			Directory.CreateDirectory(path);
-			return path;
 		}
 
 		/// <summary>

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Controls;
+using PhotoFinale.Tests.Order;
 using Xunit;
 
 namespace PhotoFinale.Tests.Organise
@@ -24,7 +25,7 @@ namespace PhotoFinale.Tests.Organise
 				OrganiseApp.Photo(folder, "c.jpg").DateTaken = new DateTime(2019, 5, 8);
 				PhotoArchive.InvalidateDateRange();
 				CalendarView calendar = mainForm.calendarView;
-				CalendarViewLayout layout = OrganiseApp.Field<CalendarViewLayout>(calendar, "calendarViewLayout");
+				CalendarViewLayout layout = OrderUser.Field<CalendarViewLayout>(calendar, "calendarViewLayout");
 
 				// months: the days with photos are drawn in the dark blue of days with photos
 				calendar.DisplayMode = CalendarDisplayMode.Months;
@@ -37,7 +38,7 @@ namespace PhotoFinale.Tests.Organise
 				// years: the months with photos
 				calendar.DisplayMode = CalendarDisplayMode.Years;
 				PhotoCalendarYear year = Find<PhotoCalendarYear>(layout, new DateTime(2019, 1, 1));
-				PhotoCalendarRegion[] months = OrganiseApp.Field<PhotoCalendarRegion[]>(year, "_month");
+				PhotoCalendarRegion[] months = OrderUser.Field<PhotoCalendarRegion[]>(year, "_month");
 				drawn = Draw(year);
 				Assert.True(Marked(drawn, months[2].Rect));
 				Assert.False(Marked(drawn, months[3].Rect));
@@ -75,7 +76,7 @@ namespace PhotoFinale.Tests.Organise
 
 		private static Rectangle Cell(PhotoCalendarMonth month, int day)
 		{
-			foreach (PhotoCalendarCell cell in OrganiseApp.Field<PhotoCalendarCell[]>(month, "_cell"))
+			foreach (PhotoCalendarCell cell in OrderUser.Field<PhotoCalendarCell[]>(month, "_cell"))
 			{
 				if (cell.Date == day)
 				{

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
+using PhotoFinale.Tests.Order;
 using SharpLibrary.WinControls;
 using Xunit;
 
@@ -27,8 +28,8 @@ namespace PhotoFinale.Tests.Organise
 				navigation.SelectCategory((int)SpecialCategory.People);
 				OrganiseApp.WhenShown<CategoryAddForm>(delegate(CategoryAddForm dialog)
 				{
-					OrganiseApp.Field<TextBox>(dialog, "newName").Text = name;
-					OrganiseApp.Field<TextBox>(dialog, "newDescription").Text = "Aunts and uncles";
+					OrderUser.Field<TextBox>(dialog, "newName").Text = name;
+					OrderUser.Field<TextBox>(dialog, "newDescription").Text = "Aunts and uncles";
 					OrganiseApp.Click(dialog, "ok");
 				});
 				OrganiseApp.Click(mainForm, "menuItem_AddCategory");
@@ -46,9 +47,9 @@ namespace PhotoFinale.Tests.Organise
 				navigation.CategoryTreeView.SelectedNode = node;
 				OrganiseApp.WhenShown<CategoryEditForm>(delegate(CategoryEditForm dialog)
 				{
-					Assert.Equal(name, OrganiseApp.Field<TextBox>(dialog, "newName").Text);
-					OrganiseApp.Field<TextBox>(dialog, "newName").Text = newName;
-					TreeViewEx chooser = OrganiseApp.Field<TreeViewEx>(dialog, "chooserTreeView");
+					Assert.Equal(name, OrderUser.Field<TextBox>(dialog, "newName").Text);
+					OrderUser.Field<TextBox>(dialog, "newName").Text = newName;
+					TreeViewEx chooser = OrderUser.Field<TreeViewEx>(dialog, "chooserTreeView");
 					Assert.Same(people, chooser.SelectedNode.Tag);
 					chooser.SelectedNode = NavigationControl.CategoryNodeFromId(chooser, places.Id);
 					OrganiseApp.Click(dialog, "ok");
@@ -144,7 +145,7 @@ namespace PhotoFinale.Tests.Organise
 			MainWindow().NavigationControl.CategoryTreeView.SelectedNode = (TreeNode)parent.Tag;
 			OrganiseApp.WhenShown<CategoryAddForm>(delegate(CategoryAddForm dialog)
 			{
-				OrganiseApp.Field<TextBox>(dialog, "newName").Text = name;
+				OrderUser.Field<TextBox>(dialog, "newName").Text = name;
 				OrganiseApp.Click(dialog, "ok");
 			});
 			MainWindow().NavigationControl.UserAddCategory();

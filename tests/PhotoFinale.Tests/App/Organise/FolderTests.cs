@@ -3,6 +3,8 @@ using System.IO;
 using System.Windows.Forms;
 using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
+using PhotoFinale.Tests.Base;
+using PhotoFinale.Tests.Order;
 using Xunit;
 
 namespace PhotoFinale.Tests.Organise
@@ -27,7 +29,7 @@ namespace PhotoFinale.Tests.Organise
 				navigation.SelectedFolder = folder;
 				OrganiseApp.WhenShown<RenameFolder>(delegate(RenameFolder dialog)
 				{
-					OrganiseApp.Field<TextBox>(dialog, "newName").Text = newName;
+					OrderUser.Field<TextBox>(dialog, "newName").Text = newName;
 					OrganiseApp.Click(dialog, "ok");
 				});
 				OrganiseApp.Click(mainForm, "menuItem_RenameFolder");
@@ -83,13 +85,13 @@ namespace PhotoFinale.Tests.Organise
 			{
 				NavigationControl navigation = OrganiseApp.Fresh().NavigationControl;
 				PhotoFolder folder = OrganiseApp.AddFolder("first", 1);
-				string other = OrganiseApp.NewDirectory("second");
+				string other = TestPhotos.NewDirectory("second");
 
 				navigation.ActiveGroup = navigation.FolderPanelIndex;
 				navigation.SelectedFolder = folder;
 				OrganiseApp.WhenShown<RenameFolder>(delegate(RenameFolder dialog)
 				{
-					OrganiseApp.Field<TextBox>(dialog, "newName").Text = Path.GetFileName(other);
+					OrderUser.Field<TextBox>(dialog, "newName").Text = Path.GetFileName(other);
 					OrganiseApp.AnswerMessageBox(DialogResult.OK);
 					OrganiseApp.Click(dialog, "ok");
 					Assert.True(dialog.Visible);

@@ -3,12 +3,13 @@ using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Imaging;
+using PhotoFinale.Tests.Base;
+using PhotoFinale.Tests.Order;
 using PFApp = Normero.PhotoFinale.App;
 
 namespace PhotoFinale.Tests.Organise
@@ -17,7 +18,7 @@ namespace PhotoFinale.Tests.Organise
 	/// The main window for the organising tests: built once, behind the licence check (the test
 	/// sets the QuickStart package first, as PLAN.md says), on one thread of its own that runs
 	/// the message loop, so that modal dialogs, timers and the window's idle work run as they do
-	/// for a user. Each test hands its steps to that thread with Run.
+	/// for a user. The tests run on that thread (ProgramTestFramework) and hand their steps to Run.
 	/// </summary>
 	internal static class OrganiseApp
 	{
@@ -28,8 +29,7 @@ namespace PhotoFinale.Tests.Organise
 		private static System.Collections.Generic.Dictionary<System.Windows.Forms.Timer, string> _unanswered = new System.Collections.Generic.Dictionary<System.Windows.Forms.Timer, string>();
 
 		/// <summary>
-		/// Runs the steps on the window's thread and waits for them; a dialog left open fails the
-		/// test instead of hanging it.
+		/// Runs the steps with the main window, started on its first use.
 		/// </summary>
 		public static void Run(Action steps)
 		{
@@ -75,7 +75,7 @@ namespace PhotoFinale.Tests.Organise
 		}
 
 		/// <summary>
-		/// Runs the steps on the window thread, without the main window, and waits for them.
+		/// Runs the steps without the main window.
 		/// </summary>
 		public static void OnWindowThread(Action steps)
 		{
@@ -83,51 +83,29 @@ namespace PhotoFinale.Tests.Organise
 			Invoke(steps);
 		}
 
+		/// <summary>
+		/// Runs the steps (the tests run on the window thread: ProgramTestFramework). A dialog the
+		/// steps waited for and never saw fails the test, and its answer is not left to a later test.
+		/// </summary>
 		private static void Invoke(Action steps)
 		{
-			Exception error = null;
-			MethodInvoker work = delegate
+			string unanswered;
+			try
 			{
-				try
-				{
-					steps();
-				}
-				catch (Exception e)
-				{
-					error = e;
-				}
-				// A dialog the steps waited for and never saw fails the test, and its answer is
-				// not left to a later test.
-				if (_unanswered.Count > 0)
-				{
-					if (error == null)
-					{
-						error = new InvalidOperationException("never shown: " + string.Join(", ", _unanswered.Values));
-					}
-					foreach (System.Windows.Forms.Timer timer in _unanswered.Keys)
-					{
-						timer.Dispose();
-					}
-					_unanswered.Clear();
-				}
-			};
-			if (!_invoker.InvokeRequired)
-			{
-				// the tests run on the window thread (ProgramTestFramework)
-				work();
+				steps();
 			}
-			else
+			finally
 			{
-				IAsyncResult result = _invoker.BeginInvoke(work);
-				if (!result.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(90)))
+				unanswered = string.Join(", ", _unanswered.Values);
+				foreach (System.Windows.Forms.Timer timer in _unanswered.Keys)
 				{
-					string open = CloseDialogs();
-					throw new TimeoutException("The steps did not finish; open windows: " + open);
+					timer.Dispose();
 				}
+				_unanswered.Clear();
 			}
-			if (error != null)
+			if (unanswered.Length > 0)
 			{
-				ExceptionDispatchInfo.Capture(error).Throw();
+				throw new InvalidOperationException("never shown: " + unanswered);
 			}
 		}
 
@@ -174,7 +152,7 @@ namespace PhotoFinale.Tests.Organise
 		/// </summary>
 		public static PhotoFolder AddFolder(string name, int photoCount)
 		{
-			string directory = NewDirectory(name);
+			string directory = TestPhotos.NewDirectory(name);
 			for (int i = 0; i < photoCount; i++)
 			{
 				Jpeg(directory, (char)('a' + i) + ".jpg", 20 + 10 * i, 15 + 10 * i, Color.FromArgb(40 * i % 255, 90, 160));
@@ -183,13 +161,6 @@ namespace PhotoFinale.Tests.Organise
 			PhotoArchive.AddFolder(folder);
 			PhotoArchive.Query();
 			return folder;
-		}
-
-		public static string NewDirectory(string name)
-		{
-			string path = Path.Combine(Path.GetTempPath(), "pf-organise-tests", name + "-" + Guid.NewGuid().ToString("N").Substring(0, 8));
-			Directory.CreateDirectory(path);
-			return path;
 		}
 
 		public static string Jpeg(string directory, string name, int width, int height, Color color)
@@ -274,19 +245,6 @@ namespace PhotoFinale.Tests.Organise
 			timer.Start();
 		}
 
-		public static T Field<T>(object owner, string name)
-		{
-			for (Type type = owner.GetType(); type != null; type = type.BaseType)
-			{
-				FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-				if (field != null)
-				{
-					return (T)field.GetValue(owner);
-				}
-			}
-			throw new MissingFieldException(owner.GetType().Name, name);
-		}
-
 		public static object Call(object owner, string name, params object[] arguments)
 		{
 			for (Type type = owner.GetType(); type != null; type = type.BaseType)
@@ -314,7 +272,7 @@ namespace PhotoFinale.Tests.Organise
 		/// </summary>
 		public static void Click(object owner, string name)
 		{
-			object control = Field<object>(owner, name);
+			object control = OrderUser.Field<object>(owner, name);
 			if (control is Button)
 			{
 				((Button)control).PerformClick();
@@ -364,26 +322,5 @@ namespace PhotoFinale.Tests.Organise
 			}
 		}
 
-		/// <summary>
-		/// Cancels the dialogs left open by a test that did not finish, and names them.
-		/// </summary>
-		private static string CloseDialogs()
-		{
-			StringBuilder names = new StringBuilder();
-			IAsyncResult result = _invoker.BeginInvoke(new MethodInvoker(delegate
-			{
-				foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
-				{
-					if (form != _mainForm && form.Visible)
-					{
-						names.Append(form.GetType().Name).Append(" \"").Append(form.Text).Append("\" ");
-						form.DialogResult = DialogResult.Cancel;
-						form.Close();
-					}
-				}
-			}));
-			result.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(10));
-			return names.ToString();
-		}
 	}
 }

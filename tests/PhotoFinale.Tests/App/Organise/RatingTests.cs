@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
+using PhotoFinale.Tests.Order;
 using Xunit;
 
 namespace PhotoFinale.Tests.Organise
@@ -16,7 +17,7 @@ namespace PhotoFinale.Tests.Organise
 			{
 				MainForm mainForm = OrganiseApp.Fresh();
 				ThumbBrowser browser = mainForm._thumbBrowser;
-				RatingPanel stars = OrganiseApp.Field<RatingPanel>(mainForm, "ratingControl");
+				RatingPanel stars = OrderUser.Field<RatingPanel>(mainForm, "ratingControl");
 				PhotoFolder folder = OrganiseApp.AddFolder("rating", 3);
 				PhotoInfo a = OrganiseApp.Photo(folder, "a.jpg");
 				PhotoInfo b = OrganiseApp.Photo(folder, "b.jpg");
@@ -46,7 +47,7 @@ namespace PhotoFinale.Tests.Organise
 			OrganiseApp.Run(delegate
 			{
 				MainForm mainForm = OrganiseApp.Fresh();
-				RatingPanel stars = OrganiseApp.Field<RatingPanel>(mainForm, "ratingControl");
+				RatingPanel stars = OrderUser.Field<RatingPanel>(mainForm, "ratingControl");
 				PhotoFolder folder = OrganiseApp.AddFolder("unrated", 2);
 				mainForm._thumbBrowser.SelectNone();
 
@@ -60,7 +61,7 @@ namespace PhotoFinale.Tests.Organise
 
 		private static void ClickStar(RatingPanel stars, int star)
 		{
-			PictureBox picture = OrganiseApp.Field<PictureBox>(stars, "star" + star);
+			PictureBox picture = OrderUser.Field<PictureBox>(stars, "star" + star);
 			OrganiseApp.Call(picture, "OnClick", EventArgs.Empty);
 		}
 	}

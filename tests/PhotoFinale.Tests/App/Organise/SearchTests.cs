@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
+using PhotoFinale.Tests.Order;
 using SharpLibrary.WinControls;
 using Xunit;
 
@@ -37,7 +38,7 @@ namespace PhotoFinale.Tests.Organise
 				PhotoFolder folder = Photos();
 				mainForm.ShowAdvancedSearch(true, false);
 				SearchPanelAdvanced panel = mainForm.SearchPanelAdvanced;
-				List<SearchConditionPanel> conditions = OrganiseApp.Field<List<SearchConditionPanel>>(panel, "conditionList");
+				List<SearchConditionPanel> conditions = OrderUser.Field<List<SearchConditionPanel>>(panel, "conditionList");
 				while (conditions.Count > 1)
 				{
 					OrganiseApp.Click(conditions[1], "removeConditionButton");
@@ -49,11 +50,11 @@ namespace PhotoFinale.Tests.Organise
 				Assert.Equal(2, conditions.Count);
 				Set(conditions[1], ConditionObject.FileName, ConditionOperator.StartsWith, "b");
 
-				OrganiseApp.Field<ComboBox>(panel, "primaryQueryOperator").SelectedIndex = 0;
+				OrderUser.Field<ComboBox>(panel, "primaryQueryOperator").SelectedIndex = 0;
 				OrganiseApp.Click(panel, "startSearch");
 				Assert.Equal(new[] { "b.jpg" }, Shown());
 
-				OrganiseApp.Field<ComboBox>(panel, "primaryQueryOperator").SelectedIndex = 1;
+				OrderUser.Field<ComboBox>(panel, "primaryQueryOperator").SelectedIndex = 1;
 				OrganiseApp.Click(panel, "startSearch");
 				Assert.Equal(new[] { "a.jpg", "b.jpg" }, Shown());
 			});
@@ -68,7 +69,7 @@ namespace PhotoFinale.Tests.Organise
 				Photos();
 				mainForm.ShowAdvancedSearch(true, false);
 				SearchPanelAdvanced panel = mainForm.SearchPanelAdvanced;
-				List<SearchConditionPanel> conditions = OrganiseApp.Field<List<SearchConditionPanel>>(panel, "conditionList");
+				List<SearchConditionPanel> conditions = OrderUser.Field<List<SearchConditionPanel>>(panel, "conditionList");
 				while (conditions.Count > 1)
 				{
 					OrganiseApp.Click(conditions[1], "removeConditionButton");
@@ -97,9 +98,9 @@ namespace PhotoFinale.Tests.Organise
 		/// </summary>
 		private static void Set(SearchConditionPanel condition, ConditionObject what, ConditionOperator how, string text)
 		{
-			Select(OrganiseApp.Field<ComboBox>(condition, "conditionObjectList"), what);
-			Select(OrganiseApp.Field<ComboBox>(condition, "conditionOperatorList"), how);
-			TextBox textControl = OrganiseApp.Field<TextBox>(condition, "textControl");
+			Select(OrderUser.Field<ComboBox>(condition, "conditionObjectList"), what);
+			Select(OrderUser.Field<ComboBox>(condition, "conditionOperatorList"), how);
+			TextBox textControl = OrderUser.Field<TextBox>(condition, "textControl");
 			textControl.Text = text + " ";
 			textControl.Text = text;
 		}

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
+using PhotoFinale.Tests.Order;
 using Xunit;
 
 namespace PhotoFinale.Tests.Organise
@@ -36,9 +37,9 @@ namespace PhotoFinale.Tests.Organise
 				// the stack view shows both photos; its top photo can be changed there
 				OrganiseApp.WhenShown<StackView>(delegate(StackView view)
 				{
-					ThumbBrowser stacked = OrganiseApp.Field<ThumbBrowser>(view, "thumbBrowser");
+					ThumbBrowser stacked = OrderUser.Field<ThumbBrowser>(view, "thumbBrowser");
 					Assert.Equal(new[] { a, b }, stacked.Photos.ToArray());
-					Assert.Equal("2 items", OrganiseApp.Field<Label>(view, "message").Text);
+					Assert.Equal("2 items", OrderUser.Field<Label>(view, "message").Text);
 					stacked.SetSingleSelectedPhoto(b, false);
 					OrganiseApp.Click(view, "setTopPhoto");
 					Assert.Same(b, PhotoArchive.GetTopOfStack(a.StackId));

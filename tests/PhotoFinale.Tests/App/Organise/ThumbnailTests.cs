@@ -4,6 +4,8 @@ using System.IO;
 using System.Windows.Forms;
 using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
+using PhotoFinale.Tests.Base;
+using PhotoFinale.Tests.Order;
 using Xunit;
 
 namespace PhotoFinale.Tests.Organise
@@ -29,13 +31,13 @@ namespace PhotoFinale.Tests.Organise
 					OrganiseApp.Click(mainForm, menuItems[i]);
 					Assert.Equal((DisplayDetail)i, browser.DisplayDetail);
 					OrganiseApp.Call(browser, "CalculateDisplayMetricsPrimaryThread");
-					heights[i] = OrganiseApp.Field<int>(browser, "_totalThumbHeight");
+					heights[i] = OrderUser.Field<int>(browser, "_totalThumbHeight");
 				}
 				Assert.True(heights[0] < heights[1] && heights[1] < heights[2]);
 
 				OrganiseApp.Click(mainForm, "menuItem_TableView");
 				Assert.Equal(DisplayDetail.TableView, browser.DisplayDetail);
-				ListView table = OrganiseApp.Field<ListView>(browser, "_listViewControl");
+				ListView table = OrderUser.Field<ListView>(browser, "_listViewControl");
 				Assert.False(browser.Scroll.Visible);
 				Assert.Equal(3, table.VirtualListSize);
 				for (int row = 0; row < 3; row++)
@@ -77,7 +79,7 @@ namespace PhotoFinale.Tests.Organise
 		/// </summary>
 		private static PhotoFolder Photos()
 		{
-			string directory = OrganiseApp.NewDirectory("sort");
+			string directory = TestPhotos.NewDirectory("sort");
 			PhotoFinale.Tests.Base.TestPhotos.JpegWithExif(directory, "a.jpg", "Canon", "Zeta 9", "2004:05:06 07:08:09");
 			OrganiseApp.Jpeg(directory, "b.jpg", 200, 150, System.Drawing.Color.Olive);
 			PhotoFinale.Tests.Base.TestPhotos.JpegWithExif(directory, "c.jpg", "Nikon", "Alpha 1", "2001:02:03 04:05:06");

@@ -6,9 +6,11 @@ using System.Windows.Forms;
 using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Templating;
+using PhotoFinale.Tests.Order;
 using PhotoFinale.Tests.Services;
 using SharpLibrary.WinControls;
 using Xunit;
+using static PhotoFinale.Tests.Base.TestPhotos;
 using static PhotoFinale.Tests.Share.ShareTestSupport;
 using PFApp = Normero.PhotoFinale.App;
 
@@ -34,7 +36,7 @@ namespace PhotoFinale.Tests.Share
 			{
 				// loaded again, now that the service is there (an earlier load may have ended without it)
 				PFApp.Data.Brand.Initialize();
-				Assert.True(WaitFor(() => PFApp.Data.Brand.PFLabDealer != null, 60), "no lab definition came");
+				Assert.True(OrderUser.WaitFor(() => PFApp.Data.Brand.PFLabDealer != null, 60), "no lab definition came");
 			}
 		}
 
@@ -82,7 +84,7 @@ namespace PhotoFinale.Tests.Share
 				window.Show();
 				Application.DoEvents();
 
-				MultilineListBox projects = Field<MultilineListBox>(panel, "projectList");
+				MultilineListBox projects = OrderUser.Field<MultilineListBox>(panel, "projectList");
 				Assert.Equal(1, projects.Items.Count);
 				Assert.Equal("Birthday Card", projects.Items[0].Text);
 				Assert.Equal("5x7, Portrait", projects.Items[0].SubItems[0].Text);
@@ -96,8 +98,8 @@ namespace PhotoFinale.Tests.Share
 					CreateSaveForm save = form as CreateSaveForm;
 					if (save != null)
 					{
-						Field<TextBox>(save, "projectName").Text = "Sam";
-						Field<RadioButton>(save, "print").Checked = true;
+						OrderUser.Field<TextBox>(save, "projectName").Text = "Sam";
+						OrderUser.Field<RadioButton>(save, "print").Checked = true;
 						Click(save, "ok");
 					}
 				}))
@@ -131,7 +133,7 @@ namespace PhotoFinale.Tests.Share
 			using (CreateSaveForm save = new CreateSaveForm(view))
 			{
 				save.Show();
-				Field<TextBox>(save, "projectName").Text = "Sam";
+				OrderUser.Field<TextBox>(save, "projectName").Text = "Sam";
 				using (Answers answers = new Answers(form => AnswerMessageBox(form, DialogResult.OK)))
 				{
 					Click(save, "ok");

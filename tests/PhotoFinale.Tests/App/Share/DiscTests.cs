@@ -5,8 +5,10 @@ using System.Linq;
 using System.Windows.Forms;
 using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
+using PhotoFinale.Tests.Order;
 using PhotoFinale.Tests.Organise;
 using Xunit;
+using static PhotoFinale.Tests.Base.TestPhotos;
 using static PhotoFinale.Tests.Share.ShareTestSupport;
 
 namespace PhotoFinale.Tests.Share
@@ -59,8 +61,8 @@ namespace PhotoFinale.Tests.Share
 					owner.Show();
 					using (CreateDVD form = new CreateDVD(owner, PhotoArchive.AllPhotos))
 					{
-						Assert.Equal("3", Field<Label>(form, "photoCountLabel").Text);
-						Assert.Equal("1", Field<Label>(form, "discCountLabel").Text);
+						Assert.Equal("3", OrderUser.Field<Label>(form, "photoCountLabel").Text);
+						Assert.Equal("1", OrderUser.Field<Label>(form, "discCountLabel").Text);
 						using (Answers answers = new Answers(window =>
 						{
 							if (window == form)

@@ -7,8 +7,10 @@ using System.Windows.Forms;
 using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Controls;
+using PhotoFinale.Tests.Order;
 using PhotoFinale.Tests.Services;
 using Xunit;
+using static PhotoFinale.Tests.Base.TestPhotos;
 using static PhotoFinale.Tests.Share.ShareTestSupport;
 
 namespace PhotoFinale.Tests.Share
@@ -55,16 +57,16 @@ namespace PhotoFinale.Tests.Share
 			using (EmailPhotos form = new EmailPhotos(TwoPhotos()))
 			{
 				form.Show();
-				Field<TextBox>(form, "recipients").Text = "ann@example.com; bob@example.com";
-				Field<TextBox>(form, "message").Text = "Our holiday";
-				Field<DataComboBox>(form, "sizes").SelectedIndex = 0;
+				OrderUser.Field<TextBox>(form, "recipients").Text = "ann@example.com; bob@example.com";
+				OrderUser.Field<TextBox>(form, "message").Text = "Our holiday";
+				OrderUser.Field<DataComboBox>(form, "sizes").SelectedIndex = 0;
 				using (new Answers(window =>
 				{
 					EMailSelect select = window as EMailSelect;
 					if (select != null)
 					{
-						Field<RadioButton>(select, "mailProgram").Checked = true;
-						Field<CheckBox>(select, "dontAskAgain").Checked = true;
+						OrderUser.Field<RadioButton>(select, "mailProgram").Checked = true;
+						OrderUser.Field<CheckBox>(select, "dontAskAgain").Checked = true;
 						Click(select, "ok");
 					}
 				}))
@@ -99,7 +101,7 @@ namespace PhotoFinale.Tests.Share
 			using (EmailPhotos form = new EmailPhotos(TwoPhotos()))
 			{
 				form.Show();
-				Field<TextBox>(form, "recipients").Text = "ann@";
+				OrderUser.Field<TextBox>(form, "recipients").Text = "ann@";
 				using (Answers answers = new Answers(window => AnswerMessageBox(window, DialogResult.OK)))
 				{
 					Click(form, "OK");
@@ -150,7 +152,7 @@ namespace PhotoFinale.Tests.Share
 			using (EmailPhotos form = new EmailPhotos(photos))
 			{
 				form.Show();
-				Field<TextBox>(form, "recipients").Text = "bob@example.com";
+				OrderUser.Field<TextBox>(form, "recipients").Text = "bob@example.com";
 				using (Answers answers = new Answers(window => AnswerMessageBox(window, DialogResult.OK)))
 				{
 					Click(form, "OK");

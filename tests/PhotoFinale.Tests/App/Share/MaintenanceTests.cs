@@ -5,6 +5,7 @@ using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
 using PhotoFinale.Tests.Organise;
 using Xunit;
+using static PhotoFinale.Tests.Base.TestPhotos;
 using static PhotoFinale.Tests.Share.ShareTestSupport;
 using PFApp = Normero.PhotoFinale.App;
 

@@ -7,7 +7,9 @@ using System.Windows.Forms;
 using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Controls;
+using PhotoFinale.Tests.Order;
 using Xunit;
+using static PhotoFinale.Tests.Base.TestPhotos;
 using static PhotoFinale.Tests.Share.ShareTestSupport;
 using PFApp = Normero.PhotoFinale.App;
 
@@ -65,7 +67,7 @@ namespace PhotoFinale.Tests.Share
 
 		private void ChooseLayout(string name)
 		{
-			DataListView list = Field<DataListView>(panel, "printSizeList");
+			DataListView list = OrderUser.Field<DataListView>(panel, "printSizeList");
 			foreach (ListViewItem item in list.Items)
 			{
 				if (item.Text == name)
@@ -172,7 +174,7 @@ namespace PhotoFinale.Tests.Share
 		public void SameForAllPutsEachPhotoInEveryPlaceOfItsPage()
 		{
 			ChooseLayout("5 x 7 and 3.5 x 5 (3 per page)");
-			Field<CheckBox>(panel, "printSameForAll").Checked = true;
+			OrderUser.Field<CheckBox>(panel, "printSameForAll").Checked = true;
 			panel.AddPreviewPhoto(Photo("red.jpg", 1400, 1000, Color.Red));
 			panel.AddPreviewPhoto(Photo("green.jpg", 1400, 1000, Color.Green));
 
@@ -194,13 +196,13 @@ namespace PhotoFinale.Tests.Share
 		public void OnlyALayoutOfEitherOrientationIsTurned()
 		{
 			panel.AddPreviewPhoto(Photo("red.jpg", 1200, 1500, Color.Red));
-			Field<RadioButton>(panel, "printPortrait").Checked = true;
+			OrderUser.Field<RadioButton>(panel, "printPortrait").Checked = true;
 			Application.DoEvents();
 			Assert.Equal(new Size(850, 1100), PrintPages()[0].Size);
 
 			ChooseLayout("4 x 6 (2 per page)");
-			Assert.False(Field<RadioButton>(panel, "printLandscape").Enabled);
-			Field<RadioButton>(panel, "printLandscape").Checked = true;
+			Assert.False(OrderUser.Field<RadioButton>(panel, "printLandscape").Enabled);
+			OrderUser.Field<RadioButton>(panel, "printLandscape").Checked = true;
 			Application.DoEvents();
 			Bitmap page = PrintPages()[0];
 			Assert.Equal(new Size(850, 1100), page.Size);

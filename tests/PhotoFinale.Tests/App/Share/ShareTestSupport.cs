@@ -8,6 +8,7 @@ using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Imaging;
+using PhotoFinale.Tests.Order;
 using PFApp = Normero.PhotoFinale.App;
 
 namespace PhotoFinale.Tests.Share
@@ -18,13 +19,6 @@ namespace PhotoFinale.Tests.Share
 	/// </summary>
 	internal static class ShareTestSupport
 	{
-		public static string NewDirectory(string name)
-		{
-			string path = Path.Combine(Path.GetTempPath(), "pf-share-tests", name + "-" + Guid.NewGuid().ToString("N").Substring(0, 8));
-			Directory.CreateDirectory(path);
-			return path;
-		}
-
 		/// <summary>
 		/// Settings, catalogue and image cache in the folder, as the program's start makes them.
 		/// </summary>
@@ -34,23 +28,6 @@ namespace PhotoFinale.Tests.Share
 			PhotoArchive.Initialize(Path.Combine(directory, "archive"));
 			ImageCache.Initialize(Path.Combine(directory, "cache"));
 			AppCommand.AppDataBase = PFApp.Data;
-		}
-
-		/// <summary>
-		/// A JPEG of one colour.
-		/// </summary>
-		public static string Jpeg(string directory, string name, int width, int height, Color color)
-		{
-			string path = Path.Combine(directory, name);
-			using (Bitmap bitmap = new Bitmap(width, height))
-			{
-				using (Graphics g = Graphics.FromImage(bitmap))
-				{
-					g.Clear(color);
-				}
-				bitmap.Save(path, ImageFormat.Jpeg);
-			}
-			return path;
 		}
 
 		public static Size ImageSize(string path)
@@ -69,25 +46,12 @@ namespace PhotoFinale.Tests.Share
 			return Math.Abs(actual.R - expected.R) < 40 && Math.Abs(actual.G - expected.G) < 40 && Math.Abs(actual.B - expected.B) < 40;
 		}
 
-		public static T Field<T>(object owner, string name)
-		{
-			for (Type type = owner.GetType(); type != null; type = type.BaseType)
-			{
-				FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-				if (field != null)
-				{
-					return (T)field.GetValue(owner);
-				}
-			}
-			throw new MissingFieldException(owner.GetType().Name, name);
-		}
-
 		/// <summary>
 		/// Clicks the control the form keeps in the field, as the user does.
 		/// </summary>
 		public static void Click(object owner, string name)
 		{
-			Control control = Field<Control>(owner, name);
+			Control control = OrderUser.Field<Control>(owner, name);
 			Button button = control as Button;
 			if (button != null)
 			{
@@ -170,24 +134,6 @@ namespace PhotoFinale.Tests.Share
 				return false;
 			}
 			form.DialogResult = answer;
-			return true;
-		}
-
-		/// <summary>
-		/// Runs the message loop until the condition holds; false when it did not in the time.
-		/// </summary>
-		public static bool WaitFor(Func<bool> condition, int seconds)
-		{
-			DateTime end = DateTime.Now.AddSeconds(seconds);
-			while (!condition())
-			{
-				if (DateTime.Now > end)
-				{
-					return false;
-				}
-				Application.DoEvents();
-				System.Threading.Thread.Sleep(20);
-			}
 			return true;
 		}
 	}

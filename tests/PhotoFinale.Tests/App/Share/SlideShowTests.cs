@@ -7,7 +7,9 @@ using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Controls;
 using Normero.PhotoFinale.Slideshow;
+using PhotoFinale.Tests.Order;
 using Xunit;
+using static PhotoFinale.Tests.Base.TestPhotos;
 using static PhotoFinale.Tests.Share.ShareTestSupport;
 
 namespace PhotoFinale.Tests.Share
@@ -57,23 +59,23 @@ namespace PhotoFinale.Tests.Share
 			{
 				if (window is SlideShowChoose)
 				{
-					Field<RadioButton>(window, "directX").Checked = true;
-					Field<CheckBox>(window, "remember").Checked = true;
+					OrderUser.Field<RadioButton>(window, "directX").Checked = true;
+					OrderUser.Field<CheckBox>(window, "remember").Checked = true;
 					Click(window, "ok");
 				}
 				else if (window is SlideShowOptions)
 				{
-					Field<NumericUpDown>(window, "delaySeconds").Value = 1;
-					DataComboBox transitions = Field<DataComboBox>(window, "transitionList");
+					OrderUser.Field<NumericUpDown>(window, "delaySeconds").Value = 1;
+					DataComboBox transitions = OrderUser.Field<DataComboBox>(window, "transitionList");
 					transitions.SelectedIndex = transitions.FindStringExact("Push Right");
-					Field<CheckBox>(window, "kenBurns").Checked = false;
-					Field<CheckBox>(window, "showControls").Checked = true;
+					OrderUser.Field<CheckBox>(window, "kenBurns").Checked = false;
+					OrderUser.Field<CheckBox>(window, "showControls").Checked = true;
 					Click(window, "Start");
 				}
 				else if (window is SlideShowForm)
 				{
 					SlideShowForm show = (SlideShowForm)window;
-					played = Field<SlideShowLoader>(show, "m_loader").SlideShowData;
+					played = OrderUser.Field<SlideShowLoader>(show, "m_loader").SlideShowData;
 					// the player captions each slide as it shows it; the options always loop the
 					// show, so the user ends it once both photos were seen
 					Timer watch = new Timer();

@@ -11,8 +11,10 @@ using Normero.PhotoFinale;
 using Normero.Security;
 using Normero.Storage;
 using Normero.Storage.Agent;
+using PhotoFinale.Tests.Order;
 using PhotoFinale.Tests.Services;
 using Xunit;
+using static PhotoFinale.Tests.Base.TestPhotos;
 using static PhotoFinale.Tests.Share.ShareTestSupport;
 
 namespace PhotoFinale.Tests.Share
@@ -32,7 +34,7 @@ namespace PhotoFinale.Tests.Share
 			this.services = services;
 			StartProgramData(dir);
 			string userName = "ann." + Guid.NewGuid().ToString("N") + "@example.com";
-			CreateAccount(userName, "Secret-1");
+			services.CreateAccount(DealerCode, userName, "Secret-1");
 			Assert.True(AuthenticationService.Logon(new NetworkCredential(userName, "Secret-1", DealerCode)));
 		}
 
@@ -40,31 +42,6 @@ namespace PhotoFinale.Tests.Share
 		{
 			AuthenticationService.Logoff();
 			Directory.Delete(dir, true);
-		}
-
-		/// <summary>
-		/// A member account made through the client service, as the membership's join does.
-		/// </summary>
-		private void CreateAccount(string userName, string password)
-		{
-			UserDataSet userData = new UserDataSet();
-			UserDataSet.PersonRow person = userData.Person.AddPersonRow("Ann", "Lee", "", "1 Main Street", "Springfield", "IL", "62701", "US", userName, "217-555-0101", "", true, false);
-			UserDataSet.UserRow user = userData.User.AddUserRow(userName, password, "", -1, person, -1, "", "", 1, DateTime.Now, DateTime.Now,
-				false, false, null, null, DateTime.Now, false, false, 0, false, true, DateTime.Now, 0, 0);
-			user.SetidPhotoNull();
-			MemoryStream diffGram = new MemoryStream();
-			userData.WriteXml(diffGram, XmlWriteMode.DiffGram);
-
-			string ns = "http://www.photoservices.example/ClientServices/Client";
-			string envelope = "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
-				+ "<CreateUserAccount xmlns=\"" + ns + "\"><request><DealerCode>" + DealerCode + "</DealerCode><UserAccount>"
-				+ Convert.ToBase64String(diffGram.ToArray()) + "</UserAccount></request></CreateUserAccount></soap:Body></soap:Envelope>";
-			using (WebClient client = new WebClient())
-			{
-				client.Headers["Content-Type"] = "text/xml; charset=utf-8";
-				client.Headers["SOAPAction"] = "\"" + ns + "/CreateUserAccount\"";
-				Assert.Contains("<Result>Success</Result>", client.UploadString(services.BaseUrl + "/NormeroServices/Client/ClientService.asmx", envelope));
-			}
 		}
 
 		private static AlbumDataSet.AlbumRow Find(AlbumDataSet albums, int idAlbum)
@@ -88,8 +65,8 @@ namespace PhotoFinale.Tests.Share
 			using (Normero.PhotoFinale.Share form = new Normero.PhotoFinale.Share(album))
 			{
 				form.Show();
-				Field<TextBox>(form, "recipients").Text = "bob@example.com";
-				Field<TextBox>(form, "message").Text = "Our summer";
+				OrderUser.Field<TextBox>(form, "recipients").Text = "bob@example.com";
+				OrderUser.Field<TextBox>(form, "message").Text = "Our summer";
 				using (new Answers(window => AnswerMessageBox(window, DialogResult.OK)))
 				{
 					Click(form, "ok1");
@@ -108,7 +85,7 @@ namespace PhotoFinale.Tests.Share
 				using (AlbumProperties properties = new AlbumProperties(row))
 				{
 					properties.Show();
-					Field<TextBox>(properties, "albumName").Text = "Summer 2026";
+					OrderUser.Field<TextBox>(properties, "albumName").Text = "Summer 2026";
 					Click(properties, "ok");
 					Assert.Equal(DialogResult.OK, properties.DialogResult);
 				}

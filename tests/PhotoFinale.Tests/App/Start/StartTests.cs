@@ -7,6 +7,7 @@ using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Imaging;
 using Normero.PhotoFinale.Utility;
+using PhotoFinale.Tests.Order;
 using PhotoFinale.Tests.Organise;
 using Xunit;
 using PFApp = Normero.PhotoFinale.App;
@@ -50,7 +51,7 @@ namespace PhotoFinale.Tests.Start
 
 				PhotoInfo photo = OrganiseApp.Photo(folder, "b.jpg");
 				mainForm._thumbBrowser.SetSingleSelectedPhoto(photo);
-				Viewer viewer = OrganiseApp.Field<Viewer>(mainForm, "_viewer");
+				Viewer viewer = OrderUser.Field<Viewer>(mainForm, "_viewer");
 				Assert.True(viewer.ImageLoaded);
 				Assert.Same(photo, viewer.PhotoInfo);
 				Assert.Equal(30, viewer.PFImage.Width);
@@ -157,8 +158,8 @@ namespace PhotoFinale.Tests.Start
 				{
 					OrganiseApp.WhenShown<Options>(delegate(Options dialog)
 					{
-						OrganiseApp.Field<CheckBox>(dialog, "showFullPath").Checked = !fullPath;
-						OrganiseApp.Field<NumericUpDown>(dialog, "undoLevels").Value = 9;
+						OrderUser.Field<CheckBox>(dialog, "showFullPath").Checked = !fullPath;
+						OrderUser.Field<NumericUpDown>(dialog, "undoLevels").Value = 9;
 						OrganiseApp.Click(dialog, "ok");
 					});
 					OrganiseApp.Click(mainForm, "editMenu_Options");
@@ -172,8 +173,8 @@ namespace PhotoFinale.Tests.Start
 					Assert.Equal(9m, (decimal)Config.GetValue("Undo Levels"));
 					using (Options again = new Options())
 					{
-						Assert.Equal(!fullPath, OrganiseApp.Field<CheckBox>(again, "showFullPath").Checked);
-						Assert.Equal(9m, OrganiseApp.Field<NumericUpDown>(again, "undoLevels").Value);
+						Assert.Equal(!fullPath, OrderUser.Field<CheckBox>(again, "showFullPath").Checked);
+						Assert.Equal(9m, OrderUser.Field<NumericUpDown>(again, "undoLevels").Value);
 					}
 				}
 				finally
@@ -195,8 +196,8 @@ namespace PhotoFinale.Tests.Start
 			OrganiseApp.Run(delegate
 			{
 				MainForm mainForm = OrganiseApp.Fresh();
-				MainToolPanel toolbar = OrganiseApp.Field<MainToolPanel>(mainForm, "mainToolPanel");
-				Panel container = OrganiseApp.Field<Panel>(mainForm, "toolPanelContainer");
+				MainToolPanel toolbar = OrderUser.Field<MainToolPanel>(mainForm, "mainToolPanel");
+				Panel container = OrderUser.Field<Panel>(mainForm, "toolPanelContainer");
 
 				OrganiseApp.Click(mainForm, "menuItem_ToolbarSize_Small");
 				Assert.Equal(ToolbarDisplay.Small, toolbar.DisplayMode);
@@ -215,9 +216,9 @@ namespace PhotoFinale.Tests.Start
 				OrganiseApp.Click(mainForm, "menuItem_NavigationPanelSize_Small");
 				Assert.Equal(NavigationPanelDisplay.Small, mainForm.NavigationControl.DisplayMode);
 				OrganiseApp.Call(mainForm, "ValidateOptionElements");
-				Assert.True(OrganiseApp.Field<MenuItem>(mainForm, "menuItem_NavigationPanelSize_Small").Checked);
-				Assert.False(OrganiseApp.Field<MenuItem>(mainForm, "menuItem_NavigationPanelSize_Large").Checked);
-				Assert.True(OrganiseApp.Field<MenuItem>(mainForm, "menuItem_ToolbarSize_Large").Checked);
+				Assert.True(OrderUser.Field<MenuItem>(mainForm, "menuItem_NavigationPanelSize_Small").Checked);
+				Assert.False(OrderUser.Field<MenuItem>(mainForm, "menuItem_NavigationPanelSize_Large").Checked);
+				Assert.True(OrderUser.Field<MenuItem>(mainForm, "menuItem_ToolbarSize_Large").Checked);
 
 				OrganiseApp.Click(mainForm, "menuItem_NavigationPanelSize_Large");
 				Assert.Equal((int)NavigationPanelDisplay.Large, (int)Config.GetValue("NavigationPanelDisplay"));
@@ -235,7 +236,7 @@ namespace PhotoFinale.Tests.Start
 			{
 				using (About about = new About())
 				{
-					Assert.Equal("Version: 4.0.0Q", OrganiseApp.Field<Label>(about, "version").Text);
+					Assert.Equal("Version: 4.0.0Q", OrderUser.Field<Label>(about, "version").Text);
 					Assert.EndsWith("Quick Start", about.Text);
 				}
 			});
@@ -251,7 +252,7 @@ namespace PhotoFinale.Tests.Start
 			OrganiseApp.Run(delegate
 			{
 				MainForm mainForm = OrganiseApp.Fresh();
-				Assert.True(OrganiseApp.Field<MenuItem>(mainForm, "menuItem_GetPremium").Visible);
+				Assert.True(OrderUser.Field<MenuItem>(mainForm, "menuItem_GetPremium").Visible);
 				Assert.Equal("http://www.normero.com/upgrade?cobrand=" + PFApp.Data.Brand.AccountName + "&product=PF4&package=QuickStart&version=4.0.0Q", PFApp.Data.UpgradeUrl);
 
 				bool shown = false;
