@@ -1,5 +1,6 @@
 using System.CodeDom.Compiler;
 using System.ComponentModel;
+using Normero.Storage.WSPhoto;
 
 namespace Normero.Storage.WSAlbum
 {

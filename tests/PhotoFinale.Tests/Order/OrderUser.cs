@@ -8,6 +8,7 @@ using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
+using Normero.PhotoFinale.Imaging;
 
 namespace PhotoFinale.Tests.Order
 {
@@ -215,6 +216,7 @@ namespace PhotoFinale.Tests.Order
 			Config.Initialize(Path.Combine(directory, "settings"));
 			PhotoArchive.Initialize(Path.Combine(directory, "archive"));
 			ImageCache.Initialize(Path.Combine(directory, "cache"));
+			AppCommand.AppDataBase = App.Data;
 		}
 
 		public static string Jpeg(string directory, string name, Color color)

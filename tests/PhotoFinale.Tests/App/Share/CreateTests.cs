@@ -28,7 +28,7 @@ namespace PhotoFinale.Tests.Share
 
 		public CreateTests(NormeroServicesFixture services)
 		{
-			StartProgramData(dir);
+			OrderUser.StartProgramData(dir);
 			CopyFolder(Path.Combine(RepositoryRoot(), "012_NormeroPhotoFinaleTemplating", "data", "Graphics", "Projects"), PFApp.Data.ProjectsDataDirectory);
 			creations = Path.Combine(dir, "creations") + Path.DirectorySeparatorChar;
 			Config.SetValue("User Project Directory", creations);

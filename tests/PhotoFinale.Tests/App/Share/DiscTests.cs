@@ -26,7 +26,7 @@ namespace PhotoFinale.Tests.Share
 
 		public DiscTests()
 		{
-			StartProgramData(dir);
+			OrderUser.StartProgramData(dir);
 			discs = Path.Combine(dir, "discs");
 			Environment.SetEnvironmentVariable("PF_DISC_FOLDER", discs);
 		}

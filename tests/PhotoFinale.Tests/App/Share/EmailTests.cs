@@ -27,7 +27,7 @@ namespace PhotoFinale.Tests.Share
 
 		public EmailTests()
 		{
-			StartProgramData(dir);
+			OrderUser.StartProgramData(dir);
 			mailFolder = Path.Combine(dir, "mail");
 			Environment.SetEnvironmentVariable("PF_MAIL_FOLDER", mailFolder);
 		}
@@ -125,7 +125,7 @@ namespace PhotoFinale.Tests.Share
 		public EmailServiceTests(NormeroServicesFixture services)
 		{
 			this.services = services;
-			StartProgramData(dir);
+			OrderUser.StartProgramData(dir);
 		}
 
 		public void Dispose()

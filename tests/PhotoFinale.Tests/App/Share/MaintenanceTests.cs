@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
+using PhotoFinale.Tests.Order;
 using PhotoFinale.Tests.Organise;
 using Xunit;
 using static PhotoFinale.Tests.Base.TestPhotos;
@@ -62,7 +63,7 @@ namespace PhotoFinale.Tests.Share
 			string dir = NewDirectory("maintenance");
 			try
 			{
-				StartProgramData(dir);
+				OrderUser.StartProgramData(dir);
 				using (Maintenance form = new Maintenance(MaintenanceMode.License))
 				{
 					form.Show();

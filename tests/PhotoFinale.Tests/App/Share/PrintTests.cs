@@ -30,7 +30,7 @@ namespace PhotoFinale.Tests.Share
 
 		public PrintTests()
 		{
-			StartProgramData(dir);
+			OrderUser.StartProgramData(dir);
 			string templates = PFApp.Data.ApplicationDataDirectory + @"\Print Templates\";
 			Directory.CreateDirectory(templates);
 			foreach (string file in Directory.GetFiles(Path.Combine(RepositoryRoot(), "006_Normero", "data", "Print Templates"), "*.xml"))

@@ -19,17 +19,6 @@ namespace PhotoFinale.Tests.Share
 	/// </summary>
 	internal static class ShareTestSupport
 	{
-		/// <summary>
-		/// Settings, catalogue and image cache in the folder, as the program's start makes them.
-		/// </summary>
-		public static void StartProgramData(string directory)
-		{
-			Config.Initialize(Path.Combine(directory, "settings"));
-			PhotoArchive.Initialize(Path.Combine(directory, "archive"));
-			ImageCache.Initialize(Path.Combine(directory, "cache"));
-			AppCommand.AppDataBase = PFApp.Data;
-		}
-
 		public static Size ImageSize(string path)
 		{
 			using (Image image = Image.FromFile(path))

@@ -24,7 +24,7 @@ namespace PhotoFinale.Tests.Share
 
 		public SlideShowTests()
 		{
-			StartProgramData(dir);
+			OrderUser.StartProgramData(dir);
 		}
 
 		public void Dispose()

@@ -32,7 +32,7 @@ namespace PhotoFinale.Tests.Share
 		public WebAlbumTests(NormeroServicesFixture services)
 		{
 			this.services = services;
-			StartProgramData(dir);
+			OrderUser.StartProgramData(dir);
 			string userName = "ann." + Guid.NewGuid().ToString("N") + "@example.com";
 			services.CreateAccount(DealerCode, userName, "Secret-1");
 			Assert.True(AuthenticationService.Logon(new NetworkCredential(userName, "Secret-1", DealerCode)));
