@@ -726,7 +726,7 @@ namespace Normero.PhotoFinale
                     }
 
                     AppCommandResult result = CommandStack.Redo(args);
-                    PhotoInfo photoInfo = null;
+                    PhotoInfo photoInfo = _viewer.PhotoInfo;
                     if (result.FileInfo != null)
                     {
                         photoInfo = new PhotoInfo(result.FileInfo);
