@@ -1,6 +1,7 @@
 // Stand-in for the slider core shared by SharpLibrary.WinControls.HSkinnedSlider and VSkinnedSlider
 // (SharpLibrary control library, not available): a slider drawn from a background bitmap and a
-// tracker image, that the user drags or moves with the arrow keys.
+// tracker image, that the user drags or moves with the arrow keys. Where those images are blank
+// placeholders (one pixel), it draws a plain track and a plain tracker of the list's image size.
 
 using System;
 using System.Drawing;
@@ -165,7 +166,11 @@ namespace SharpLibrary.WinControls
 			{
 				if (_trackerImageList != null && _trackerImageList.Images.Count > 0 && _trackerImageList.Images[0] != null)
 				{
-					return _trackerImageList.Images[0].Size;
+					Size size = IsBlank(_trackerImageList.Images[0]) ? _trackerImageList.ImageSize : _trackerImageList.Images[0].Size;
+					if (size.Width > 1 || size.Height > 1)
+					{
+						return size;
+					}
 				}
 				return _vertical ? new Size(Width, 8) : new Size(8, Height);
 			}
@@ -190,6 +195,11 @@ namespace SharpLibrary.WinControls
 					? new Rectangle((Width - size.Width) / 2, offset, size.Width, size.Height)
 					: new Rectangle(offset, (Height - size.Height) / 2, size.Width, size.Height);
 			}
+		}
+
+		private static bool IsBlank(Image image)
+		{
+			return image == null || (image.Width <= 1 && image.Height <= 1);
 		}
 
 		private void SetValueFromPoint(Point point)
@@ -281,7 +291,7 @@ namespace SharpLibrary.WinControls
 			base.OnPaint(e);
 			Graphics g = e.Graphics;
 
-			if (_style == SliderStyle.Skinned && _sliderBackground != null)
+			if (_style == SliderStyle.Skinned && !IsBlank(_sliderBackground))
 			{
 				g.DrawImage(_sliderBackground, ClientRectangle);
 			}
@@ -301,7 +311,7 @@ namespace SharpLibrary.WinControls
 			{
 				image = _trackerImageList.Images[Math.Min(index, _trackerImageList.Images.Count - 1)];
 			}
-			if (image == null)
+			if (IsBlank(image))
 			{
 				ControlPaint.DrawButton(g, tracker, Enabled ? ButtonState.Normal : ButtonState.Inactive);
 				return;

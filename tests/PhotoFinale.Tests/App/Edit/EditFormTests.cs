@@ -67,9 +67,27 @@ namespace PhotoFinale.Tests.Edit
 		}
 
 		/// <summary>
-		/// Job: light and colour with preview and original side by side. Moving the brightness
-		/// slider brightens the preview only; OK hands the setting to the command, which brightens
-		/// the whole photo, its last row and column too.
+		/// The colours of one column of the control as it draws itself.
+		/// </summary>
+		private static string Column(Control control, int x)
+		{
+			using (Bitmap drawn = new Bitmap(control.Width, control.Height))
+			{
+				control.DrawToBitmap(drawn, new Rectangle(Point.Empty, control.Size));
+				string column = "";
+				for (int y = 0; y < drawn.Height; y++)
+				{
+					column += drawn.GetPixel(x, y).ToArgb() + " ";
+				}
+				return column;
+			}
+		}
+
+		/// <summary>
+		/// Job: light and colour with preview and original side by side. The brightness slider
+		/// is drawn (its skin images are blank placeholders) and dragged with the mouse, its
+		/// tracker following; it brightens the preview only; OK hands the setting to the command,
+		/// which brightens the whole photo, its last row and column too.
 		/// </summary>
 		[Fact]
 		public void LightColorPreviewsBesideTheOriginalAndOkBrightensThePhoto()
@@ -84,13 +102,18 @@ namespace PhotoFinale.Tests.Edit
 				AxImageBox2 original = Find<AxImageBox2>(form, "original");
 				Assert.True(preview.Right <= original.Left && preview.Top == original.Top);
 
-				Find<HSkinnedSlider>(form, "brightness1").Value = 70;
+				HSkinnedSlider brightness = Find<HSkinnedSlider>(form, "brightness1");
+				int x = brightness.Width * 3 / 4;
+				string column = Column(brightness, x);
+				Stroke(brightness, new Point(x, brightness.Height / 2));
 
+				Assert.NotEqual(column, Column(brightness, x));
 				Assert.True(Sum((byte[])preview.GetDIB()) > Sum((byte[])original.GetDIB()));
 				Click(Find<Button>(form, "ok"));
 				Assert.Equal(DialogResult.OK, form.DialogResult);
+				Assert.Equal(brightness.Value - 50, command.Brightness);
 			}
-			Assert.Equal(20, command.Brightness);
+			Assert.True(command.Brightness > 15);
 
 			command.Do();
 

@@ -72,14 +72,15 @@ namespace PhotoFinale.Tests.Edit
 		}
 
 		/// <summary>
-		/// Presses, moves and releases the left mouse button on the viewer at a point of the viewer.
+		/// Presses, moves and releases the left mouse button on the control (the viewer, a slider)
+		/// at a point of it.
 		/// </summary>
-		public static void Stroke(Viewer viewer, Point at)
+		public static void Stroke(Control control, Point at)
 		{
 			foreach (string handler in new string[] { "OnMouseDown", "OnMouseMove", "OnMouseUp" })
 			{
 				MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0);
-				typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(viewer, new object[] { e });
+				typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
 			}
 			Application.DoEvents();
 		}
