@@ -108,7 +108,8 @@ namespace Normero.PhotoFinale
 					// Avoids overwriting an earlier pasted image of the same name.
 					fileName = DefaultFile.GetIncrementedName(fileName);
 					bitmap = (Bitmap)_dataObject.GetData(DataFormats.Bitmap);
-					bitmap.Save(fileName, System.Drawing.Imaging.ImageFormat.Png);
+					Directory.CreateDirectory(destinationFile);
+					bitmap.Save(Path.GetFullPath(fileName), System.Drawing.Imaging.ImageFormat.Png);
 					bitmap.Dispose();
 				}
 				else if (_dataObject.GetDataPresent("FileGroupDescriptor", false) && _dataObject.GetDataPresent("FileContents", false))

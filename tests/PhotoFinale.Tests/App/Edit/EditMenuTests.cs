@@ -14,7 +14,8 @@ using Xunit;
 namespace PhotoFinale.Tests.Edit
 {
 	/// <summary>
-	/// The Edit menu's commands on the viewer of the main window: undo and redo.
+	/// The Edit menu's commands on the viewer of the main window: undo and redo, and a picture
+	/// pasted or dropped on the viewer.
 	/// </summary>
 	[Collection("PhotoArchive")]
 	public class EditMenuTests
@@ -44,6 +45,40 @@ namespace PhotoFinale.Tests.Edit
 				OrganiseApp.Click(mainForm, "menuItem_Save");
 				Assert.Equal(new Size(15, 20), ShareTestSupport.ImageSize(Path.Combine(folder.Directory, "a changed.jpg")));
 			});
+		}
+
+		/// <summary>
+		/// Job: paste. A picture dropped on the viewer (Edit > Paste takes the same way) is saved in
+		/// My Pictures, made when missing, as "Clipboard (2).png", added to the catalogue and shown.
+		/// </summary>
+		[Fact]
+		public void APictureDroppedOnTheViewerIsSavedInMyPicturesAndShown()
+		{
+			string pictures = Path.Combine(TestPhotos.NewDirectory("drop"), "Pictures");
+			Environment.SetEnvironmentVariable("XDG_PICTURES_DIR", pictures);
+			try
+			{
+				OrganiseApp.Run(delegate
+				{
+					MainForm mainForm = OrganiseApp.Fresh();
+					Viewer viewer = OrderUser.Field<Viewer>(mainForm, "_viewer");
+					using (ShareTestSupport.Answers answers = new ShareTestSupport.Answers(delegate { }))
+					{
+						DataObject data = new DataObject(DataFormats.Bitmap, new Bitmap(30, 20));
+						OrganiseApp.Call(viewer, "OnDragDrop", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+						Assert.Empty(answers.Messages);
+					}
+
+					string saved = Path.Combine(pictures, "Clipboard (2).png");
+					Assert.Equal(new Size(30, 20), ShareTestSupport.ImageSize(saved));
+					Assert.Equal(saved, viewer.PhotoInfo.FileInfo.FullName);
+					Assert.NotNull(PhotoArchive.FindFolder(viewer.PhotoInfo));
+				});
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("XDG_PICTURES_DIR", null);
+			}
 		}
 	}
 }
