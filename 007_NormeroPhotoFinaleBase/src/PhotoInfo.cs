@@ -541,8 +541,9 @@ namespace Normero.PhotoFinale.Base
 				{
 					if (_remoteSize.IsEmpty)
 					{
-						// The size of the downloaded thumbnail gives the photo's shape.
-						using (Image image = Image.FromFile(DownloadRemoteImage((int)PhotoSize.Thumb)))
+						// The size of the downloaded thumbnail gives the photo's shape (GetFullPath maps
+						// the path's backslashes under MONO_IOMAP, which libgdiplus doesn't).
+						using (Image image = Image.FromFile(Path.GetFullPath(DownloadRemoteImage((int)PhotoSize.Thumb))))
 						{
 							_remoteSize = image.Size;
 						}

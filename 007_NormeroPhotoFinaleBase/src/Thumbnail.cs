@@ -54,7 +54,8 @@ namespace Normero.PhotoFinale.Base
 
 					if (photoInfo.Remote) {
 						string localPath = photoInfo.DownloadRemoteImage(thumbnail.Width);
-						image = new Bitmap(localPath);
+						// GetFullPath maps the path's backslashes under MONO_IOMAP, which libgdiplus doesn't.
+						image = new Bitmap(Path.GetFullPath(localPath));
 						g.DrawImage(image, 0, 0, thumbnail.Width, thumbnail.Height);
 					} else if (fi.Video) {
 

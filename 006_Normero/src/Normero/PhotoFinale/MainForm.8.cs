@@ -196,7 +196,7 @@ namespace Normero.PhotoFinale
 
 				_thumbBrowser.SelectNone();
 				if (remote)
-					NavigationControl.UpdateLibraryView();
+					NavigationControl.DisplaySelectedWebAlbum();
 				else
 					PhotoArchive.Query();
 			}

@@ -2094,7 +2094,7 @@ namespace Normero.PhotoFinale
             DisplaySelectedWebAlbum();
         }
 
-        private void DisplaySelectedWebAlbum()
+        public void DisplaySelectedWebAlbum()
         {
 
             BusyForm busyForm = null;

@@ -8,14 +8,18 @@ using System.Windows.Forms;
 using Normero.Lab.Entity;
 using Normero.Platform.Security;
 using Normero.PhotoFinale;
+using Normero.PhotoFinale.Base;
+using Normero.PhotoFinale.Imaging;
 using Normero.Security;
 using Normero.Storage;
 using Normero.Storage.Agent;
 using PhotoFinale.Tests.Order;
+using PhotoFinale.Tests.Organise;
 using PhotoFinale.Tests.Services;
 using Xunit;
 using static PhotoFinale.Tests.Base.TestPhotos;
 using static PhotoFinale.Tests.Share.ShareTestSupport;
+using PFApp = Normero.PhotoFinale.App;
 
 namespace PhotoFinale.Tests.Share
 {
@@ -95,6 +99,59 @@ namespace PhotoFinale.Tests.Share
 				agent.DeleteAlbums(new int[] { album.Row.idAlbum });
 				Assert.Null(Find(agent.GetUserAlbums(NormeroUser.Current.UserData.idUser), album.Row.idAlbum));
 			}
+		}
+
+		/// <summary>
+		/// Job: a web album in the Web tab. Its photos are listed with their thumbnails (made from
+		/// the thumbnails downloaded into the program's storage folder, whose path the program
+		/// writes with backslashes) and one shows in the viewer; Delete Web Photo leaves the
+		/// album's other photo on screen.
+		/// </summary>
+		[Fact]
+		public void AWebAlbumsPhotosShowInTheWebTabAndADeletedOneLeavesIt()
+		{
+			Album album = Album.Create("Beach", "Beach", false, false, NormeroUser.Current);
+			RemotePhotoCollection uploaded = new RemotePhotoCollection(new[] { Jpeg(dir, "sea.jpg", 80, 60, Color.Blue), Jpeg(dir, "sand.jpg", 60, 80, Color.Yellow) });
+			uploaded.Upload();
+			album.AddPhotos(uploaded);
+
+			OrganiseApp.Run(delegate
+			{
+				MainForm mainForm = OrganiseApp.Fresh();
+				string storagePath = Normero.Platform.My.FileSystem.StoragePath;
+				// where the program's start puts its storage (AppSystem.InitializePart1)
+				Normero.Platform.My.FileSystem.StoragePath = PFApp.Data.TempDataDirectory;
+				try
+				{
+					// the Web tab, the member's albums listed
+					mainForm.NavigationControl.ActiveGroup = mainForm.NavigationControl.WebPanelIndex;
+					mainForm.NavigationControl.UpdateLibraryView();
+					mainForm.NavigationControl.SelectWebAlbum(album);
+					ThumbBrowser thumbs = mainForm._thumbBrowser;
+					Assert.Equal(new[] { "sea.jpg", "sand.jpg" }, thumbs.Photos.Select(p => p.FileName).ToArray());
+					Color[] colors = { Color.Blue, Color.Yellow };
+					for (int i = 0; i < 2; i++)
+					{
+						using (Bitmap thumbnail = ImageCache.GetThumbnail(thumbs.Photos[i]))
+						{
+							Assert.True(thumbnail != null && Near(thumbnail.GetPixel(thumbnail.Width / 2, thumbnail.Height / 2), colors[i]), thumbs.Photos[i].FileName + " has no thumbnail");
+						}
+					}
+					Viewer viewer = OrderUser.Field<Viewer>(mainForm, "_viewer");
+					thumbs.SetSingleSelectedPhoto(thumbs.Photos[1]);
+					Assert.Equal(new Size(60, 80), new Size(viewer.PFImage.Width, viewer.PFImage.Height));
+
+					thumbs.SetSingleSelectedPhoto(thumbs.Photos[0]);
+					OrganiseApp.AnswerMessageBox(DialogResult.Yes);
+					OrganiseApp.Click(mainForm, "menuItemDeleteWebPhoto");
+					Assert.Equal(new[] { "sand.jpg" }, thumbs.Photos.Select(p => p.FileName).ToArray());
+					Assert.False(viewer.ImageLoaded);
+				}
+				finally
+				{
+					Normero.Platform.My.FileSystem.StoragePath = storagePath;
+				}
+			});
 		}
 	}
 }
