@@ -159,10 +159,8 @@ namespace Normero.PhotoFinale
 			int index = 0;
 			foreach (PhotoDataSet.PhotoRow photo in album.Photos)
 			{
-				using (Image image = Image.FromStream(new MemoryStream(File.ReadAllBytes(files[index]))))
-				{
-					thumbnails.Images.Add(image);
-				}
+				// The list keeps the image and draws it later, so it stays undisposed.
+				thumbnails.Images.Add(Image.FromStream(new MemoryStream(File.ReadAllBytes(files[index]))));
 				ListViewItem item = new ListViewItem(photo.Name, index);
 				item.Tag = photo;
 				clipArtList.Items.Add(item);

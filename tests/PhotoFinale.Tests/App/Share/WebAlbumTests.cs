@@ -153,5 +153,57 @@ namespace PhotoFinale.Tests.Share
 				}
 			});
 		}
+
+		/// <summary>
+		/// Job: add clip art from a web album (Art*). The clip-art browser draws the album's
+		/// photos; the one chosen is laid over the middle of the viewer photo, which File &gt; Save
+		/// then saves.
+		/// </summary>
+		[Fact]
+		public void ClipArtFromAWebAlbumLandsOnThePhotoThatIsSaved()
+		{
+			Album album = Album.Create("Clip art", "Clip art", false, false, NormeroUser.Current);
+			RemotePhotoCollection uploaded = new RemotePhotoCollection(new[] { Jpeg(dir, "star.jpg", 60, 60, Color.Red) });
+			uploaded.Upload();
+			album.AddPhotos(uploaded);
+			string photos = NewDirectory("clip-art-photos");
+			Jpeg(photos, "wall.jpg", 400, 300, Color.White);
+
+			OrganiseApp.Run(delegate
+			{
+				MainForm mainForm = OrganiseApp.Fresh();
+				PhotoFolder folder = new PhotoFolder(photos);
+				PhotoArchive.AddFolder(folder);
+				PhotoArchive.Query();
+				mainForm._thumbBrowser.SetSingleSelectedPhoto(OrganiseApp.Photo(folder, "wall.jpg"));
+
+				ListView list = null;
+				OrganiseApp.WhenShown<ClipArtBrowser>(browser =>
+				{
+					list = OrderUser.Field<ListView>(browser, "clipArtList");
+					list.Items[0].Selected = true;
+					Click(browser, "ok");
+				});
+				OrganiseApp.Click(mainForm, "menuItem_AddGraphic");
+				Assert.Equal(new[] { "star.jpg" }, list.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray());
+				// the thumbnail as the list draws it
+				Bitmap thumbnail = (Bitmap)list.LargeImageList.Images[list.Items[0].ImageIndex];
+				Assert.True(Near(thumbnail.GetPixel(thumbnail.Width / 2, thumbnail.Height / 2), Color.Red));
+
+				// Add Clip Art is a feature of the full editions (the star): its panel's OK applies
+				// the clip art as they do.
+				PFApp.Data.Package = Package.Retail;
+				OrganiseApp.Click(OrderUser.Field<AddClipArtPanel>(mainForm, "addClipArtPanel"), "ok");
+				OrganiseApp.Click(mainForm, "menuItem_Save");
+				Viewer viewer = OrderUser.Field<Viewer>(mainForm, "_viewer");
+				string saved = viewer.PhotoInfo.FileInfo.FullName;
+				Assert.NotEqual(Path.Combine(photos, "wall.jpg"), saved);
+				using (Bitmap image = new Bitmap(new MemoryStream(File.ReadAllBytes(saved))))
+				{
+					Assert.True(Near(image.GetPixel(200, 150), Color.Red), "middle " + image.GetPixel(200, 150));
+					Assert.True(Near(image.GetPixel(20, 20), Color.White), "corner " + image.GetPixel(20, 20));
+				}
+			});
+		}
 	}
 }
