@@ -11,8 +11,9 @@
  * Bitmaps, DCs and brushes live in a table, and their handles are small numbers (the program
  * narrows handles to int). A DIB's pixels are real memory that the caller reads and writes. JPEG
  * goes through libjpeg. What is drawn to a window, or shown, goes to managed callbacks that
- * NativeStandIn.Gdi registers, which do it through System.Drawing and Windows Forms. Sound, shell
- * and system calls are plain.
+ * NativeStandIn.Gdi registers, which do it through System.Drawing and Windows Forms; a printer's
+ * settings are shown by the callback NativeStandIn.Printers registers. Sound, other shell and
+ * system calls are plain.
  */
 #define _GNU_SOURCE
 #include <errno.h>
@@ -650,12 +651,34 @@ EXPORT BOOL SystemParametersInfo(uint32_t action, uint32_t param, void *pv, uint
 	return 1;
 }
 
-/* no shell printer dialogs here */
+#define PRINTACTION_DOCUMENTDEFAULTS 6
+
+/* for NativeStandIn.Printers: the managed dialog of a printer's settings */
+typedef int (*printer_fn)(HANDLE hwnd, const char *printer);
+static printer_fn printer_settings;
+
+EXPORT void pf_set_printer_callback(printer_fn settings)
+{
+	printer_settings = settings;
+}
+
+/*
+ * The document defaults of the printer named by buf1 are shown in the Windows Forms page setup
+ * dialog (through the managed callback), modal whatever fModal says; an unknown printer fails.
+ * Other actions are not supported.
+ */
 EXPORT BOOL SHInvokePrinterCommand(HANDLE hwnd, uint32_t action, const char *buf1, const char *buf2, BOOL modal)
 {
-	(void)hwnd; (void)action; (void)buf1; (void)buf2; (void)modal;
-	last_error = 50;	/* ERROR_NOT_SUPPORTED */
-	return 0;
+	(void)buf2; (void)modal;
+	if (action != PRINTACTION_DOCUMENTDEFAULTS || !buf1 || !printer_settings) {
+		last_error = 50;	/* ERROR_NOT_SUPPORTED */
+		return 0;
+	}
+	if (!printer_settings(hwnd, buf1)) {
+		last_error = 1801;	/* ERROR_INVALID_PRINTER_NAME */
+		return 0;
+	}
+	return 1;
 }
 
 #define SND_FILENAME 0x00020000

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.IO;
 using System.Runtime.CompilerServices;
@@ -8,6 +11,7 @@ using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Controls;
 using PhotoFinale.Tests.Order;
+using PhotoFinale.Tests.Organise;
 using Xunit;
 using static PhotoFinale.Tests.Base.TestPhotos;
 using static PhotoFinale.Tests.Share.ShareTestSupport;
@@ -18,9 +22,11 @@ namespace PhotoFinale.Tests.Share
 	/// <summary>
 	/// Print: the print panel with the print templates that ship with the program, its preview of
 	/// the pages, and the pages it prints, caught by a PreviewPrintController (the printing system
-	/// still asks for an installed printer: CUPS with its PDF printer serves). One pixel of a page
-	/// is a hundredth of an inch.
+	/// still asks for an installed printer: CUPS with its PDF printer serves), or as the printer
+	/// gets them, printed to a file and turned into pictures by Ghostscript. One pixel of a page
+	/// is a hundredth of an inch. And File &gt; Print Setup in the main window.
 	/// </summary>
+	[Collection("PhotoArchive")]
 	public class PrintTests : IDisposable
 	{
 		private readonly string dir = NewDirectory("print");
@@ -100,6 +106,36 @@ namespace PhotoFinale.Tests.Share
 		}
 
 		/// <summary>
+		/// Prints the preview's pages to the printer, as the Print button does once the printer is
+		/// chosen with "Print to file": the PostScript the printer gets, each page a picture.
+		/// </summary>
+		private Bitmap[] PrinterPages()
+		{
+			PrintPreview preview = (PrintPreview)viewerPanel.Controls["printPreview"];
+			PrintDocument document = new PrintDocument();
+			document.PrintController = new StandardPrintController();
+			document.PrinterSettings.PrintToFile = true;
+			document.PrinterSettings.PrintFileName = Path.Combine(dir, "printed.ps");
+			preview.StartPrinting(document);
+			ProcessStartInfo gs = new ProcessStartInfo("gs", "-q -dSAFER -dBATCH -dNOPAUSE -sDEVICE=png16m -r100 -sOutputFile=\"" + Path.Combine(dir, "page-%d.png") + "\" \"" + document.PrinterSettings.PrintFileName + "\"");
+			gs.UseShellExecute = false;
+			using (Process process = Process.Start(gs))
+			{
+				process.WaitForExit();
+				Assert.Equal(0, process.ExitCode);
+			}
+			List<Bitmap> pages = new List<Bitmap>();
+			for (int i = 1; File.Exists(Path.Combine(dir, "page-" + i + ".png")); i++)
+			{
+				using (Bitmap page = new Bitmap(Path.Combine(dir, "page-" + i + ".png")))
+				{
+					pages.Add(new Bitmap(page));
+				}
+			}
+			return pages.ToArray();
+		}
+
+		/// <summary>
 		/// Job: one photo per page. The panel opens on the default paper (8.5" x 11") with its
 		/// first size, a full page 8 x 10 turned landscape as the panel starts; two photos print on
 		/// two letter pages, each filling the 10 x 8 inches in the middle.
@@ -121,6 +157,66 @@ namespace PhotoFinale.Tests.Share
 			Assert.True(Near(AtLandscape(pages[0], 1045, 820), Color.Red));
 			Assert.True(Near(AtLandscape(pages[0], 45, 425), Color.White));
 			Assert.True(Near(AtLandscape(pages[0], 550, 835), Color.White));
+		}
+
+		/// <summary>
+		/// On the printer: a created page (8.5 x 11, its top left corner marked) on the full page
+		/// turned landscape as the panel starts. The sheet is turned, the page upright and whole on
+		/// it, and the page fills its 10 x 8 place turned a quarter clockwise, as the preview shows.
+		/// </summary>
+		[Fact]
+		public void PrintsALandscapePageUprightOnTheTurnedSheet()
+		{
+			string created = Path.Combine(dir, "calendar.jpg");
+			using (Bitmap calendar = new Bitmap(850, 1100))
+			{
+				using (Graphics g = Graphics.FromImage(calendar))
+				{
+					g.Clear(Color.SkyBlue);
+					g.FillRectangle(Brushes.Black, 0, 0, 200, 200);
+				}
+				calendar.Save(created, ImageFormat.Jpeg);
+			}
+			panel.AddPreviewPhoto(new PhotoInfo(created));
+
+			Bitmap[] pages = PrinterPages();
+
+			Assert.Single(pages);
+			Assert.Equal(new Size(1100, 850), pages[0].Size);
+			// the place from 0.5" to 10.5" across and 0.25" to 8.25" down, the page's corner at its top right
+			Assert.True(Near(pages[0].GetPixel(1020, 60), Color.Black));
+			Assert.True(Near(pages[0].GetPixel(80, 60), Color.SkyBlue));
+			Assert.True(Near(pages[0].GetPixel(80, 790), Color.SkyBlue));
+			Assert.True(Near(pages[0].GetPixel(1020, 790), Color.SkyBlue));
+			Assert.True(Near(pages[0].GetPixel(40, 425), Color.White));
+			Assert.True(Near(pages[0].GetPixel(1060, 425), Color.White));
+			Assert.True(Near(pages[0].GetPixel(550, 840), Color.White));
+		}
+
+		/// <summary>
+		/// Job: print setup. File &gt; Print Setup has the shell show the default printer's settings
+		/// (the page setup dialog of that printer).
+		/// </summary>
+		[Fact]
+		public void PrintSetupShowsTheDefaultPrintersSettings()
+		{
+			string shown = null;
+			OrganiseApp.Run(delegate
+			{
+				MainForm mainForm = OrganiseApp.Fresh();
+				using (new Answers(form =>
+				{
+					if (form.GetType().Name == "DialogForm" && OrderUser.Field<CommonDialog>(form, "owner") is PageSetupDialog)
+					{
+						shown = OrderUser.Field<PageSetupDialog>(form, "owner").PrinterSettings.PrinterName;
+						form.DialogResult = DialogResult.Cancel;
+					}
+				}))
+				{
+					OrganiseApp.Click(mainForm, "menuItem_PrintSetup");
+				}
+			});
+			Assert.Equal(new PrinterSettings().PrinterName, shown);
 		}
 
 		/// <summary>
@@ -165,6 +261,35 @@ namespace PhotoFinale.Tests.Share
 			Assert.True(Near(pages[0].GetPixel(600, 825), Color.Blue));
 			Assert.True(Near(pages[0].GetPixel(425, 565), Color.White));
 			Assert.True(Near(pages[0].GetPixel(425, 1090), Color.White));
+		}
+
+		/// <summary>
+		/// On the printer: three photos on the 4 x 6 (2 per page) layout come out at their places'
+		/// size, a and b on the first page, c on the second.
+		/// </summary>
+		[Fact]
+		public void PrintsEachPhotoAtItsPlacesSizeOnThePrinter()
+		{
+			ChooseLayout("4 x 6 (2 per page)");
+			panel.AddPreviewPhoto(Photo("a.jpg", 1500, 1000, Color.Red));
+			panel.AddPreviewPhoto(Photo("b.jpg", 1500, 1000, Color.Green));
+			panel.AddPreviewPhoto(Photo("c.jpg", 1500, 1000, Color.Blue));
+
+			Bitmap[] pages = PrinterPages();
+
+			Assert.Equal(2, pages.Length);
+			Assert.Equal(new Size(850, 1100), pages[0].Size);
+			// the 6 x 4 places at (1.25", 1.25") and (1.25", 5.75")
+			Assert.True(Near(pages[0].GetPixel(130, 130), Color.Red));
+			Assert.True(Near(pages[0].GetPixel(720, 520), Color.Red));
+			Assert.True(Near(pages[0].GetPixel(740, 300), Color.White));
+			Assert.True(Near(pages[0].GetPixel(425, 550), Color.White));
+			Assert.True(Near(pages[0].GetPixel(130, 580), Color.Green));
+			Assert.True(Near(pages[0].GetPixel(720, 970), Color.Green));
+			Assert.True(Near(pages[0].GetPixel(425, 990), Color.White));
+			Assert.True(Near(pages[1].GetPixel(720, 520), Color.Blue));
+			Assert.True(Near(pages[1].GetPixel(740, 300), Color.White));
+			Assert.True(Near(pages[1].GetPixel(425, 550), Color.White));
 		}
 
 		/// <summary>
