@@ -91,6 +91,7 @@ namespace Normero.PhotoFinale.Order
 
 			// Must run before any control is touched; the controls are null until it does.
 			InitializeComponent();
+			this.expirationYear.Maximum = DateTime.Now.Year + 10;
 
 			// Unboxing a missing (null) setting to bool throws, so this key must exist.
 			_InStoreUIEnabled = (bool)Config.GetValue(

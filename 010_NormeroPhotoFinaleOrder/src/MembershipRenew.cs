@@ -42,6 +42,7 @@ namespace Normero.PhotoFinale.Order
             // Required for Windows Form Designer support
             //
             InitializeComponent();
+            expirationYear.Maximum = DateTime.Now.Year + 10;
 
             _appDef = applicationDefinition;
 

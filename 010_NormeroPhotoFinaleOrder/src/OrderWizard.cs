@@ -391,6 +391,7 @@ namespace Normero.PhotoFinale.Order
                 Application.DoEvents();
 
                 InitializeComponent();
+                expirationYear.Maximum = DateTime.Now.Year + 10;
 
                 // The basket must load before _appDef and _posHelper are read, because everything
                 // after this point depends on them.

@@ -135,6 +135,58 @@ namespace PhotoFinale.Tests.Order
 		}
 
 		/// <summary>
+		/// A paid plan takes a card, here one that expires next year: the member joins Premium with
+		/// it and signs in; the renewal is paid with it too, and the service declines the payment.
+		/// </summary>
+		[Fact]
+		public void APaidMembershipTakesACardAndItsRenewalIsDeclined()
+		{
+			_user.OnDialog<MembershipSignIn>(signIn =>
+			{
+				OrderUser.Click(signIn, "newMember");
+				OrderUser.Type(signIn, "logonPassword", Password);
+				OrderUser.Click(signIn, "ok");
+			});
+			_user.OnDialog<Membership>(memberships =>
+			{
+				Control premium = OrderUser.Field<MembershipList>(memberships, "membershipListControl").Controls[1];
+				OrderUser.Click(premium, "join");
+			});
+			_user.OnDialog<MembershipJoin>(join =>
+			{
+				FillIn(join);
+				TypeCard(join);
+				OrderUser.Click(join, "ok1");
+			});
+			_user.OnDialog<MembershipInformation>(information =>
+			{
+				Assert.Equal("Premium", OrderUser.Field<Label>(information, "membershipName").Text);
+				OrderUser.Click(information, "renewMembership");
+				OrderUser.Click(information, "ok1");
+			});
+			_user.OnDialog<MembershipRenew>(renew =>
+			{
+				OrderUser.Field<ComboBox>(renew, "membershipList").SelectedIndex = 1;
+				TypeCard(renew);
+				OrderUser.Click(renew, "ok");
+			});
+
+			ShowMemberInfo();
+			_user.Check();
+
+			Assert.Contains("Please make sure the payment information is valid and try again.", _user.Messages);
+			Assert.Contains(ServiceRows("Payment"), p => (int)p.Element("idDealer") == _dealer.DealerKey && (string)p.Element("Kind") == "Membership"
+				&& (string)p.Element("AccountNumber") == "************1111" && (string)p.Element("Result") == "Declined");
+		}
+
+		private static void TypeCard(Form form)
+		{
+			OrderUser.Type(form, "creditCardNumber", "4111111111111111");
+			OrderUser.Type(form, "ccv", "123");
+			OrderUser.Field<NumericUpDown>(form, "expirationYear").Value = DateTime.Now.Year + 1;
+		}
+
+		/// <summary>
 		/// A member who has forgotten the password asks for it in the sign-in dialog and signs in with
 		/// the one the mail brings.
 		/// </summary>

@@ -183,19 +183,20 @@ namespace PhotoFinale.Tests.Order
 			Assert.False(_wizard.Visible);
 		}
 
+		/// <summary>
+		/// A shipped order is paid first: the card, expiring next year, is declined at the service.
+		/// </summary>
 		[Fact]
 		public void ADeclinedCardIsReportedAndTheOrderIsNotSent()
 		{
-			// The dealer's definition as the service makes it (payment before every order), with cards
-			// taken without an expiry date.
-			ServiceDealer.CardsWithoutExpiry(_services, _dealerCode);
 			StartWizard(OrderUser.Jpeg(_folder, "beach.jpg", Color.SkyBlue));
 			ChoosePrints();
-			ChooseDelivery(false);
+			ChooseDelivery(true);
 
 			TypeBillingAddress();
 			OrderUser.Type(_wizard, "creditCardNumber", "4111111111111111");
 			OrderUser.Type(_wizard, "ccv", "123");
+			OrderUser.Field<NumericUpDown>(_wizard, "expirationYear").Value = DateTime.Now.Year + 1;
 			OrderUser.Press(Wizard, "Next >");
 			Assert.Same(PageNamed("pageOrderSummary"), Page);
 			string total = OrderUser.Field<Label>(_wizard, "total").Text.Trim();

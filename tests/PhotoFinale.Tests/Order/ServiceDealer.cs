@@ -22,14 +22,6 @@ namespace PhotoFinale.Tests.Order
 		}
 
 		/// <summary>
-		/// The dealer's cards are taken without an expiry date (the forms' expiry year goes to 2015 only).
-		/// </summary>
-		public static void CardsWithoutExpiry(NormeroServicesFixture services, string dealerCode)
-		{
-			Change(services, dealerCode, "PaymentMethodDataSet", "PaymentMethod", "RequireExpiration", false);
-		}
-
-		/// <summary>
 		/// Sets the column of every row of the table in the dealer's definition at the service, and has
 		/// the program fetch the definition anew.
 		/// </summary>
