@@ -141,15 +141,18 @@ namespace PhotoFinale.Tests.Order
 			return (int)ClientAgent.Instance.RequestApplicationDefinition(_dealerCode, Brand.PhotoFinale).DealerKey;
 		}
 
+		/// <summary>
+		/// The dealer's definition as the service makes it (payment before shipped orders only): an
+		/// order picked up at the store needs no card and is kept at the service under its number.
+		/// </summary>
 		[Fact]
-		public void PrintsOfTheChosenPhotosAreOrderedAtTheServiceToBeShipped()
+		public void PrintsOfTheChosenPhotosAreOrderedAtTheServiceForPickUp()
 		{
-			ServiceDealer.PayAtPickUp(_services, _dealerCode);
 			string beach = OrderUser.Jpeg(_folder, "beach.jpg", Color.SkyBlue);
 			string garden = OrderUser.Jpeg(_folder, "garden.jpg", Color.ForestGreen);
 			StartWizard(beach, garden);
 			ChoosePrints();
-			ChooseDelivery(true);
+			ChooseDelivery(false);
 
 			// An empty required field keeps the user on the page.
 			TypeBillingAddress();
@@ -169,10 +172,8 @@ namespace PhotoFinale.Tests.Order
 
 			XElement order = ServiceRows("Order").Single(o => (string)o.Element("BillToLastName") == "Lee" && (string)o.Element("SourceApplication") == "Photo Finale tests");
 			Assert.Equal(int.Parse(confirmation), (int)order.Element("idOrder"));
-			Assert.True((bool)order.Element("ShipOrder"));
-			Assert.Equal("Standard Mail", (string)order.Element("ShippingMethod"));
-			Assert.Equal("1 Main Street", (string)order.Element("ShipToAddress"));
-			Assert.Equal(2.99m, (decimal)order.Element("ShippingTotal"));
+			Assert.False((bool)order.Element("ShipOrder"));
+			Assert.Equal("Main Street Store", (string)order.Element("ShippingMethod"));
 			Assert.Equal(4, (int)order.Element("PrintCount"));
 			XElement[] lines = ServiceRows("OrderLineItem").Where(l => (int)l.Element("idOrder") == (int)order.Element("idOrder")).ToArray();
 			Assert.Equal(2, lines.Length);
