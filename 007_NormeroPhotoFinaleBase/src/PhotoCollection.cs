@@ -141,15 +141,16 @@ namespace Normero.PhotoFinale.Base
 		}
 
 		/// <summary>
-		/// The files of the directory have changed: its photos whose files are gone are dropped
-		/// and, with readAttributes, those changed are read again; then the views are told.
+		/// The files of the directory (of every photo when it is null) have changed: its photos
+		/// whose files are gone are dropped and, with readAttributes, those changed are read again;
+		/// then the views are told.
 		/// </summary>
 		public virtual void Sync(string directory, bool readAttributes)
 		{
-			string folder = Path.GetFullPath(directory).TrimEnd(Path.DirectorySeparatorChar);
+			string folder = directory == null ? null : Path.GetFullPath(directory).TrimEnd(Path.DirectorySeparatorChar);
 			List<PhotoInfo> inDirectory = FindAll(delegate(PhotoInfo photoInfo)
 			{
-				return !photoInfo.Remote && String.Equals(photoInfo.FileInfo.DirectoryName.TrimEnd(Path.DirectorySeparatorChar), folder);
+				return !photoInfo.Remote && (folder == null || String.Equals(photoInfo.FileInfo.DirectoryName.TrimEnd(Path.DirectorySeparatorChar), folder));
 			});
 			PhotoArchive.BeginUpdate();
 			try

@@ -99,6 +99,9 @@ namespace Normero.PhotoFinale.Imaging
 					originalPhotoTemps.Add(photoInfo, tempFile);
 					File.Copy(photoInfo.FileInfo.FullName, tempFile);
 					File.SetAttributes(tempFile, FileAttributes.Normal);
+					// The copy's catalogue record starts as the photo's, so on save it differs only
+					// in what the batch set.
+					new PhotoInfo(tempFile, photoInfo);
 					busyForm.Message = "Preparing " + fileCounter + " of " + selectedPhotos.Count;
 					Application.DoEvents();
 					++fileCounter;
@@ -195,11 +198,15 @@ namespace Normero.PhotoFinale.Imaging
 			finally
 			{
 				// Each temp copy lives in its own folder, so the whole folder is removed, on
-				// success, cancel or exception.
+				// success, cancel or exception, and the catalogue forgets its files.
 				foreach (PhotoInfo info in new ArrayList(originalPhotoTemps.Keys))
 				{
 					FileInfo file = new FileInfo((string)originalPhotoTemps[info]);
 					IOUtil.DeleteDirectoryAndContents(Path.GetDirectoryName(file.FullName));
+					foreach (string path in PhotoArchive.PhotoPathsIn(file.DirectoryName + Path.DirectorySeparatorChar))
+					{
+						PhotoArchive.RemovePhoto(new PhotoInfo(path));
+					}
 				}
 				if (busyForm !=null)
 				{
@@ -225,7 +232,7 @@ namespace Normero.PhotoFinale.Imaging
 			PhotoInfo finalPhoto = new PhotoInfo(targetFile, originalPhotoInfo);
 			PhotoArchive.AddPhoto(finalPhoto);
 			// A batch's caption, description and date taken stand in the catalogue record of the temp
-			// copy; they go with the saved file.
+			// copy (which started as the photo's); they go with the saved file.
 			System.Data.DataRow tempRow = PhotoArchive.FindPhotoRow(sourceFile);
 			if (tempRow != null)
 			{
