@@ -158,22 +158,7 @@ namespace Normero.PhotoFinale.Base
 	public enum DisplayDetail { PhotoOnly = 0,
 															SomeDetail = 1,
 															MoreDetail = 2,
-															TableView = 3,
-
-															// Other names the callers use for the details above; the
-															// thumbnail size list uses Small to ExtraLarge.
-															JustPhoto = PhotoOnly,
-															Thumb = PhotoOnly,
-															Caption = SomeDetail,
-															ThumbName = SomeDetail,
-															PhotoName = SomeDetail,
-															PhotoNameAndOrderingNumber = SomeDetail,
-															Extended = MoreDetail,
-															Table = TableView,
-															Small = PhotoOnly,
-															Medium = SomeDetail,
-															Large = MoreDetail,
-															ExtraLarge = TableView
+															TableView = 3
 					};
 
 	public enum NavigationImage16	{ Globe = 0,

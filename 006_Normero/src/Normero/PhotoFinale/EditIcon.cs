@@ -185,7 +185,7 @@ namespace Normero.PhotoFinale
             this.categoryIconBrowser.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.categoryIconBrowser.DisplayDetail = Normero.PhotoFinale.Base.DisplayDetail.ThumbName;
+            this.categoryIconBrowser.DisplayDetail = Normero.PhotoFinale.Base.DisplayDetail.SomeDetail;
             this.categoryIconBrowser.DragSource = "";
             this.categoryIconBrowser.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.categoryIconBrowser.Location = new System.Drawing.Point(16, 17);
@@ -386,7 +386,7 @@ namespace Normero.PhotoFinale
                 _categoryTabInitialized = true;
 
 				// Load Category Files
-				this.categoryIconBrowser.DisplayDetail = DisplayDetail.Thumb;
+				this.categoryIconBrowser.DisplayDetail = DisplayDetail.PhotoOnly;
 				this.categoryIconBrowser.ThumbScale = 8;
                 this.categoryIconBrowser.SelectionChanged += new Normero.PhotoFinale.ThumbBrowser.SelectionChangedEventHandler(categoryIconBrowser_SelectionChanged);
                 this.categoryIconBrowser.Photos = new PhotoCollection();

@@ -145,16 +145,16 @@ namespace Normero.PhotoFinale
 			// Values not listed leave the selection unchanged.
 			switch (displayDetail)
 			{
-				case DisplayDetail.Small:
+				case DisplayDetail.PhotoOnly:
 					displayDetailList.SelectedIndex = 0;
 					break;
-				case DisplayDetail.Medium:
+				case DisplayDetail.SomeDetail:
 					displayDetailList.SelectedIndex = 1;
 					break;
-				case DisplayDetail.Large:
+				case DisplayDetail.MoreDetail:
 					displayDetailList.SelectedIndex = 2;
 					break;
-				case DisplayDetail.ExtraLarge:
+				case DisplayDetail.TableView:
 					displayDetailList.SelectedIndex = 3;
 					break;
 			}

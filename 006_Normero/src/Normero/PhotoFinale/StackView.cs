@@ -32,7 +32,7 @@ namespace Normero.PhotoFinale
             // Turned off so every copy of this stack shows as its own thumbnail; the designer
             // default of true applies to the main tray.
             thumbBrowser.StackPhotos = false;
-            thumbBrowser.DisplayDetail = DisplayDetail.PhotoNameAndOrderingNumber;
+            thumbBrowser.DisplayDetail = DisplayDetail.SomeDetail;
             thumbBrowser.Photos = PhotoArchive.GetStackPhotos(stackId);
             // Indexing [0] assumes the stack always holds at least one photo; an empty stack
             // throws here before the dialog opens.
@@ -115,7 +115,7 @@ namespace Normero.PhotoFinale
             this.thumbBrowser.AllowDrop = true;
             this.thumbBrowser.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.thumbBrowser.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.thumbBrowser.DisplayDetail = Normero.PhotoFinale.Base.DisplayDetail.PhotoName;
+            this.thumbBrowser.DisplayDetail = Normero.PhotoFinale.Base.DisplayDetail.SomeDetail;
             this.thumbBrowser.DragSource = "";
             this.thumbBrowser.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.thumbBrowser.Location = new System.Drawing.Point(7, 28);

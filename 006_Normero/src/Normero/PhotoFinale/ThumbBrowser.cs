@@ -51,7 +51,7 @@ namespace Normero.PhotoFinale
         private Font _font = new Font(FontFamily.GenericSansSerif, 8, FontStyle.Regular, GraphicsUnit.Point);
         private PhotoCollection _photoCollection;
         private PhotoCollection _selectedPhotosCollection = new PhotoCollection();
-        private DisplayDetail _displayDetail = DisplayDetail.Caption;
+        private DisplayDetail _displayDetail = DisplayDetail.SomeDetail;
         private List<ThumbPlacement> _thumbRects  = new List<ThumbPlacement>();
         private List<ThumbPlacement> _lastDrawnThumbRects = new List<ThumbPlacement>();
         private Pen _selectionColor = new Pen(Color.DarkOrange, HighLightThickness);
@@ -405,7 +405,7 @@ namespace Normero.PhotoFinale
                         DisplayDetailChanged(_displayDetail);
                     }
 
-                    if (value == Normero.PhotoFinale.Base.DisplayDetail.Table)
+                    if (value == Normero.PhotoFinale.Base.DisplayDetail.TableView)
                     {
                         // The first switch to table view creates the list view through this
                         // property.
@@ -528,7 +528,7 @@ namespace Normero.PhotoFinale
 
                 _photoCollection = newPhotos;
 
-                if (_displayDetail == DisplayDetail.Table)
+                if (_displayDetail == DisplayDetail.TableView)
                 {
                     PopulateTableView();
                 }
@@ -629,13 +629,13 @@ namespace Normero.PhotoFinale
                 return;
             }
             _textHeightTotal = 0;
-            // Caption reserves one text line and Extended two. JustPhoto and Table reserve none.
-            if (_displayDetail == DisplayDetail.Caption) _textHeightTotal = _textHeightOneLine;
-            if (_displayDetail == DisplayDetail.Extended) _textHeightTotal = _textHeightOneLine*2;
+            // SomeDetail reserves one text line and MoreDetail two. PhotoOnly and TableView reserve none.
+            if (_displayDetail == DisplayDetail.SomeDetail) _textHeightTotal = _textHeightOneLine;
+            if (_displayDetail == DisplayDetail.MoreDetail) _textHeightTotal = _textHeightOneLine*2;
             _totalThumbHeight = _thumbSize.Height;
             // Text-bearing modes add the text gap, the text lines and the 16 px icon row.
-            // JustPhoto instead gets a wider gap between rows.
-            if (_displayDetail != Normero.PhotoFinale.Base.DisplayDetail.JustPhoto)
+            // PhotoOnly instead gets a wider gap between rows.
+            if (_displayDetail != Normero.PhotoFinale.Base.DisplayDetail.PhotoOnly)
             {
                 _totalThumbHeight += MarginBetweenThumbImageAndText;
                 _totalThumbHeight += _textHeightTotal;
@@ -649,7 +649,7 @@ namespace Normero.PhotoFinale
 
             _totalRowHeight = _totalThumbHeight + MarginBetweenRows;
 
-            // Rows that fully fit below the top margin. For example, in JustPhoto with 105 px
+            // Rows that fully fit below the top margin. For example, in PhotoOnly with 105 px
             // thumbs, a row is 105 + 15 + 4 = 124 px, so a 500 px panel gives (500 - 7) / 124 = 3
             // rows.
             int countableControlHeight = _controlHeight - MarginTopEdge;
@@ -729,7 +729,7 @@ namespace Normero.PhotoFinale
             {
                 scroll.Visible = false;
             }
-            else if (_displayDetail != DisplayDetail.Table)
+            else if (_displayDetail != DisplayDetail.TableView)
             {
                 scroll.Visible = true;
             }
@@ -917,9 +917,9 @@ namespace Normero.PhotoFinale
 
                     // Draw the filename
                     Rectangle textRect = new Rectangle(drawLocation.X, drawLocation.Y + autoCropSize.Height + MarginBetweenThumbImageAndText, _thumbSize.Width, _textHeightOneLine);
-                    // This relies on the order of the enum values: Caption and every value after
+                    // This relies on the order of the enum values: SomeDetail and every value after
                     // it draw the caption line.
-                    if (_displayDetail >= DisplayDetail.Caption)
+                    if (_displayDetail >= DisplayDetail.SomeDetail)
                     {       
                         // Draw filename
                         string caption = photoInfo.Name;
@@ -938,16 +938,16 @@ namespace Normero.PhotoFinale
                     }
 
                     // Draw the date taken
-                    if (_displayDetail == DisplayDetail.Extended)
+                    if (_displayDetail == DisplayDetail.MoreDetail)
                     {
                         backBufferGraphics.DrawString(photoInfo.DateTakenString, _font, Brushes.Black, textRect);
                         textRect.Y = textRect.Y + _textHeightOneLine;
                     }
 
 
-                   // Only JustPhoto skips the icon row. This matches the height reserved in
+                   // Only PhotoOnly skips the icon row. This matches the height reserved in
                    // CalculateDisplayMetricsPrimaryThread.
-                   if (_displayDetail != DisplayDetail.JustPhoto) // Test display detail explicitly in case metadata is incomplete for some images 
+                   if (_displayDetail != DisplayDetail.PhotoOnly) // Test display detail explicitly in case metadata is incomplete for some images 
                    {
                         // Draw the category icons
                         textRect.Y = textRect.Y + MarginBetweenTextAndIconArea;
@@ -2397,7 +2397,7 @@ namespace Normero.PhotoFinale
         {
             // Table view accepts no drops. ThumbBrowserDragEventArgs decides whether the other
             // views allow the drop.
-            if (_displayDetail == Normero.PhotoFinale.Base.DisplayDetail.Table)
+            if (_displayDetail == Normero.PhotoFinale.Base.DisplayDetail.TableView)
             {
                 e.Effect = DragDropEffects.None;
                 return;
@@ -2416,7 +2416,7 @@ namespace Normero.PhotoFinale
 
         private void ThumbBrowser_DragDrop(object sender, DragEventArgs e)
         {
-            if (_displayDetail == Normero.PhotoFinale.Base.DisplayDetail.Table)
+            if (_displayDetail == Normero.PhotoFinale.Base.DisplayDetail.TableView)
             {
                 return;
             }
@@ -2573,7 +2573,7 @@ namespace Normero.PhotoFinale
             }
 
 
-            if (DisplayDetail == Normero.PhotoFinale.Base.DisplayDetail.Table)
+            if (DisplayDetail == Normero.PhotoFinale.Base.DisplayDetail.TableView)
             {
                 PopulateTableView();
             }

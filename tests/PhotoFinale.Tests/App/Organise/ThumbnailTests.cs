@@ -49,6 +49,12 @@ namespace PhotoFinale.Tests.Organise
 
 				OrganiseApp.Click(mainForm, "menuItem_SomeDetail");
 				Assert.False(table.Visible);
+
+				// The level chosen is written at the exit and read at the next start.
+				OrganiseApp.Click(mainForm, "menuItem_MoreDetail");
+				Config.SaveSettings();
+				Config.Initialize(Normero.PhotoFinale.App.Data.ApplicationDataDirectory);
+				Assert.Equal(DisplayDetail.MoreDetail, Config.GetValue("Thumbnail View"));
 			});
 		}
 
