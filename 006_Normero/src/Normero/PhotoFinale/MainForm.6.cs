@@ -78,17 +78,8 @@ namespace Normero.PhotoFinale
 						// found again through FindFolder keeps its earlier name and is not
 						// prefixed a second time.
 						folder.Name = "CD Drive (" + folder.Name + ")";
+						// The folder list gets its item from PhotoArchive.FolderAdded.
 						PhotoArchive.AddFolder(folder);
-
-						// add an item for the folder
-
-						ListViewItem item = new ListViewItem();
-						item.Text = folder.Name;
-						// Index 0 of the folder list's image list is used for every folder added
-						// here.
-						item.ImageIndex = 0;
-						item.Tag = folder;
-						NavigationControl.FolderListView.Items.Add(item);
 					}
 					else
 					{

@@ -3909,7 +3909,6 @@ namespace Normero.PhotoFinale
             // Assign the folder and picture filenames to an array of strings.
             object[] filenames = (object[])e.Data.GetData(DataFormats.FileDrop);
 
-            ListViewItem folderInfo;
             PhotoFolder photoFolder = null;
 
             bool photoFolderCreated = false;
@@ -3924,7 +3923,6 @@ namespace Normero.PhotoFinale
                 if (System.IO.Directory.Exists(filename))
                 {
                     photoFolder = new PhotoFolder(filename);
-                    folderInfo = new ListViewItem();
                     if (PhotoArchive.ContainsPhotoFolder(photoFolder))
                     {
                         MessageBox.Show("The folder \"" + photoFolder.Directory + "\" has already been added as a photo folder.", System.Windows.Forms.Application.ProductName);
@@ -3933,13 +3931,8 @@ namespace Normero.PhotoFinale
                         return;
                     }
 
+                    // The folder list gets its item from PhotoArchive.FolderAdded.
                     PhotoArchive.AddFolder(photoFolder);
-
-                    folderInfo.Text = photoFolder.Name;
-                    folderInfo.ImageIndex = 0;	// 0 is a folder
-                    folderInfo.Tag = photoFolder;
-
-                    _folderListView.Items.Add(folderInfo);
 
                     folderCount++;
                 }

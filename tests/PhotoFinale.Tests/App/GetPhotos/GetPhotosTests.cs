@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using GarlaRa;
@@ -86,6 +87,39 @@ namespace PhotoFinale.Tests.GetPhotos
 				Assert.Single(PhotoArchive.FindFolder(day2));
 				Assert.Null(PhotoArchive.FindFolder(notes));
 				Assert.Same(knownFolder, PhotoArchive.FindFolder(known));
+			});
+		}
+
+		/// <summary>
+		/// Job: Help > Welcome > View CD adds the CD's photo folder, and a folder dropped on the
+		/// folder list is added; each is listed once.
+		/// </summary>
+		[Fact]
+		public void AFolderOfTheCdOrDroppedOnTheFolderListIsListedOnce()
+		{
+			OrganiseApp.Run(delegate
+			{
+				MainForm mainForm = OrganiseApp.Fresh();
+				ListView folderList = mainForm.NavigationControl.FolderListView;
+				string cd = NewDirectory("cd");
+				string trip = Photos(Path.Combine(cd, "trip"), "a.jpg", "b.jpg");
+				// The test's photos are small; the search takes folders of photos of any size.
+				object minimum = Config.GetValue("Minimum Search Size");
+				Config.SetValue("Minimum Search Size", 1);
+				using (new Devices(null, null, null, cd))
+				using (Share.ShareTestSupport.Answers answers = new Share.ShareTestSupport.Answers(window => { if (window is ViewCDPhotosPrompt) window.Close(); }))
+				{
+					mainForm.ViewCDPhotos();
+					Assert.Empty(answers.Messages);
+				}
+				Config.SetValue("Minimum Search Size", minimum);
+				Assert.Equal("CD Drive (trip)", PhotoArchive.FindFolder(trip).Name);
+				Assert.Single(folderList.Items.Cast<ListViewItem>(), item => item.Tag == PhotoArchive.FindFolder(trip));
+
+				string dropped = Photos(NewDirectory("dropped"), "c.jpg");
+				DataObject data = new DataObject(DataFormats.FileDrop, new object[] { dropped });
+				OrganiseApp.Call(mainForm.NavigationControl, "FilesDroppedOnFolderListEmptyArea", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+				Assert.Single(folderList.Items.Cast<ListViewItem>(), item => item.Tag == PhotoArchive.FindFolder(dropped));
 			});
 		}
 
