@@ -166,19 +166,19 @@ namespace Normero.PhotoFinale.Utility
 		}
 
 		/// <summary>
-		/// A dealer account name: letters, digits, '-', '_' and '.', 1 to 50 of them.
+		/// A dealer code: a 4 digit number.
 		/// </summary>
 		public static bool AccountName(string text)
 		{
-			return text != null && Regex.IsMatch(text, @"^[A-Za-z0-9_.\-]{1,50}$");
+			return text != null && Regex.IsMatch(text, @"^[0-9]{4}$");
 		}
 
 		/// <summary>
-		/// Letters, digits and ASCII symbols with no spaces, such as a host name.
+		/// Letters, digits and ASCII symbols with no spaces, such as a host name; empty passes.
 		/// </summary>
 		public static bool LetterDigitSymbolString(string text)
 		{
-			return text != null && Regex.IsMatch(text, @"^[\x21-\x7E]+$");
+			return text != null && Regex.IsMatch(text, @"^[\x21-\x7E]*$");
 		}
 
 		/// <summary>

@@ -82,4 +82,65 @@ namespace PhotoFinale.Tests.Share
 			}
 		}
 	}
+
+	/// <summary>
+	/// Maintenance's dealer code (Ctrl+Shift+F7), which brands the program for a dealer at the
+	/// services' stand-in.
+	/// </summary>
+	[Collection("NormeroServices")]
+	public class DealerCodeTests
+	{
+		/// <summary>
+		/// Job: with the default settings (no direct order host) a dealer code of 4 digits is
+		/// taken and the program is branded for that dealer; a shorter code is refused.
+		/// </summary>
+		[Fact]
+		public void AFourDigitDealerCodeIsTakenAndAShorterOneRefused()
+		{
+			OrganiseApp.Run(delegate
+			{
+				MainForm mainForm = OrganiseApp.Fresh();
+				string dealer = PFApp.Data.Brand.AccountName;
+				Config.SetValue("Direct Order Host", "");
+				try
+				{
+					Assert.StartsWith("The update could not be completed, please make sure you have entered the right code (a 4 digit number).", EnterDealerCode(mainForm, "12"));
+					Assert.Equal(dealer, PFApp.Data.Brand.AccountName);
+					Assert.Equal("Photo Finale has been updated to dealer 1234", EnterDealerCode(mainForm, "1234"));
+					Assert.Equal("1234", PFApp.Data.Brand.AccountName);
+				}
+				finally
+				{
+					if (PFApp.Data.Brand.AccountName != dealer)
+					{
+						PFApp.Data.Brand.ChangeAccount(dealer);
+					}
+				}
+			});
+		}
+
+		/// <summary>
+		/// Enters the code in Maintenance and clicks OK; the message the program gives.
+		/// </summary>
+		private static string EnterDealerCode(MainForm mainForm, string code)
+		{
+			using (Answers answers = new Answers(delegate(Form window)
+			{
+				if (window is Maintenance)
+				{
+					window.BeginInvoke(new MethodInvoker(delegate
+					{
+						OrderUser.Field<TextBox>(window, "accountName").Text = code;
+						Click(window, "ok");
+						window.Close();
+					}));
+				}
+				AnswerMessageBox(window, DialogResult.OK);
+			}))
+			{
+				OrganiseApp.Call(mainForm, "MainForm_KeyDown", mainForm, new KeyEventArgs(Keys.F7 | Keys.Control | Keys.Shift));
+				return Assert.Single(answers.Messages);
+			}
+		}
+	}
 }
