@@ -258,7 +258,7 @@ namespace Normero.PhotoFinale
 			// 
 			this.label5.Location = new System.Drawing.Point (17, 19);
 			this.label5.Name = "label5";
-			this.label5.Size = new System.Drawing.Size (191, 11);
+			this.label5.Size = new System.Drawing.Size (191, 16);
 			this.label5.TabIndex = 10;
 			this.label5.Text = "E-mail Address to Send to:";
 			// 
@@ -305,7 +305,7 @@ namespace Normero.PhotoFinale
 			this.to.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.to.Location = new System.Drawing.Point (17, 39);
 			this.to.Name = "to";
-			this.to.Size = new System.Drawing.Size (35, 19);
+			this.to.Size = new System.Drawing.Size (35, 22);
 			this.to.TabIndex = 11;
 			this.to.Text = "To:";
 			this.to.Click += new System.EventHandler (this.To_Click);			

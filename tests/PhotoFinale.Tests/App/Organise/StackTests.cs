@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
@@ -70,7 +71,10 @@ namespace PhotoFinale.Tests.Organise
 
 				StackView view = new StackView(stackId);
 				view.Show();
+				string[] blank = new[] { "setTopPhoto", "removeFromStack", "unstackAll", "close" }.Where(button => !Share.ShareTestSupport.DrawsText(OrderUser.Field<Button>(view, button))).ToArray();
 				OrganiseApp.Click(view, "unstackAll");
+
+				Assert.Empty(blank);
 
 				Assert.True(view.IsDisposed || !view.Visible);
 				foreach (PhotoInfo photoInfo in photos)

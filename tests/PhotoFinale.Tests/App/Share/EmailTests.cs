@@ -57,6 +57,7 @@ namespace PhotoFinale.Tests.Share
 			using (EmailPhotos form = new EmailPhotos(TwoPhotos()))
 			{
 				form.Show();
+				Assert.True(DrawsText(OrderUser.Field<Label>(form, "label5")) && DrawsText(OrderUser.Field<Button>(form, "to")));
 				OrderUser.Field<TextBox>(form, "recipients").Text = "ann@example.com; bob@example.com";
 				OrderUser.Field<TextBox>(form, "message").Text = "Our holiday";
 				OrderUser.Field<DataComboBox>(form, "sizes").SelectedIndex = 0;

@@ -114,6 +114,25 @@ namespace PhotoFinale.Tests.Share
 		}
 
 		/// <summary>
+		/// The control's text is drawn: dark pixels across its middle, inside its border.
+		/// </summary>
+		public static bool DrawsText(Control control)
+		{
+			using (Bitmap bitmap = new Bitmap(control.Width, control.Height))
+			{
+				control.DrawToBitmap(bitmap, new Rectangle(Point.Empty, control.Size));
+				for (int x = 6; x < control.Width - 6; x++)
+				{
+					if (bitmap.GetPixel(x, control.Height / 2).GetBrightness() < 0.3f)
+					{
+						return true;
+					}
+				}
+				return false;
+			}
+		}
+
+		/// <summary>
 		/// OK (the first button) for a message box.
 		/// </summary>
 		public static bool AnswerMessageBox(Form form, DialogResult answer)
