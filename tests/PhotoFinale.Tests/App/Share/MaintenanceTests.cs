@@ -88,8 +88,23 @@ namespace PhotoFinale.Tests.Share
 	/// services' stand-in.
 	/// </summary>
 	[Collection("NormeroServices")]
-	public class DealerCodeTests
+	public class DealerCodeTests : IDisposable
 	{
+		private readonly string dir = NewDirectory("dealer-code");
+		private readonly DealerBrand brand = PFApp.Data.Brand;
+
+		public DealerCodeTests()
+		{
+			OrderUser.StartProgramData(dir);
+			PFApp.Data.Brand = new DealerBrand(dir + Path.DirectorySeparatorChar);
+		}
+
+		public void Dispose()
+		{
+			PFApp.Data.Brand = brand;
+			Directory.Delete(dir, true);
+		}
+
 		/// <summary>
 		/// Job: with the default settings (no direct order host) a dealer code of 4 digits is
 		/// taken and the program is branded for that dealer; a shorter code is refused.
@@ -97,32 +112,17 @@ namespace PhotoFinale.Tests.Share
 		[Fact]
 		public void AFourDigitDealerCodeIsTakenAndAShorterOneRefused()
 		{
-			OrganiseApp.Run(delegate
-			{
-				MainForm mainForm = OrganiseApp.Fresh();
-				string dealer = PFApp.Data.Brand.AccountName;
-				Config.SetValue("Direct Order Host", "");
-				try
-				{
-					Assert.StartsWith("The update could not be completed, please make sure you have entered the right code (a 4 digit number).", EnterDealerCode(mainForm, "12"));
-					Assert.Equal(dealer, PFApp.Data.Brand.AccountName);
-					Assert.Equal("Photo Finale has been updated to dealer 1234", EnterDealerCode(mainForm, "1234"));
-					Assert.Equal("1234", PFApp.Data.Brand.AccountName);
-				}
-				finally
-				{
-					if (PFApp.Data.Brand.AccountName != dealer)
-					{
-						PFApp.Data.Brand.ChangeAccount(dealer);
-					}
-				}
-			});
+			Assert.StartsWith("The update could not be completed, please make sure you have entered the right code (a 4 digit number).", EnterDealerCode("12"));
+			Assert.Equal(DealerBrand.DefaultAccountName, PFApp.Data.Brand.AccountName);
+			Assert.Equal("Photo Finale has been updated to dealer 1234", EnterDealerCode("1234"));
+			Assert.Equal("1234", PFApp.Data.Brand.AccountName);
 		}
 
 		/// <summary>
-		/// Enters the code in Maintenance and clicks OK; the message the program gives.
+		/// Enters the code in Maintenance (shown as the program shows it) and clicks OK; the
+		/// message the program gives.
 		/// </summary>
-		private static string EnterDealerCode(MainForm mainForm, string code)
+		private static string EnterDealerCode(string code)
 		{
 			using (Answers answers = new Answers(delegate(Form window)
 			{
@@ -138,7 +138,10 @@ namespace PhotoFinale.Tests.Share
 				AnswerMessageBox(window, DialogResult.OK);
 			}))
 			{
-				OrganiseApp.Call(mainForm, "MainForm_KeyDown", mainForm, new KeyEventArgs(Keys.F7 | Keys.Control | Keys.Shift));
+				using (Maintenance form = new Maintenance(MaintenanceMode.DealerCode))
+				{
+					form.ShowDialog();
+				}
 				return Assert.Single(answers.Messages);
 			}
 		}
