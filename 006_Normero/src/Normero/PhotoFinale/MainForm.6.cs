@@ -78,17 +78,8 @@ namespace Normero.PhotoFinale
 						// found again through FindFolder keeps its earlier name and is not
 						// prefixed a second time.
 						folder.Name = "CD Drive (" + folder.Name + ")";
+						// The folder list gets its item from PhotoArchive.FolderAdded.
 						PhotoArchive.AddFolder(folder);
-
-						// add an item for the folder
-
-						ListViewItem item = new ListViewItem();
-						item.Text = folder.Name;
-						// Index 0 of the folder list's image list is used for every folder added
-						// here.
-						item.ImageIndex = 0;
-						item.Tag = folder;
-						NavigationControl.FolderListView.Items.Add(item);
 					}
 					else
 					{
@@ -145,16 +136,16 @@ namespace Normero.PhotoFinale
 			// Values not listed leave the selection unchanged.
 			switch (displayDetail)
 			{
-				case DisplayDetail.Small:
+				case DisplayDetail.PhotoOnly:
 					displayDetailList.SelectedIndex = 0;
 					break;
-				case DisplayDetail.Medium:
+				case DisplayDetail.SomeDetail:
 					displayDetailList.SelectedIndex = 1;
 					break;
-				case DisplayDetail.Large:
+				case DisplayDetail.MoreDetail:
 					displayDetailList.SelectedIndex = 2;
 					break;
-				case DisplayDetail.ExtraLarge:
+				case DisplayDetail.TableView:
 					displayDetailList.SelectedIndex = 3;
 					break;
 			}

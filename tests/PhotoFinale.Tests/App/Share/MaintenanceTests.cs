@@ -82,4 +82,68 @@ namespace PhotoFinale.Tests.Share
 			}
 		}
 	}
+
+	/// <summary>
+	/// Maintenance's dealer code (Ctrl+Shift+F7), which brands the program for a dealer at the
+	/// services' stand-in.
+	/// </summary>
+	[Collection("NormeroServices")]
+	public class DealerCodeTests : IDisposable
+	{
+		private readonly string dir = NewDirectory("dealer-code");
+		private readonly DealerBrand brand = PFApp.Data.Brand;
+
+		public DealerCodeTests()
+		{
+			OrderUser.StartProgramData(dir);
+			PFApp.Data.Brand = new DealerBrand(dir + Path.DirectorySeparatorChar);
+		}
+
+		public void Dispose()
+		{
+			PFApp.Data.Brand = brand;
+			Directory.Delete(dir, true);
+		}
+
+		/// <summary>
+		/// Job: with the default settings (no direct order host) a dealer code of 4 digits is
+		/// taken and the program is branded for that dealer; a shorter code is refused.
+		/// </summary>
+		[Fact]
+		public void AFourDigitDealerCodeIsTakenAndAShorterOneRefused()
+		{
+			Assert.StartsWith("The update could not be completed, please make sure you have entered the right code (a 4 digit number).", EnterDealerCode("12"));
+			Assert.Equal(DealerBrand.DefaultAccountName, PFApp.Data.Brand.AccountName);
+			Assert.Equal("Photo Finale has been updated to dealer 1234", EnterDealerCode("1234"));
+			Assert.Equal("1234", PFApp.Data.Brand.AccountName);
+		}
+
+		/// <summary>
+		/// Enters the code in Maintenance (shown as the program shows it) and clicks OK; the
+		/// message the program gives.
+		/// </summary>
+		private static string EnterDealerCode(string code)
+		{
+			using (Answers answers = new Answers(delegate(Form window)
+			{
+				if (window is Maintenance)
+				{
+					window.BeginInvoke(new MethodInvoker(delegate
+					{
+						OrderUser.Field<TextBox>(window, "accountName").Text = code;
+						Click(window, "ok");
+						window.Close();
+					}));
+				}
+				AnswerMessageBox(window, DialogResult.OK);
+			}))
+			{
+				using (Maintenance form = new Maintenance(MaintenanceMode.DealerCode))
+				{
+					form.ShowDialog();
+				}
+				return Assert.Single(answers.Messages);
+			}
+		}
+	}
 }
