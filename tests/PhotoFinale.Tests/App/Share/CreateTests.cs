@@ -32,12 +32,7 @@ namespace PhotoFinale.Tests.Share
 			CopyFolder(Path.Combine(RepositoryRoot(), "012_NormeroPhotoFinaleTemplating", "data", "Graphics", "Projects"), PFApp.Data.ProjectsDataDirectory);
 			creations = Path.Combine(dir, "creations") + Path.DirectorySeparatorChar;
 			Config.SetValue("User Project Directory", creations);
-			if (PFApp.Data.Brand.PFLabDealer == null)
-			{
-				// loaded again, now that the service is there (an earlier load may have ended without it)
-				PFApp.Data.Brand.Initialize();
-				Assert.True(OrderUser.WaitFor(() => PFApp.Data.Brand.PFLabDealer != null, 60), "no lab definition came");
-			}
+			LoadLabDefinition(() => PFApp.Data.Brand.PFLabDealer != null);
 		}
 
 		public void Dispose()

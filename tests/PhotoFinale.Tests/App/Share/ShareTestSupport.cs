@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Imaging;
 using PhotoFinale.Tests.Order;
+using Xunit;
 using PFApp = Normero.PhotoFinale.App;
 
 namespace PhotoFinale.Tests.Share
@@ -129,6 +130,20 @@ namespace PhotoFinale.Tests.Share
 					}
 				}
 				return false;
+			}
+		}
+
+		/// <summary>
+		/// The dealer's lab definition loaded again, now that the services' stand-in is there, where
+		/// what it brings is missing (an earlier load, such as the main window's start in a test of
+		/// another collection, may have ended without the stand-in).
+		/// </summary>
+		public static void LoadLabDefinition(Func<bool> loaded)
+		{
+			if (!loaded())
+			{
+				PFApp.Data.Brand.Initialize();
+				Assert.True(OrderUser.WaitFor(loaded, 60), "no lab definition came");
 			}
 		}
 

@@ -118,14 +118,9 @@ namespace PhotoFinale.Tests.Share
 			OrganiseApp.Run(delegate
 			{
 				MainForm mainForm = OrganiseApp.Fresh();
-				if (!PFApp.Data.WebShareEnabled)
-				{
-					// the dealer's definition, which enables web sharing, loaded again now that the
-					// service is there (the window may have started without it, in another test)
-					PFApp.Data.Brand.Initialize();
-					Assert.True(OrderUser.WaitFor(() => PFApp.Data.WebShareEnabled, 60), "no lab definition came");
-				}
-				// the panels, as the program sets them once the definition has come
+				// web sharing, which the dealer's definition enables, and the panels, as the program
+				// sets them once the definition has come
+				LoadLabDefinition(() => PFApp.Data.WebShareEnabled);
 				mainForm.NavigationControl.ValidateDealerOptions();
 				string storagePath = Normero.Platform.My.FileSystem.StoragePath;
 				// where the program's start puts its storage (AppSystem.InitializePart1)
