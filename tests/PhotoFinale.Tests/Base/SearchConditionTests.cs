@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Normero.PhotoFinale.Base;
 using Xunit;
 
@@ -42,7 +43,11 @@ namespace PhotoFinale.Tests.Base
 			SearchCondition caption = Condition(ConditionObject.Caption, ConditionOperator.Contains, "CAKE");
 			SearchCondition rating = Condition(ConditionObject.Rating, ConditionOperator.IsInTheRatingRange, new RatingRange { Start = 2, End = 4 });
 			PhotoArchive.QueryItemHandler search = p => caption.Match(p) || rating.Match(p);
-			PhotoArchive.QueryItem += search;
+			// A main window that another test of the collection started keeps its own handlers,
+			// whose answers would join this query's: the query runs with the test's handler alone.
+			FieldInfo handlers = typeof(PhotoArchive).GetField("QueryItem", BindingFlags.Static | BindingFlags.NonPublic);
+			object others = handlers.GetValue(null);
+			handlers.SetValue(null, search);
 			try
 			{
 				PhotoArchive.QueryItems.SortField = SortField.FileName;
@@ -50,7 +55,7 @@ namespace PhotoFinale.Tests.Base
 			}
 			finally
 			{
-				PhotoArchive.QueryItem -= search;
+				handlers.SetValue(null, others);
 			}
 
 			Assert.Equal(new[] { "cake.jpg", "dog.jpg" }, PhotoArchive.QueryItems.Select(p => p.FileName).ToArray());

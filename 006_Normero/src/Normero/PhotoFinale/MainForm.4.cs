@@ -675,6 +675,7 @@ namespace Normero.PhotoFinale
                     PhotoArchive.AddPhoto(newPhoto);
                     ImageCache.MarkAsDirty(newPhoto);
                     PhotoArchive.Query();
+                    _waitingToLoadItem = false;
 
                     // Only the dirty flag is cleared, so undo history survives a Save. On close
                     // the stack is cleared fully instead.

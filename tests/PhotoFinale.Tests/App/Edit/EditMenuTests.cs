@@ -22,7 +22,7 @@ namespace PhotoFinale.Tests.Edit
 	{
 		/// <summary>
 		/// Job: undo and redo. Rotate Right, Undo, Redo turns the photo again and leaves it in the
-		/// viewer, so File > Save writes the turned photo beside the original.
+		/// viewer, so File > Save writes the turned photo beside the original and shows it.
 		/// </summary>
 		[Fact]
 		public void RedoTurnsThePhotoAgainAndKeepsItInTheViewerToSave()
@@ -43,7 +43,12 @@ namespace PhotoFinale.Tests.Edit
 				Assert.NotNull(viewer.PhotoInfo);
 				Assert.Equal(photo.FileInfo.FullName, viewer.PhotoInfo.FileInfo.FullName);
 				OrganiseApp.Click(mainForm, "menuItem_Save");
-				Assert.Equal(new Size(15, 20), ShareTestSupport.ImageSize(Path.Combine(folder.Directory, "a changed.jpg")));
+				string saved = Path.Combine(folder.Directory, "a changed.jpg");
+				Assert.Equal(new Size(15, 20), ShareTestSupport.ImageSize(saved));
+				// The viewer shows the saved photo, and no first-photo load is left to an idle pass
+				// (which the program runs when started without a file to open).
+				Assert.Equal(saved, viewer.PhotoInfo.FileInfo.FullName);
+				Assert.False(OrderUser.Field<bool>(mainForm, "_waitingToLoadItem"));
 			});
 		}
 
