@@ -555,14 +555,18 @@ namespace Normero.PhotoFinale.Order
 
 		private void changePassword_Click( object sender, System.EventArgs e )
 		{
-			MembershipChangePassword m = new MembershipChangePassword( _appDef );
-			m.ShowDialog( this );
+			using ( MembershipChangePassword m = new MembershipChangePassword( _appDef ) )
+			{
+				m.ShowDialog( this );
+			}
 		}
 
 		private void renewMembership_Click( object sender, System.EventArgs e )
 		{
-			MembershipRenew m = new MembershipRenew( _appDef );
-			m.ShowDialog( this );
+			using ( MembershipRenew m = new MembershipRenew( _appDef ) )
+			{
+				m.ShowDialog( this );
+			}
 		}
 
 		private void signOut_Click( object sender, System.EventArgs e )

@@ -141,12 +141,12 @@ namespace Normero.PhotoFinale.Order
 		{
 			try
 			{
-				MembershipJoin joinForm = new MembershipJoin(_appDef, _membershipPlan);
-				if (joinForm.ShowDialog(this) == DialogResult.OK)
-				{
-					if (MembershipCreated != null)
-						MembershipCreated(_membershipPlan, joinForm.SignInName);
-				}
+				using (MembershipJoin joinForm = new MembershipJoin(_appDef, _membershipPlan))
+					if (joinForm.ShowDialog(this) == DialogResult.OK)
+					{
+						if (MembershipCreated != null)
+							MembershipCreated(_membershipPlan, joinForm.SignInName);
+					}
 			}
 			catch (Exception ex)
 			{

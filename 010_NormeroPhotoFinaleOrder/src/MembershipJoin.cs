@@ -1005,8 +1005,8 @@ namespace Normero.PhotoFinale.Order
 
 		private void ccvHelp_Click(object sender, EventArgs e)
 		{
-			Ccv ccv = new Ccv();
-			ccv.ShowDialog();
+			using (Ccv ccv = new Ccv())
+				ccv.ShowDialog();
 		}
 
 		/// <summary>

@@ -604,8 +604,10 @@ namespace Normero.PhotoFinale.Order
         {
             // The local variable hides the ccv text box field. global:: picks the top-level Ccv
             // type.
-            global::Ccv ccv = new global::Ccv();
-            ccv.ShowDialog();
+            using (global::Ccv ccv = new global::Ccv())
+            {
+                ccv.ShowDialog();
+            }
         }
 
     }

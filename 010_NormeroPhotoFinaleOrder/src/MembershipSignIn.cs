@@ -306,14 +306,16 @@ namespace Normero.PhotoFinale.Order
 		{
 			try
 			{
-				Membership membershipDialog = new Membership(this._posHelper);
-				DialogResult dialogResult = membershipDialog.ShowDialog();
-				if (dialogResult == DialogResult.OK)
+				using (Membership membershipDialog = new Membership(this._posHelper))
 				{
-					// A new member returns with the sign-in name filled in; the password must
-					// still be typed.
-					this.logonEMail.Text = membershipDialog.SignInName;
-					this.logonPassword.Focus();
+					DialogResult dialogResult = membershipDialog.ShowDialog();
+					if (dialogResult == DialogResult.OK)
+					{
+						// A new member returns with the sign-in name filled in; the password must
+						// still be typed.
+						this.logonEMail.Text = membershipDialog.SignInName;
+						this.logonPassword.Focus();
+					}
 				}
 			}
 			catch (Exception ex)
@@ -325,8 +327,10 @@ namespace Normero.PhotoFinale.Order
 		{
 			try
 			{
-				MembershipForgotPassword membershipDialog = new MembershipForgotPassword(this._posHelper.AppDef);
-				membershipDialog.ShowDialog();
+				using (MembershipForgotPassword membershipDialog = new MembershipForgotPassword(this._posHelper.AppDef))
+				{
+					membershipDialog.ShowDialog();
+				}
 			}
 			catch (Exception ex)
 			{

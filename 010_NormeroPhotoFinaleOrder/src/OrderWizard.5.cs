@@ -363,8 +363,10 @@ namespace Normero.PhotoFinale.Order
 		{
             try
             {
-                Ccv ccv = new Ccv();
-                ccv.ShowDialog();
+                using (Ccv ccv = new Ccv())
+                {
+                    ccv.ShowDialog();
+                }
             }
             catch (Exception ex)
             {
@@ -722,52 +724,59 @@ namespace Normero.PhotoFinale.Order
 				}
 
 				// Confirm the quantity of gifts to order.
-				if (result == DialogResult.OK)
+				using (form)
 				{
-					if (!product.IsidTemplateNull())
+					if (result == DialogResult.OK)
 					{
-						// Valid templates downloaded, so order is OK to process.  Show quantity confirmation form.
-						TemplateConfirm confirm = new TemplateConfirm(form.TemplateView, product, _posHelper, 1);
-						result = confirm.ShowDialog();
-						if (result == DialogResult.OK)
+						if (!product.IsidTemplateNull())
 						{
-							// A quantity of zero removes the product rather than adding nothing.
-							if (confirm.Quantity > 0)
+							// Valid templates downloaded, so order is OK to process.  Show quantity confirmation form.
+							using (TemplateConfirm confirm = new TemplateConfirm(form.TemplateView, product, _posHelper, 1))
 							{
-								_posHelper.BasketItemIncrementQuantity(product, confirm.Quantity, form.TemplateView.GetPhotoPaths(), form.TemplateView.Template);
+								result = confirm.ShowDialog();
+								if (result == DialogResult.OK)
+								{
+									// A quantity of zero removes the product rather than adding nothing.
+									if (confirm.Quantity > 0)
+									{
+										_posHelper.BasketItemIncrementQuantity(product, confirm.Quantity, form.TemplateView.GetPhotoPaths(), form.TemplateView.Template);
+									}
+									else
+									{
+										_posHelper.RemoveProductFromOrder(product);
+									}
+								}
 							}
-							else
+						}
+						else
+						{
+							// No template to download, show quantity confirmation form.
+							using (TemplateConfirm confirm = new TemplateConfirm(null, product, _posHelper, 1))
 							{
-								_posHelper.RemoveProductFromOrder(product);
+								result = confirm.ShowDialog();
+								if (result == DialogResult.OK)
+								{
+									if (confirm.Quantity > 0)
+									{
+										_posHelper.BasketItemIncrementQuantity(product, confirm.Quantity, new System.Collections.Generic.List<string>(), null);
+									}
+									else
+									{
+										_posHelper.RemoveProductFromOrder(product);
+									}
+								}
 							}
 						}
 					}
-					else
+					else if (result == DialogResult.Cancel)
 					{
-						// No template to download, show quantity confirmation form.
-						TemplateConfirm confirm = new TemplateConfirm(null, product, _posHelper, 1);
-						result = confirm.ShowDialog();
-						if (result == DialogResult.OK)
+						// Remove the item from the basket if we deleted it manually in the template form.
+						if (form.RemoveAll == true)
 						{
-							if (confirm.Quantity > 0)
-							{
-								_posHelper.BasketItemIncrementQuantity(product, confirm.Quantity, new System.Collections.Generic.List<string>(), null);
-							}
-							else
-							{
-								_posHelper.RemoveProductFromOrder(product);
-							}
+							// Cancel can only come from the template form, because result otherwise
+							// stays OK, so form is set here.
+							_posHelper.RemoveProductFromOrder(product);
 						}
-					}
-				}
-				else if (result == DialogResult.Cancel)
-				{
-					// Remove the item from the basket if we deleted it manually in the template form.
-					if (form.RemoveAll == true)
-					{
-						// Cancel can only come from the template form, because result otherwise
-						// stays OK, so form is set here.
-						_posHelper.RemoveProductFromOrder(product);
 					}
 				}
 			}

@@ -193,14 +193,16 @@ using Normero.Storage;
         {
             try
             {
-                Membership m = new Membership(_posHelper);
-                DialogResult dlgResult = m.ShowDialog();
-                // Only an OK result refreshes the start page.
-                if (dlgResult == DialogResult.OK)
+                using (Membership m = new Membership(_posHelper))
                 {
-                    // Trigger an update of the exposed UI so that the member name appears instead of the message
-                    // to sign up.
-                    ValidateStartPage();
+                    DialogResult dlgResult = m.ShowDialog();
+                    // Only an OK result refreshes the start page.
+                    if (dlgResult == DialogResult.OK)
+                    {
+                        // Trigger an update of the exposed UI so that the member name appears instead of the message
+                        // to sign up.
+                        ValidateStartPage();
+                    }
                 }
             }
             catch (Exception ex)
@@ -278,8 +280,8 @@ using Normero.Storage;
         {
             try
             {
-                MembershipForgotPassword dlg = new MembershipForgotPassword(_appDef);
-                dlg.ShowDialog();
+                using (MembershipForgotPassword dlg = new MembershipForgotPassword(_appDef))
+                    dlg.ShowDialog();
             }
             catch (Exception ex)
             {
@@ -705,14 +707,14 @@ using Normero.Storage;
 
         private void chooseSurface_Click(object sender, System.EventArgs e)
         {
-            SurfaceOptions dlg = new SurfaceOptions(_posHelper.ProductInfoList);
-            dlg.ShowDialog(this);
+            using (SurfaceOptions dlg = new SurfaceOptions(_posHelper.ProductInfoList))
+                dlg.ShowDialog(this);
         }
 
         private void prepaidPrintPlans_Click(object sender, System.EventArgs e)
         {
-            PrepaidPlans dlg = new PrepaidPlans(_posHelper);
-            dlg.ShowDialog(this);
+            using (PrepaidPlans dlg = new PrepaidPlans(_posHelper))
+                dlg.ShowDialog(this);
 
             // if the user purchased a plan, they may have signed in
             ValidateStartPage();
@@ -720,14 +722,14 @@ using Normero.Storage;
 
         private void moreSpecialsLabel_Click(object sender, System.EventArgs e)
         {
-            Specials specialsPage = new Specials(_posHelper);
-            specialsPage.ShowDialog();
+            using (Specials specialsPage = new Specials(_posHelper))
+                specialsPage.ShowDialog();
         }
 
         private void currentSpecialsLabel2_Click(object sender, System.EventArgs e)
         {
-            Specials specialsPage = new Specials(_posHelper);
-            specialsPage.ShowDialog();
+            using (Specials specialsPage = new Specials(_posHelper))
+                specialsPage.ShowDialog();
         }
 
         private void saveOrder_Click(object sender, System.EventArgs e)

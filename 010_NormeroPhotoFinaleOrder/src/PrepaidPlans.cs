@@ -155,9 +155,9 @@ namespace Normero.PhotoFinale.Order
 
 				if (!AuthenticationService.IsAuthenticated)
 				{
-					MembershipSignIn signIn = new MembershipSignIn("buy a prepaid print plan", _posHelper);
-					if (signIn.ShowDialog(this) != DialogResult.OK)
-						return;
+					using (MembershipSignIn signIn = new MembershipSignIn("buy a prepaid print plan", _posHelper))
+						if (signIn.ShowDialog(this) != DialogResult.OK)
+							return;
 				}
 
 				PurchasePlanDataSet.PurchasePlanRow plan = (PurchasePlanDataSet.PurchasePlanRow)planList.GetUserData(planList.SelectedIndices[0]);

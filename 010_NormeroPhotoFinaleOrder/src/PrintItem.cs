@@ -426,8 +426,8 @@ namespace Normero.PhotoFinale.Order
 
 				if( thumbRect.Contains( e.X, e.Y ) || filenameRect.Contains( e.X, e.Y ) )
 				{
-					PhotoPropertiesFormEditable editForm = new PhotoPropertiesFormEditable( this.photoInfo );
-					editForm.ShowDialog( this );
+					using( PhotoPropertiesFormEditable editForm = new PhotoPropertiesFormEditable( this.photoInfo ) )
+						editForm.ShowDialog( this );
 				}
 				else if( borderRect.Contains( e.X, e.Y ) || filenameRect.Contains( e.X, e.Y ) )
 				{
@@ -443,20 +443,22 @@ namespace Normero.PhotoFinale.Order
 					}
 					else if( photoRow.IsTemplateNull() )
 					{
-						BorderOptions borderForm = new BorderOptions( photoInfo, posHelper );
-						result = borderForm.ShowDialog( this );
-
-						if( result == DialogResult.OK )
+						using( BorderOptions borderForm = new BorderOptions( photoInfo, posHelper ) )
 						{
-							if( !borderForm.ApplyToAll )
+							result = borderForm.ShowDialog( this );
+
+							if( result == DialogResult.OK )
 							{
-								photoRow.Template = borderForm.Template;
-							}
-							else
-							{
-								foreach( Normero.Lab.Entity.PhotoDataSet.PhotoRow otherPhotoRow in _basket.PhotoData.Photo )
+								if( !borderForm.ApplyToAll )
 								{
-									otherPhotoRow.Template = borderForm.Template;
+									photoRow.Template = borderForm.Template;
+								}
+								else
+								{
+									foreach( Normero.Lab.Entity.PhotoDataSet.PhotoRow otherPhotoRow in _basket.PhotoData.Photo )
+									{
+										otherPhotoRow.Template = borderForm.Template;
+									}
 								}
 							}
 						}

@@ -90,12 +90,12 @@ namespace Normero.PhotoFinale.Order
 		{
 			try
 			{
-				TemplateFontForm fontForm = new TemplateFontForm(_templateView, _textContent);
-				if (fontForm.ShowDialog(this) == DialogResult.OK)
-				{
-					_templateView.InvalidateDisplay();
-					OnTextChanged(EventArgs.Empty);
-				}
+				using (TemplateFontForm fontForm = new TemplateFontForm(_templateView, _textContent))
+					if (fontForm.ShowDialog(this) == DialogResult.OK)
+					{
+						_templateView.InvalidateDisplay();
+						OnTextChanged(EventArgs.Empty);
+					}
 			}
 			catch (Exception ex)
 			{

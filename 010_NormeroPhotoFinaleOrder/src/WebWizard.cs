@@ -2051,13 +2051,15 @@ namespace Normero.PhotoFinale.Order
 		{
 			try
 			{
-				Membership membershipForm = new Membership( this._posHelper );
-				DialogResult result = membershipForm.ShowDialog();
+				using ( Membership membershipForm = new Membership( this._posHelper ) )
+				{
+					DialogResult result = membershipForm.ShowDialog();
 
-				// A successful membership dialog re-runs the start page setup so the controls
-				// match the new sign-in state.
-				if ( result == DialogResult.OK )
-					this.ValidateStartPage();
+					// A successful membership dialog re-runs the start page setup so the controls
+					// match the new sign-in state.
+					if ( result == DialogResult.OK )
+						this.ValidateStartPage();
+				}
 			}
 			catch(Exception exp)
 			{
@@ -2118,8 +2120,8 @@ namespace Normero.PhotoFinale.Order
 		{
 			try
 			{
-				MembershipForgotPassword pw = new MembershipForgotPassword( this._posHelper.AppDef );
-				pw.ShowDialog();
+				using ( MembershipForgotPassword pw = new MembershipForgotPassword( this._posHelper.AppDef ) )
+					pw.ShowDialog();
 			}
 			catch(Exception exp)
 			{
@@ -2231,14 +2233,16 @@ namespace Normero.PhotoFinale.Order
 
 		private void to_Click(object sender, System.EventArgs e)
 		{	// choose recipients
-			AddressBookForm abf = new AddressBookForm( this._addressBookLocation );
-			DialogResult dr = abf.ShowDialog( this );
+			using ( AddressBookForm abf = new AddressBookForm( this._addressBookLocation ) )
+			{
+				DialogResult dr = abf.ShowDialog( this );
 
-			if ( dr == DialogResult.Cancel )
-				return;
+				if ( dr == DialogResult.Cancel )
+					return;
 
-			this._recipientNames = abf.RecipientNames;
-			this._recipientAddresses = abf.RecipientAddresses;
+				this._recipientNames = abf.RecipientNames;
+				this._recipientAddresses = abf.RecipientAddresses;
+			}
 
 			if ( _recipientAddresses.Count > 0 )
 			{

@@ -9,22 +9,24 @@ using Normero.PhotoFinale.Order;
 using Normero.POS;
 using Normero.Security;
 using PhotoFinale.Tests.Base;
+using PhotoFinale.Tests.Organise;
 using PhotoFinale.Tests.Services;
+using PhotoFinale.Tests.Share;
 using Xunit;
+using PFApp = Normero.PhotoFinale.App;
 
 namespace PhotoFinale.Tests.Order
 {
 	/// <summary>
-	/// Share &gt; Membership as MainForm's ShowMemberInfo runs it: the sign-in dialog (with its links to
-	/// join and to a forgotten password), then the member's information (with renewal), against the
-	/// services' stand-in.
+	/// Share &gt; Membership, MainForm's ShowMemberInfo: the sign-in dialog (with its links to join and
+	/// to a forgotten password), then the member's information (with renewal), against the services'
+	/// stand-in, for the dealer the program started with.
 	/// </summary>
 	[Collection("NormeroServices")]
 	public class MembershipTests : IDisposable
 	{
 		private const string Password = "Secret-1";
 		private readonly NormeroServicesFixture _services;
-		private readonly string _dealerCode = "PFM" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant();
 		private readonly string _email = "ann." + Guid.NewGuid().ToString("N").Substring(0, 8) + "@example.com";
 		private readonly OrderUser _user = new OrderUser();
 		private readonly ApplicationDefinition _dealer;
@@ -34,7 +36,8 @@ namespace PhotoFinale.Tests.Order
 			_services = services;
 			OrderUser.StartProgramData(TestPhotos.NewDirectory("membership"));
 			// The dealer's definition, as the program's start loads it (DealerBrand).
-			_dealer = ClientAgent.Instance.RequestApplicationDefinition(_dealerCode, Brand.PhotoFinale, true);
+			ShareTestSupport.LoadLabDefinition(() => PFApp.Data.Brand.PFLabDealer != null);
+			_dealer = PFApp.Data.Brand.PFLabDealer;
 		}
 
 		public void Dispose()
@@ -44,25 +47,13 @@ namespace PhotoFinale.Tests.Order
 		}
 
 		/// <summary>
-		/// MainForm's ShowMemberInfo: the sign-in dialog unless signed in, then the member's information.
+		/// Share &gt; Membership in the main window. Each dialog met is disposed once closed: none is left
+		/// to the finalizer, which under Mono lays out its owner again, maybe a dialog already finalized.
 		/// </summary>
 		private void ShowMemberInfo()
 		{
-			POSHelper helper = new POSHelper(_dealer);
-			if (!AuthenticationService.IsAuthenticated)
-			{
-				using (MembershipSignIn signIn = new MembershipSignIn("view account information", helper))
-				{
-					signIn.ShowDialog();
-				}
-			}
-			if (AuthenticationService.IsAuthenticated)
-			{
-				using (MembershipInformation information = new MembershipInformation(_dealer))
-				{
-					information.ShowDialog();
-				}
-			}
+			OrganiseApp.Run(() => OrganiseApp.Fresh().ShowMemberInfo());
+			Assert.All(_user.Dialogs, dialog => Assert.True(dialog.IsDisposed, dialog.GetType().Name + " is not disposed"));
 		}
 
 		private void FillIn(MembershipJoin join)
@@ -193,7 +184,7 @@ namespace PhotoFinale.Tests.Order
 		[Fact]
 		public void AForgottenPasswordIsMailedAndSignsIn()
 		{
-			ClientAgent.Instance.CreateUserAccount(_dealerCode, _email, Password, "", "", "", "", null, _dealer.MembershipPlans[0], null,
+			ClientAgent.Instance.CreateUserAccount(_dealer.DealerCode, _email, Password, "", "", "", "", null, _dealer.MembershipPlans[0], null,
 				"Ann", "Lee", "", "1 Main Street", "Springfield", "IL", "62701", "US", _email, (Normero.Platform.PhoneNumber)"217-555-0101",
 				(Normero.Platform.PhoneNumber)"", true, false, "", DateTime.Now, "", true);
 			AuthenticationService.Logoff();

@@ -120,6 +120,14 @@ namespace PhotoFinale.Tests.Order
 		}
 
 		/// <summary>
+		/// The dialogs the user has handled.
+		/// </summary>
+		public IEnumerable<Form> Dialogs
+		{
+			get { return _answered.FindAll(form => _dialogs.ContainsKey(form.GetType())); }
+		}
+
+		/// <summary>
 		/// The last message box shown, or "" when none was.
 		/// </summary>
 		public string LastMessage

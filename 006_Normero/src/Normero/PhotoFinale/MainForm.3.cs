@@ -174,22 +174,23 @@ namespace Normero.PhotoFinale
 					return;
 				}
 
-				OrderWizard wizard = new OrderWizard(
+				using (OrderWizard wizard = new OrderWizard(
 					App.Data.ProductName + ", Package: " + App.Data.Package.ToString() + ", Version: " + App.Data.VersionString,
 					App.Data.Brand.PFLabDealer.DealerCode,
 					_thumbBrowser.GetDefaultPhotoCollection("Order"),
-					this);
-
-				wizard.OrderCDAllowed = true;
-				wizard.ShowDialog(this);
-
-				if (wizard.OrderCDSelected)
+					this))
 				{
-					CreateOrderDVD cdForm = new CreateOrderDVD(wizard.OrderCDPath);
-					cdForm.ShowDialog(this);
-					// The order CD folder is deleted recursively once the burn dialog closes. Any
-					// exception from this goes to the catch below.
-					System.IO.Directory.Delete(wizard.OrderCDPath, true);
+					wizard.OrderCDAllowed = true;
+					wizard.ShowDialog(this);
+
+					if (wizard.OrderCDSelected)
+					{
+						using (CreateOrderDVD cdForm = new CreateOrderDVD(wizard.OrderCDPath))
+							cdForm.ShowDialog(this);
+						// The order CD folder is deleted recursively once the burn dialog closes. Any
+						// exception from this goes to the catch below.
+						System.IO.Directory.Delete(wizard.OrderCDPath, true);
+					}
 				}
 
 				// After an in-store order, photos, the viewer and the sign-in are all cleared, so

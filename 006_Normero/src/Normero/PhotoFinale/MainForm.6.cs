@@ -331,14 +331,14 @@ namespace Normero.PhotoFinale
 				if (!Platform.Security.AuthenticationService.IsAuthenticated)
 				{
 					string purpose = "view account information";
-					Normero.PhotoFinale.Order.MembershipSignIn m = new Normero.PhotoFinale.Order.MembershipSignIn(purpose, helper);
-					m.ShowDialog();
+					using (Normero.PhotoFinale.Order.MembershipSignIn m = new Normero.PhotoFinale.Order.MembershipSignIn(purpose, helper))
+						m.ShowDialog();
 				}
 
 				if (Platform.Security.AuthenticationService.IsAuthenticated)
 				{
-					Normero.PhotoFinale.Order.MembershipInformation m = new Normero.PhotoFinale.Order.MembershipInformation(App.Data.Brand.PFLabDealer);
-					m.ShowDialog();
+					using (Normero.PhotoFinale.Order.MembershipInformation m = new Normero.PhotoFinale.Order.MembershipInformation(App.Data.Brand.PFLabDealer))
+						m.ShowDialog();
 					// Signing out from inside the membership dialog is detected here, and the
 					// library view is refreshed to match.
 					if (!Platform.Security.AuthenticationService.IsAuthenticated)

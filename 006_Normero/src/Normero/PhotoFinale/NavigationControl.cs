@@ -1759,11 +1759,12 @@ namespace Normero.PhotoFinale
                 return;
             }
 
-            Normero.PhotoFinale.Order.WebWizard wizard = new Normero.PhotoFinale.Order.WebWizard(App.Data.Brand.PFLabDealer.DealerCode, _thumbBrowser.GetDefaultPhotoCollection("Web Sharing"), App.Data.TempDataDirectory, App.Data.AddressBookFile, new Album(albumRow));
-
-            if (DialogResult.OK == wizard.ShowDialog())
+            using (Normero.PhotoFinale.Order.WebWizard wizard = new Normero.PhotoFinale.Order.WebWizard(App.Data.Brand.PFLabDealer.DealerCode, _thumbBrowser.GetDefaultPhotoCollection("Web Sharing"), App.Data.TempDataDirectory, App.Data.AddressBookFile, new Album(albumRow)))
             {
-                DisplaySelectedWebAlbum();
+                if (DialogResult.OK == wizard.ShowDialog())
+                {
+                    DisplaySelectedWebAlbum();
+                }
             }
 
         }
@@ -1871,22 +1872,23 @@ namespace Normero.PhotoFinale
             string tempDisk = App.Data.TempDataDirectory;
             string addressBook = App.Data.AddressBookFile;
 
-            Normero.PhotoFinale.Order.WebWizard wizard = new Normero.PhotoFinale.Order.WebWizard(dealerCode, photos, tempDisk, addressBook, null);
-            
-            DialogResult result = wizard.ShowDialog();
-
-            if (DialogResult.OK == result)
+            using (Normero.PhotoFinale.Order.WebWizard wizard = new Normero.PhotoFinale.Order.WebWizard(dealerCode, photos, tempDisk, addressBook, null))
             {
-                if (ActiveGroup != WebPanelIndex)
-                {
-                    ActiveGroup = WebPanelIndex;
-                }
-                else
-                {
-                    UpdateLibraryView();
-                }
+                DialogResult result = wizard.ShowDialog();
 
-                this.SelectWebAlbum(wizard.AlbumChanged);
+                if (DialogResult.OK == result)
+                {
+                    if (ActiveGroup != WebPanelIndex)
+                    {
+                        ActiveGroup = WebPanelIndex;
+                    }
+                    else
+                    {
+                        UpdateLibraryView();
+                    }
+
+                    this.SelectWebAlbum(wizard.AlbumChanged);
+                }
             }
         }
 
@@ -1898,20 +1900,21 @@ namespace Normero.PhotoFinale
                 return;
             }
 
-            Normero.PhotoFinale.Order.WebWizard wizard = new Normero.PhotoFinale.Order.WebWizard(App.Data.Brand.PFLabDealer.DealerCode, _thumbBrowser.SelectedPhotos, App.Data.TempDataDirectory, App.Data.AddressBookFile, null);
-
-            if (DialogResult.OK == wizard.ShowDialog())
+            using (Normero.PhotoFinale.Order.WebWizard wizard = new Normero.PhotoFinale.Order.WebWizard(App.Data.Brand.PFLabDealer.DealerCode, _thumbBrowser.SelectedPhotos, App.Data.TempDataDirectory, App.Data.AddressBookFile, null))
             {
-                if (ActiveGroup != WebPanelIndex)
+                if (DialogResult.OK == wizard.ShowDialog())
                 {
-                    ActiveGroup = WebPanelIndex;
-                }
-                else
-                {
-                    UpdateLibraryView();
-                }
+                    if (ActiveGroup != WebPanelIndex)
+                    {
+                        ActiveGroup = WebPanelIndex;
+                    }
+                    else
+                    {
+                        UpdateLibraryView();
+                    }
 
-                this.SelectWebAlbum(wizard.AlbumChanged);
+                    this.SelectWebAlbum(wizard.AlbumChanged);
+                }
             }
         }
 
@@ -2160,11 +2163,12 @@ namespace Normero.PhotoFinale
             string addressBook = App.Data.AddressBookFile;
 
 
-            Normero.PhotoFinale.Order.WebWizard wizard = new Normero.PhotoFinale.Order.WebWizard(dealerCode, photos, tempDisk, addressBook, null);
-            
-            if (DialogResult.OK == wizard.ShowDialog())
+            using (Normero.PhotoFinale.Order.WebWizard wizard = new Normero.PhotoFinale.Order.WebWizard(dealerCode, photos, tempDisk, addressBook, null))
             {
-                DisplayWebFolders(this._webTreeView);
+                if (DialogResult.OK == wizard.ShowDialog())
+                {
+                    DisplayWebFolders(this._webTreeView);
+                }
             }
 
         }
