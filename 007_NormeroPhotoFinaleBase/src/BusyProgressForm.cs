@@ -112,6 +112,16 @@ namespace Normero.PhotoFinale.Base
 			base.Dispose( disposing );
 		}
 
+		protected override void WndProc(ref System.Windows.Forms.Message m)
+		{
+			base.WndProc(ref m);
+			// A close (WM_CLOSE) may be ignored while a modal dialog is active: the window goes all the same.
+			if (m.Msg == 0x0010 && !Modal && !IsDisposed)
+			{
+				Dispose();
+			}
+		}
+
 		#region Windows Form Designer generated code
 		/// <summary>
 		/// Required method for Designer support - do not modify

@@ -185,7 +185,6 @@ namespace Normero.PhotoFinale.Order
             this.expirationYear.Name = "expirationYear";
             this.expirationYear.Size = new System.Drawing.Size(53, 20);
             this.expirationYear.TabIndex = 12;
-            this.expirationYear.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.expirationYear.Value = new System.Decimal(new int[] {
 																		  2007,
 																		  0,
@@ -232,7 +231,6 @@ namespace Normero.PhotoFinale.Order
             this.expirationMonth.Name = "expirationMonth";
             this.expirationMonth.Size = new System.Drawing.Size(38, 20);
             this.expirationMonth.TabIndex = 11;
-            this.expirationMonth.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.expirationMonth.Value = new System.Decimal(new int[] {
 																		   10,
 																		   0,

@@ -2058,7 +2058,6 @@ namespace Normero.PhotoFinale.Order
             this.expirationYear.Name = "expirationYear";
             this.expirationYear.Size = new System.Drawing.Size(67, 22);
             this.expirationYear.TabIndex = 24;
-            this.expirationYear.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.expirationYear.Value = new System.Decimal(new int[] {
                                                                          2007,
                                                                          0,
@@ -2277,7 +2276,6 @@ namespace Normero.PhotoFinale.Order
             this.expirationMonth.Name = "expirationMonth";
             this.expirationMonth.Size = new System.Drawing.Size(46, 22);
             this.expirationMonth.TabIndex = 23;
-            this.expirationMonth.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.expirationMonth.Value = new System.Decimal(new int[] {
                                                                           10,
                                                                           0,

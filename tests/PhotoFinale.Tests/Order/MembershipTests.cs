@@ -183,7 +183,7 @@ namespace PhotoFinale.Tests.Order
 		{
 			OrderUser.Type(form, "creditCardNumber", "4111111111111111");
 			OrderUser.Type(form, "ccv", "123");
-			OrderUser.Field<NumericUpDown>(form, "expirationYear").Value = DateTime.Now.Year + 1;
+			OrderUser.Choose(form, "expirationYear", DateTime.Now.Year + 1);
 		}
 
 		/// <summary>

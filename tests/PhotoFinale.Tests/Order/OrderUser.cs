@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
@@ -127,6 +129,21 @@ namespace PhotoFinale.Tests.Order
 			get { return Messages.Count > 0 ? Messages[Messages.Count - 1] : ""; }
 		}
 
+		[DllImport("libX11")]
+		private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
+
+		/// <summary>
+		/// Makes the form the active one, as a window manager does for the window the user works in
+		/// (the tests' display has none, so no form is active there otherwise).
+		/// </summary>
+		public static void Activate(Form form)
+		{
+			Type x11 = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+			IntPtr display = (IntPtr)x11.GetField("DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+			// RevertToParent: once the form is gone, the focus goes back to the screen
+			XSetInputFocus(display, form.Handle, 2, IntPtr.Zero);
+		}
+
 		public static T Field<T>(object owner, string name)
 		{
 			for (Type type = owner.GetType(); type != null; type = type.BaseType)
@@ -144,6 +161,29 @@ namespace PhotoFinale.Tests.Order
 		public static void Type(object form, string textBox, string text)
 		{
 			Field<TextBox>(form, textBox).Text = text;
+		}
+
+		/// <summary>
+		/// Sets the form's up-down box to the value and reads it there: its digits are drawn left of
+		/// the box's buttons, which lie over its right end.
+		/// </summary>
+		public static void Choose(object form, string upDown, decimal value)
+		{
+			NumericUpDown box = Field<NumericUpDown>(form, upDown);
+			box.Value = value;
+			TextBox text = box.Controls.OfType<TextBox>().Single();
+			Control buttons = box.Controls.Cast<Control>().Single(control => control != text);
+			using (Bitmap drawn = new Bitmap(text.Width, text.Height))
+			{
+				text.DrawToBitmap(drawn, new Rectangle(Point.Empty, text.Size));
+				int right = -1;
+				for (int x = 0; x < drawn.Width; x++)
+					for (int y = 0; y < drawn.Height; y++)
+						if (drawn.GetPixel(x, y).GetBrightness() < 0.5)
+							right = x;
+				if (right < 0 || text.Left + right >= buttons.Left)
+					throw new InvalidOperationException("The " + upDown + " box's " + value + " is not readable.");
+			}
 		}
 
 		/// <summary>

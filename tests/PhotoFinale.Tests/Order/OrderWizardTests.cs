@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using ActiproSoftware.Wizard;
+using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Order;
 using Normero.POS;
@@ -60,15 +61,21 @@ namespace PhotoFinale.Tests.Order
 		}
 
 		/// <summary>
-		/// MainForm's StartNewOrderWizard: the wizard for the chosen photos, shown.
+		/// MainForm's StartNewOrderWizard: the wizard for the chosen photos, shown; when modal, as
+		/// MainForm shows it, a modal dialog that the user's handler for it goes through.
 		/// </summary>
-		private void StartWizard(params string[] photos)
+		private void StartWizard(bool modal, params string[] photos)
 		{
 			PhotoCollection chosen = new PhotoCollection();
 			foreach (string photo in photos)
 				chosen.Add(photo, false, true);
 			_wizard = new OrderWizard("Photo Finale tests", _dealerCode, chosen, null);
 			_wizard.OrderCDAllowed = true;
+			if (modal)
+			{
+				_wizard.ShowDialog();
+				return;
+			}
 			_wizard.Show();
 			Application.DoEvents();
 		}
@@ -144,31 +151,40 @@ namespace PhotoFinale.Tests.Order
 		/// <summary>
 		/// The dealer's definition as the service makes it (payment before shipped orders only): an
 		/// order picked up at the store needs no card and is kept at the service under its number.
+		/// The busy windows that the wizard, the active modal dialog, shows on the way are gone.
 		/// </summary>
 		[Fact]
 		public void PrintsOfTheChosenPhotosAreOrderedAtTheServiceForPickUp()
 		{
 			string beach = OrderUser.Jpeg(_folder, "beach.jpg", Color.SkyBlue);
 			string garden = OrderUser.Jpeg(_folder, "garden.jpg", Color.ForestGreen);
-			StartWizard(beach, garden);
-			ChoosePrints();
-			ChooseDelivery(false);
+			string confirmation = null;
+			_user.OnDialog<OrderWizard>(wizard =>
+			{
+				OrderUser.Activate(wizard);
+				ChoosePrints();
+				ChooseDelivery(false);
 
-			// An empty required field keeps the user on the page.
-			TypeBillingAddress();
-			OrderUser.Type(_wizard, "billingFirstName", "");
-			OrderUser.Press(Wizard, "Next >");
-			Assert.Same(PageNamed("pageCustomerInformation"), Page);
-			Assert.Equal("Please enter your first name before completing this order.", _user.LastMessage);
+				// An empty required field keeps the user on the page.
+				TypeBillingAddress();
+				OrderUser.Type(_wizard, "billingFirstName", "");
+				OrderUser.Press(Wizard, "Next >");
+				Assert.Same(PageNamed("pageCustomerInformation"), Page);
+				Assert.Equal("Please enter your first name before completing this order.", _user.LastMessage);
 
-			OrderUser.Type(_wizard, "billingFirstName", "Ann");
-			OrderUser.Press(Wizard, "Next >");
-			Assert.Same(PageNamed("pageOrderSummary"), Page);
-			Assert.Equal(2, OrderUser.Field<ListView>(_wizard, "summary").Items.Count);
+				OrderUser.Type(_wizard, "billingFirstName", "Ann");
+				OrderUser.Press(Wizard, "Next >");
+				Assert.Same(PageNamed("pageOrderSummary"), Page);
+				Assert.Equal(2, OrderUser.Field<ListView>(_wizard, "summary").Items.Count);
 
-			OrderUser.Press(Wizard, "Next >");
-			Assert.Same(PageNamed("pageOrderCompleted"), Page);
-			string confirmation = OrderUser.Field<TextBox>(_wizard, "orderNumberLabel").Text;
+				OrderUser.Press(Wizard, "Next >");
+				Assert.Same(PageNamed("pageOrderCompleted"), Page);
+				confirmation = OrderUser.Field<TextBox>(_wizard, "orderNumberLabel").Text;
+				Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), form => form is BusyProgressForm || form is BusyProgressImageForm);
+				OrderUser.Press(Wizard, "Finish");
+			});
+			StartWizard(true, beach, garden);
+			_user.Check();
 
 			XElement order = ServiceRows("Order").Single(o => (string)o.Element("BillToLastName") == "Lee" && (string)o.Element("SourceApplication") == "Photo Finale tests");
 			Assert.Equal(int.Parse(confirmation), (int)order.Element("idOrder"));
@@ -179,9 +195,6 @@ namespace PhotoFinale.Tests.Order
 			Assert.Equal(2, lines.Length);
 			Assert.All(lines, l => Assert.Equal(2, (int)l.Element("Quantity")));
 			Assert.Equal(2, ServiceRows("OrderLineItemPhoto").Count(p => lines.Any(l => (int)l.Element("idOrderLineItem") == (int)p.Element("idOrderLineItem"))));
-
-			OrderUser.Press(Wizard, "Finish");
-			Assert.False(_wizard.Visible);
 		}
 
 		/// <summary>
@@ -190,14 +203,14 @@ namespace PhotoFinale.Tests.Order
 		[Fact]
 		public void ADeclinedCardIsReportedAndTheOrderIsNotSent()
 		{
-			StartWizard(OrderUser.Jpeg(_folder, "beach.jpg", Color.SkyBlue));
+			StartWizard(false, OrderUser.Jpeg(_folder, "beach.jpg", Color.SkyBlue));
 			ChoosePrints();
 			ChooseDelivery(true);
 
 			TypeBillingAddress();
 			OrderUser.Type(_wizard, "creditCardNumber", "4111111111111111");
 			OrderUser.Type(_wizard, "ccv", "123");
-			OrderUser.Field<NumericUpDown>(_wizard, "expirationYear").Value = DateTime.Now.Year + 1;
+			OrderUser.Choose(_wizard, "expirationYear", DateTime.Now.Year + 1);
 			OrderUser.Press(Wizard, "Next >");
 			Assert.Same(PageNamed("pageOrderSummary"), Page);
 			string total = OrderUser.Field<Label>(_wizard, "total").Text.Trim();
@@ -227,7 +240,7 @@ namespace PhotoFinale.Tests.Order
 
 			// MainForm's StartNewOrderWizard starts the wizard only when the server is ready.
 			Assert.Equal(ServerStatus.Ready, Normero.PhotoFinale.DirectOrder.TestConnection());
-			StartWizard(beach);
+			StartWizard(false, beach);
 			ChoosePrints();
 			ChooseDelivery(false);
 			TypeBillingAddress();

@@ -102,6 +102,16 @@ namespace Normero.PhotoFinale
 			DialogResult = DialogResult.Cancel;
 		}
 
+		protected override void WndProc(ref Message m)
+		{
+			base.WndProc(ref m);
+			// A close (WM_CLOSE) may be ignored while a modal dialog is active: the window goes all the same.
+			if (m.Msg == 0x0010 && !Modal && !IsDisposed)
+			{
+				Dispose();
+			}
+		}
+
 		private void InitializeComponent()
 		{
 			this.thumbnail = new System.Windows.Forms.PictureBox();
