@@ -51,6 +51,14 @@ namespace PhotoFinale.Tests.Services
 			DataFolder = Path.Combine(Path.GetTempPath(), "pf-services-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(DataFolder);
 			Normero.Platform.My.FileSystem.StoragePath = Path.Combine(DataFolder, "client");
+			// The dealers' definitions the program keeps where its start puts its storage (for 30 minutes,
+			// or longer when the service can't be reached) came from an earlier run's stand-in, with that
+			// run's dealer ids, not this one's.
+			string kept = Path.Combine(Normero.PhotoFinale.App.Data.TempDataDirectory, "Temp");
+			foreach (string file in Directory.Exists(kept) ? Directory.GetFiles(kept, "APPLICATION.*.dat") : new string[0])
+			{
+				File.Delete(file);
+			}
 
 			try
 			{
