@@ -69,11 +69,14 @@ namespace Normero.PhotoFinale.Base
 				get { return true; }
 			}
 
+			/// <summary>
+			/// Disposed rather than closed: under Mono a close is ignored while a modal dialog is open.
+			/// </summary>
 			private void Window_Click(object sender, EventArgs e)
 			{
 				_timer.Stop();
 				_timer.Dispose();
-				Close();
+				Dispose();
 			}
 		}
 	}

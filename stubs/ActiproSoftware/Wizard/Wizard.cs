@@ -65,7 +65,7 @@ namespace ActiproSoftware.Wizard
 			button.Text = text;
 			button.Size = new Size(75, ButtonHeight);
 			button.Click += click;
-			button.SizeChanged += delegate { LayoutButtons(); };
+			button.SizeChanged += delegate { PerformLayout(); };
 			Controls.Add(button);
 		}
 
@@ -443,9 +443,13 @@ namespace ActiproSoftware.Wizard
 			_cancelButton.CausesValidation = CausesValidation;
 		}
 
-		protected override void OnResize(EventArgs e)
+		/// <summary>
+		/// The buttons are placed again at each layout: after a resize, and after the form has scaled
+		/// them, which moves them out of place.
+		/// </summary>
+		protected override void OnLayout(LayoutEventArgs levent)
 		{
-			base.OnResize(e);
+			base.OnLayout(levent);
 			LayoutButtons();
 		}
 

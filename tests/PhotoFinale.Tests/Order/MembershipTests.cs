@@ -102,6 +102,10 @@ namespace PhotoFinale.Tests.Order
 			});
 			_user.OnDialog<MembershipInformation>(information =>
 			{
+				// The welcome notice of the sign-in goes after its few seconds, this dialog open.
+				Func<bool> notice = () => Application.OpenForms.Cast<Form>().Any(form => form.GetType().Name == "NotifyWindow");
+				Assert.True(notice());
+				Assert.True(OrderUser.WaitFor(() => !notice(), 15), "The welcome notice stays.");
 				Assert.Equal("Basic", OrderUser.Field<Label>(information, "membershipName").Text);
 				OrderUser.Click(information, "renewMembership");
 				OrderUser.Click(information, "ok1");

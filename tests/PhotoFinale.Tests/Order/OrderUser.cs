@@ -140,16 +140,22 @@ namespace PhotoFinale.Tests.Order
 		[DllImport("libX11")]
 		private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
 
+		[DllImport("libX11")]
+		private static extern int XSync(IntPtr display, bool discard);
+
+		private static IntPtr Display
+		{
+			get { return (IntPtr)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null); }
+		}
+
 		/// <summary>
 		/// Makes the form the active one, as a window manager does for the window the user works in
 		/// (the tests' display has none, so no form is active there otherwise).
 		/// </summary>
 		public static void Activate(Form form)
 		{
-			Type x11 = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
-			IntPtr display = (IntPtr)x11.GetField("DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
 			// RevertToParent: once the form is gone, the focus goes back to the screen
-			XSetInputFocus(display, form.Handle, 2, IntPtr.Zero);
+			XSetInputFocus(Display, form.Handle, 2, IntPtr.Zero);
 		}
 
 		public static T Field<T>(object owner, string name)
@@ -221,10 +227,14 @@ namespace PhotoFinale.Tests.Order
 		}
 
 		/// <summary>
-		/// Presses the wizard's button with the caption ("&lt; Back", "Next &gt;", "Finish", "Cancel").
+		/// Presses the wizard's button with the caption ("&lt; Back", "Next &gt;", "Finish", "Cancel"),
+		/// which the user sees inside the wizard: where the display has put it, once it has answered
+		/// every move the wizard asked of it.
 		/// </summary>
 		public static void Press(ActiproSoftware.Wizard.Wizard wizard, string caption)
 		{
+			XSync(Display, false);
+			Application.DoEvents();
 			foreach (Control control in wizard.Controls)
 			{
 				Button button = control as Button;
@@ -232,6 +242,8 @@ namespace PhotoFinale.Tests.Order
 				{
 					if (!button.Enabled)
 						throw new InvalidOperationException("The wizard's " + caption + " button is disabled.");
+					if (!wizard.ClientRectangle.Contains(button.Bounds))
+						throw new InvalidOperationException("The wizard's " + caption + " button lies outside it, at " + button.Bounds + ".");
 					button.PerformClick();
 					Application.DoEvents();
 					return;

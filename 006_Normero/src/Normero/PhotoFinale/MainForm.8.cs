@@ -104,9 +104,11 @@ namespace Normero.PhotoFinale
 					return;
 
 				command.Image = _viewer.PFImage;
-				LightColor lightColor = new LightColor(App.Data, command);
-				if (lightColor.ShowDialog(this) != DialogResult.OK)
-					return;
+				using (LightColor lightColor = new LightColor(App.Data, command))
+				{
+					if (lightColor.ShowDialog(this) != DialogResult.OK)
+						return;
+				}
 
 				command.Do();
 				_viewer.LoadImage(_viewer.PhotoInfo, command.OutputImage);

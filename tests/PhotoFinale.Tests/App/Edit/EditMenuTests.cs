@@ -10,6 +10,7 @@ using PhotoFinale.Tests.Order;
 using PhotoFinale.Tests.Organise;
 using PhotoFinale.Tests.Share;
 using Xunit;
+using PFApp = Normero.PhotoFinale.App;
 
 namespace PhotoFinale.Tests.Edit
 {
@@ -84,6 +85,52 @@ namespace PhotoFinale.Tests.Edit
 			{
 				Environment.SetEnvironmentVariable("XDG_PICTURES_DIR", null);
 			}
+		}
+
+		/// <summary>
+		/// Job: more adjustments (light and colour), Edit &gt; Correct on the viewer photo. The
+		/// dialog, closed with OK, is disposed at once, not left to the finalizer.
+		/// </summary>
+		[Fact]
+		public void MoreAdjustmentsDisposesItsDialogOnceClosed()
+		{
+			OrganiseApp.Run(delegate
+			{
+				MainForm mainForm = OrganiseApp.Fresh();
+				PhotoFolder folder = OrganiseApp.AddFolder("light-color", 1);
+				mainForm._thumbBrowser.SetSingleSelectedPhoto(OrganiseApp.Photo(folder, "a.jpg"));
+				// More Adjustments is a feature of the full editions.
+				PFApp.Data.Package = Package.Retail;
+				using (OrderUser user = new OrderUser())
+				{
+					user.OnDialog<LightColor>(dialog => OrderUser.Click(dialog, "ok"));
+					OrganiseApp.Click(mainForm, "menuItem_LightColor");
+					user.Check();
+					Assert.True(Assert.Single(user.Dialogs).IsDisposed);
+				}
+			});
+		}
+
+		/// <summary>
+		/// Job: batch on many photos, given up. Edit &gt; Work on Multiple Photos shows the wizard
+		/// with its Cancel inside it, and Cancel closes the wizard.
+		/// </summary>
+		[Fact]
+		public void TheBatchWizardsCancelIsInSightAndClosesIt()
+		{
+			OrganiseApp.Run(delegate
+			{
+				MainForm mainForm = OrganiseApp.Fresh();
+				PhotoFolder folder = OrganiseApp.AddFolder("batch-cancel", 1);
+				mainForm._thumbBrowser.SetSingleSelectedPhoto(OrganiseApp.Photo(folder, "a.jpg"));
+				using (OrderUser user = new OrderUser())
+				{
+					user.OnDialog<BatchWizard>(wizard => OrderUser.Press(OrderUser.Field<ActiproSoftware.Wizard.Wizard>(wizard, "wizard"), "Cancel"));
+					OrganiseApp.Click(mainForm, "menuItem_Batch");
+					user.Check();
+					Assert.False(Assert.Single(user.Dialogs).Visible);
+				}
+			});
 		}
 	}
 }

@@ -209,5 +209,26 @@ namespace PhotoFinale.Tests.Share
 				}
 			});
 		}
+
+		/// <summary>
+		/// Job: share photos on the web, given up. Share &gt; Share Photos on the Web shows the
+		/// wizard with its Cancel inside it; Cancel closes the wizard.
+		/// </summary>
+		[Fact]
+		public void TheWebWizardsCancelIsInSightAndClosesIt()
+		{
+			OrganiseApp.Run(delegate
+			{
+				MainForm mainForm = OrganiseApp.Fresh();
+				LoadLabDefinition(() => PFApp.Data.WebShareEnabled);
+				using (OrderUser user = new OrderUser())
+				{
+					user.OnDialog<Normero.PhotoFinale.Order.WebWizard>(wizard => OrderUser.Press(OrderUser.Field<ActiproSoftware.Wizard.Wizard>(wizard, "wizard"), "Cancel"));
+					OrganiseApp.Click(mainForm, "menuItem_WebShare");
+					user.Check();
+					Assert.True(Assert.Single(user.Dialogs).IsDisposed);
+				}
+			});
+		}
 	}
 }
