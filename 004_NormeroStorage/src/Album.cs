@@ -283,7 +283,7 @@ namespace Normero.Storage
             {
                 AlbumAgent albumAgent = new AlbumAgent();
                 AlbumDataSet albumSet = albumAgent.GetAlbum((int)Key);
-                SetData(albumSet.Album[0]);
+                SetData(albumSet.Album.Count > 0 ? albumSet.Album[0] : null);
             }
         }
 
