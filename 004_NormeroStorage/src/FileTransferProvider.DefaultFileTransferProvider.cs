@@ -322,11 +322,13 @@ namespace Normero.Storage
 							fs.SetLength(total);
 							using(RemoteFileStream src = RemoteFile.Open(download.FileId)) {
 								// The loop ends only when the expected byte count has been
-								// received; it ends early only on cancellation.
+								// received; it ends early on cancellation or when the remote
+								// stream ends first.
 								while (num < total)
 								{
 									byte[] temp = new byte[ChunkSize];
 									int offset = src.Read(temp, 0, temp.Length);
+									if (offset == 0) throw new IOException("The remote file ended before the expected length was read.");
 									fs.Write(temp, 0, offset);
 									totalBytesTransferred += offset;
 									num += offset;
@@ -484,6 +486,7 @@ namespace Normero.Storage
 							// Only the bytes actually read are written and counted, because Read
 							// may return fewer than requested.
 							blockSize = source.Read(temp, 0, temp.Length);
+							if (blockSize == 0) throw new IOException("The local file ended before its length was read.");
 							fs.Write(temp, 0, blockSize);
 							totalBytesTransferred += blockSize;
 							num += blockSize;
