@@ -44,8 +44,8 @@ namespace Normero.Storage.IO
         {
             // The remote offset is cast to int, so positions above int.MaxValue cannot be
             // addressed.
-            byte[] data = _agent.ReadFile(_fileId, ((int)(_position + offset)), count);
-            Array.Copy(data, 0, buffer, 0, data.LongLength);
+            byte[] data = _agent.ReadFile(_fileId, ((int)_position), count);
+            Array.Copy(data, 0, buffer, offset, data.LongLength);
             _position += ((long)data.Length);
             // Returns the number of bytes the agent sent back, which can be fewer than count.
             return data.Length;
@@ -53,8 +53,10 @@ namespace Normero.Storage.IO
 
         public override void Write(byte[] buffer, int offset, int count)
         {
-            _agent.WriteFile(_fileId, buffer, (int)(_position + offset));
-            _position += ((long)buffer.Length);
+            byte[] data = new byte[count];
+            Array.Copy(buffer, offset, data, 0, count);
+            _agent.WriteFile(_fileId, data, (int)_position);
+            _position += ((long)count);
         }
 
         public override void Flush()
