@@ -100,7 +100,8 @@ namespace Normero.Storage.IO
                 SetState(StreamTransferState.Started);
 
                 OnTransfer(this._sourceStream, this._destinationStream);
-                SetState(StreamTransferState.Finished);
+                if (this._state != StreamTransferState.Cancelled)
+                    SetState(StreamTransferState.Finished);
             }
             catch
             {
@@ -120,6 +121,8 @@ namespace Normero.Storage.IO
             {
                 byte[] data = new byte[this.ChunkSize];
                 int read = source.Read(data, 0, data.Length);
+                if (read == 0)
+                    throw new IOException("The source stream ended before its length was read.");
 
                 // Writes only the bytes actually read, because the last chunk is usually shorter
                 // than ChunkSize.
@@ -138,7 +141,7 @@ namespace Normero.Storage.IO
         }
 
         /// <summary>
-        /// Must be positive. With zero, every read returns nothing and the loop never advances.
+        /// Must be positive. With zero, the first read returns nothing and Start throws an IOException.
         /// </summary>
         public int ChunkSize
         {
