@@ -158,12 +158,12 @@ namespace Normero.Storage
 
 
         /// <summary>
-        /// Gets the first item in the collection.
+        /// Gets the item at the specified index in the collection.
         /// </summary>
         /// <param name="index">The index.</param>
         public PhotoDataSet.PhotoRow GetAt(int index)
         {
-            return PhotoData.Photo[0];
+            return PhotoData.Photo[index];
         }
 
 
