@@ -157,6 +157,10 @@ namespace Normero.PhotoFinale
     /// </summary>
 		protected override void Dispose( bool disposing )
 		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
 			base.Dispose( disposing );
 		}
 

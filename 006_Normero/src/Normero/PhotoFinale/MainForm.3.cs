@@ -35,6 +35,7 @@ namespace Normero.PhotoFinale
 		{
 			About aboutForm = new About();
 			aboutForm.ShowDialog(this);
+			aboutForm.Dispose();
 		}
 
 		private void helpMenu_Contents_Click(object sender, System.EventArgs e)
