@@ -185,10 +185,11 @@ namespace Normero.PhotoFinale.Controls
 
                 foreach (PhotoCalendarRegion r in _month)
                 {
-                    // A month is highlighted only when its whole span lies inside the selection.
-                    // The fill is drawn before the month name so the text stays on top. _selection
-                    // must be assigned before the control first paints.
-                    if (r.StartDate >= _selection.StartDate && r.EndDate <= _selection.EndDate)
+                    // A month is highlighted when the selection reaches into it, by year and month
+                    // as in PhotoCalendarYear, so a range dragged back to an earlier month shows
+                    // both end months. The fill is drawn before the month name so the text stays
+                    // on top. _selection must be assigned before the control first paints.
+                    if (_selection.IsMonthSelected(r.StartDate))
                     {
                         e.Graphics.FillRectangle(Brushes.DarkOrange, r.Rect);
                     }
