@@ -237,6 +237,8 @@ namespace Normero.PhotoFinale.Controls
                 // Day 1 goes in the column of its weekday, Sunday = 0. Later days fill the cells
                 // to the right and wrap to the next row, so cell index = DayOfWeek(1st) + day - 1.
                 int iCell = (int)_firstDayOfMonth.DayOfWeek;
+                for (int i = 0; i < _cell.Length; i++)
+                    _cell[i].Date = 0;
                 while (n <= _daysInMonth)
                 {
                     // Cells with no day keep Date = 0. OnPaint and DateFromPoint treat 0 as an
@@ -248,6 +250,11 @@ namespace Normero.PhotoFinale.Controls
 
                 n = 1;
                 int iWeek = 0;
+                for (int i = 0; i < _week.Length; i++)
+                {
+                    _week[i].StartDate = DateTime.MinValue;
+                    _week[i].EndDate = DateTime.MinValue;
+                }
                 // The first week always starts on the 1st, even when the 1st is not a Sunday.
                 _week[iWeek].StartDate =  new DateTime(_date.Year, _date.Month, 1);
 
