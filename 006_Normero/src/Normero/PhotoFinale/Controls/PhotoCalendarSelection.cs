@@ -117,9 +117,9 @@ namespace Normero.PhotoFinale.Controls {
 
 		}
 		public bool IsDaySelected(DateTime dateTime) {
-			// Dates outside both end years are rejected up front; the later branches handle the
-			// partial first and last months.
-			if (dateTime.Year != StartDate.Year && dateTime.Year != EndDate.Year) {
+			// Dates in years outside the selected span are rejected up front; the later branches
+			// handle the partial first and last months.
+			if (dateTime.Year < StartDate.Year || dateTime.Year > EndDate.Year) {
 				return false;
 			}
 
