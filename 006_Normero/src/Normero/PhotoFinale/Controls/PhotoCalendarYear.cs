@@ -293,7 +293,7 @@ namespace Normero.PhotoFinale.Controls
 						bool result = DateFromPoint(new Point(e.X, e.Y), out startDate, out endDate);
 						if (result)
 						{
-							_selection.EndDate = startDate;
+							_selection.EndDate = endDate;
 						}
 					}
 				}
