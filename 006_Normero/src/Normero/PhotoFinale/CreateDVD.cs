@@ -39,6 +39,7 @@ namespace Normero.PhotoFinale
 	private bool _validateEnabled = false;
 	private bool _writingDisk = false;
 	private bool _cancelWrite = false;
+	private ArrayList _writtenPhotos = new ArrayList(); // Photos placed on discs in this run.
 	private float _capacityAvailableMegabytes; // Stores available megabytes on blank disc.
 	private AxDVDPROX2Lib.AxDVDWriterPro2 dvdControl;
 		private System.Windows.Forms.Button ok;
@@ -555,6 +556,11 @@ namespace Normero.PhotoFinale
 			// Volume name.
 			dvdControl.VolumeIdentifier = (string) Config.GetValue("Photo CD Volume Identifier");
 
+			// Each run starts with no write pending.
+			_cancelWrite = false;
+			_writingDisk = false;
+			_writtenPhotos.Clear();
+
 			// The loop writes one disc per pass but only waits for the previous disc at the top of
 			// the next pass. While _writingDisk is set, Application.DoEvents keeps the UI alive so
 			// the control's events can run; dvdControl_WriteComplete clears the flag, and
@@ -659,9 +665,8 @@ namespace Normero.PhotoFinale
 						PhotoInfo photo = null;
 						// Photos are added in collection order from iProcessed, which carries
 						// across discs, so each disc continues where the previous one stopped. A
-						// photo that would reach or pass the capacity is skipped, but its size
-						// still counts, so the loop ends once iSize reaches
-						// _capacityAvailableBytes; that photo is not retried on the next disc.
+						// photo that would reach or pass the capacity ends this disc and is
+						// written first on the next disc.
 						do
 						{
 							photo = _selectedPhotos[iProcessed];
@@ -681,9 +686,14 @@ namespace Normero.PhotoFinale
 
 									dvdControl.InsertISOItem("\\" + _itemName, photo.FileInfo.FullName );
 									_discItemCount ++;
+									_writtenPhotos.Add( photo );
 								}
-								// Runs even when the photo was not inserted, so an oversized photo
-								// still closes the disc.
+								else
+								{
+									// This photo starts the next disc.
+									break;
+								}
+								// Only inserted photos count toward the disc size.
 								iSize += photo.FileSize;
 							}
 							catch
@@ -704,6 +714,16 @@ namespace Normero.PhotoFinale
 							"Disc space available: " + StringUtil.FormatStorageSize(_capacityAvailableBytes), 
 							Application.ProductName );
 						return;
+					}
+
+					// The disc count follows the photos actually left to write.
+					if (iProcessed >= _selectedPhotos.Count)
+					{
+						_discCount = _currentDisc + 1;
+					}
+					else if (_currentDisc + 1 >= _discCount)
+					{
+						_discCount = _currentDisc + 2;
 					}
 
 					// Update window.
@@ -840,9 +860,8 @@ namespace Normero.PhotoFinale
 		{
             Log.Trace("CreateDVD: Time Stamp.");
 			DateTime backupTime = DateTime.Now;
-			// Every photo in the current selection is stamped, even on a multi-disc backup that
-			// has more discs to go.
-			foreach ( PhotoInfo photo in _selectedPhotos )
+			// Photos placed on discs written so far in this backup are stamped.
+			foreach ( PhotoInfo photo in _writtenPhotos )
 			{
 				try
 				{
@@ -856,7 +875,11 @@ namespace Normero.PhotoFinale
 			// Save configuration options.
 			Config.SetValue("Backup Only Selected", onlySelectedItems.Checked);
 			Config.SetValue("Backup Changed", changedSinceLastBackup.Checked);
-			Config.SetValue("Last Successul Backup", backupTime);
+			// The backup date is kept only once the last disc is written and holds every selected photo.
+			if (((_discCount == 1) || (_currentDisc == _discCount)) && (_writtenPhotos.Count == _selectedPhotos.Count))
+			{
+				Config.SetValue("Last Successul Backup", backupTime);
+			}
 
 			// Save last backup info.
 			PhotoArchive.SaveFolders();
