@@ -183,6 +183,7 @@ namespace Normero.PhotoFinale
 
 		protected override void Dispose (bool disposing)
 		{
+			base.Dispose (disposing);
 		}
 
 		private void InitializeComponent ()
@@ -404,11 +405,11 @@ namespace Normero.PhotoFinale
 				return;
 			}
 
-			_recipientNames = addressBookForm.RecipientNames;
-			_recipientAddresses = addressBookForm.RecipientAddresses;
-
-			if (_recipientAddresses.Count > 0)
+			if (addressBookForm.RecipientAddresses.Count > 0)
 			{
+				_recipientNames = addressBookForm.RecipientNames;
+				_recipientAddresses = addressBookForm.RecipientAddresses;
+
 				string to = "";
 				// Produces "a@x; b@y; " with a trailing separator, which ParseRecipients trims if
 				// it ever parses this text.
@@ -546,6 +547,7 @@ namespace Normero.PhotoFinale
 				if (!CheckValid.EMail (_recipientAddresses[i]))
 				{
 					MessageBox.Show ("Please enter a valid e-mail address.", Application.ProductName);
+					_recipientAddresses = null;
 					return false;
 				}
 			}

@@ -263,6 +263,7 @@ namespace Normero.PhotoFinale
 				else
 					emailForm = new EmailPhotos(_thumbBrowser.SelectedPhotos);
 				emailForm.ShowDialog(this);
+				emailForm.Dispose();
 			}
 			catch (Exception ex)
 			{
