@@ -346,9 +346,13 @@ namespace Normero.PhotoFinale
         {
             try
             {
-                // These handlers are added each time an acquisition runs and are never removed
-                // here. Running a second acquisition on the same Acquisition object would call
-                // each handler once per subscription.
+                // These handlers are added each time an acquisition runs. Any earlier
+                // subscription is removed first so each handler is called once per event.
+                _acquisition.FileTransfer -= new FileTransferEventHandler(acquisition_FileTransfer);
+                _acquisition.AcquireCanceled -= new EventHandler(acquisition_AcquireCanceled);
+                _acquisition.DeviceEvent -= new DeviceEventHandler(acquisition_DeviceEvent);
+                _acquisition.ImageAcquired -= new ImageAcquiredEventHandler(acquisition_ImageAcquired);
+                _acquisition.AcquireFinished -= new EventHandler(acquisition_AcquireFinished);
                 _acquisition.FileTransfer += new FileTransferEventHandler(acquisition_FileTransfer);
                 _acquisition.AcquireCanceled += new EventHandler(acquisition_AcquireCanceled);
                 _acquisition.DeviceEvent += new DeviceEventHandler(acquisition_DeviceEvent);
@@ -452,16 +456,14 @@ namespace Normero.PhotoFinale
 
                 WiaDevice.TransferProgress += new WiaDevice.TransferProgressHandler(WiaProgressCallback);
 
-                // The count starts at 1 and is increased before each item. The first file is
-                // therefore numbered from 3; for example, it becomes "Photo 003". Because of the
-                // starting value, photosTransferred is never 0 after the loop, even if no item
-                // succeeded.
-                photosTransferred = 1;
-                progressDialog.Message = "Transferring photo " + photosTransferred + " of " + total;
+                // The count starts at 0 and is increased after each successful item. The first
+                // file is therefore numbered from 1; for example, it becomes "Photo 001". If no
+                // item succeeded, photosTransferred is 0 after the loop.
+                photosTransferred = 0;
+                progressDialog.Message = "Transferring photo " + (photosTransferred + 1) + " of " + total;
 
                 foreach (WiaPhotoItem photoItem in wiaUIResult.PhotoItems)
                 {
-                    photosTransferred++;
                     string filenamePath;
                     filenamePath = firstPath + "\\" + this.TransferPrefix + " " + (this.photosTransferred + 1).ToString("000");
                     filenamePath = DefaultFile.GetUnusedFileName(filenamePath);
@@ -470,6 +472,8 @@ namespace Normero.PhotoFinale
 
                     if (!success)
                         Log.Exception("photoItem.Transfer returned false.  deviceInfo: " + deviceInfo.Description + ", file: " + filenamePath);
+                    else
+                        photosTransferred++;
 
                     // && binds tighter than ||. The loop stops on any failed transfer. For cameras
                     // it also stops when the user aborts; other WIA types are not checked for
