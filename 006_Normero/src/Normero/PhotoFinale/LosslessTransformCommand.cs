@@ -66,10 +66,16 @@ namespace Normero.PhotoFinale
 		{
 			this.DisplayName = TransformString(this.Transform);
 			this.MenuName = TransformString(this.Transform);
-			CommandStack.Add(this);
 			ShowBusy(this.DisplayName);
-			Action();
-			ClearBusy();
+			try
+			{
+				Action();
+			}
+			finally
+			{
+				ClearBusy();
+			}
+			CommandStack.Add(this);
 		}
 
 		/// <summary>
