@@ -18,6 +18,7 @@ namespace Normero.PhotoFinale
                 // Default category for Create when no chooser is shown. It is also passed
                 // unchanged for every other mode.
                 SpecialProjectCategory category = SpecialProjectCategory.AlbumPages;
+                System.Drawing.Image newToolInputImage = null;
                 this.NavigationControl.HidePopups();
 
                 // The red-eye tip dialog is shown before the photo-loaded check. It appears even
@@ -62,7 +63,7 @@ namespace Normero.PhotoFinale
                     Normero.Storage.Photo clipArt = new Normero.Storage.Photo((Normero.Platform.EntityKey)browser.PhotoRow.idPhoto, 0);
                     // The clip art image becomes toolInputImage. ExitToolMode disposes it when the
                     // AddClipArt panel is torn down.
-                    toolInputImage = clipArt.Image;
+                    newToolInputImage = clipArt.Image;
                 }
 
                 // Cancelling the file dialog returns early, like clip art, and leaves the current
@@ -83,7 +84,7 @@ namespace Normero.PhotoFinale
                     }
                     // Image.FromFile keeps the file open until the image is disposed. That happens
                     // in ExitToolMode when the picture-in-picture panel closes.
-                    toolInputImage = System.Drawing.Image.FromFile(openDialog.FileName);
+                    newToolInputImage = System.Drawing.Image.FromFile(openDialog.FileName);
                 }
 
                 // Only these two account names get the project category chooser. Every other brand
@@ -109,6 +110,10 @@ namespace Normero.PhotoFinale
                 // switches on the current _toolMode, so it must run while _toolMode still holds
                 // the old value. Assigning first would make it dispose the wrong panel.
                 ExitToolMode();
+                if (newToolInputImage != null)
+                {
+                    toolInputImage = newToolInputImage;
+                }
                 _toolMode = mode;
 
                 // The main tool panel is hidden while a tool panel takes its place. ExitToolMode
@@ -336,6 +341,7 @@ namespace Normero.PhotoFinale
                         // The extension is forced to the source photo's format. The filter allows
                         // only that format, but a typed name could differ. Example: "beach.png"
                         // for a JPEG source becomes "beach" with the JPEG extension.
+                        string confirmedFileName = saveDialog.FileName;
                         saveDialog.FileName = Path.ChangeExtension(saveDialog.FileName, formatInfo.Extension);
                         string directory = Path.GetDirectoryName(saveDialog.FileName);
                         PhotoFolder folder = new PhotoFolder(directory);
@@ -343,6 +349,11 @@ namespace Normero.PhotoFinale
 
                         photo = new Normero.Storage.Photo((Normero.Platform.EntityKey)(int)_viewer.PhotoInfo.RemotePhotoKey, 0);
                         string downloadedFile = photo.Download();
+                        // Only the name the dialog asked about replacing is replaced.
+                        if (File.Exists(saveDialog.FileName) && saveDialog.FileName == confirmedFileName)
+                        {
+                            File.Delete(saveDialog.FileName);
+                        }
                         File.Move(downloadedFile, saveDialog.FileName);
 
                         PhotoInfo photoInfo = new PhotoInfo(saveDialog.FileName);
