@@ -17,6 +17,7 @@ namespace Normero.PhotoFinale
 		private MainToolPanelSmall _toolPanelSmall;
 		private MainToolPanelLarge _toolPanelLarge;
 		private System.Drawing.Color _skinColor;
+		private bool _viewerImageLoaded;
 
 		public delegate void ButtonClickEventHandler (string name);
 		public event ButtonClickEventHandler ButtonClick;
@@ -104,6 +105,7 @@ namespace Normero.PhotoFinale
 
 		public void ValidateUI(bool viewerImageLoaded)
 		{
+			_viewerImageLoaded = viewerImageLoaded;
 			if (_toolPanelSmall != null)
 				_toolPanelSmall.ValidateUI(viewerImageLoaded);
 			if (_toolPanelLarge != null)
@@ -126,8 +128,8 @@ namespace Normero.PhotoFinale
 
 		private void MainToolPanel_SizeChanged(object sender, EventArgs e)
 		{
-			// Every resize re-validates both panels as if an image were loaded.
-			ValidateUI(true);
+			// Every resize re-validates both panels with the last known image state.
+			ValidateUI(_viewerImageLoaded);
 		}
 
 		private void toolPanelSmall_ButtonClick(string name)
