@@ -44,6 +44,7 @@ namespace Normero.PhotoFinale
         private TransparentButton clipArt;
         private TransparentButton create;
         private System.Windows.Forms.PictureBox orderIcon;
+        private bool lastViewerImageLoaded;
 
         /// <summary>
         /// Labels are adjusted once, here, from the licence state at construction; later licence
@@ -540,7 +541,7 @@ namespace Normero.PhotoFinale
         /// </summary>
         private void MainToolPanel_SizeChanged(object sender, EventArgs e)
         {
-            ValidateUI(true);
+            ValidateUI(lastViewerImageLoaded);
         }
 
         private void create_Click(object sender, EventArgs e)
@@ -555,6 +556,7 @@ namespace Normero.PhotoFinale
         /// </summary>
         public void ValidateUI(bool viewerImageLoaded)
         {
+            lastViewerImageLoaded = viewerImageLoaded;
             // A testing brand shows web sharing and ordering even when those services are off.
             if (!App.Data.Brand.AllowTesting && !App.Data.WebShareEnabled)
                 webShare.Enabled = false;
