@@ -31,6 +31,7 @@ namespace Normero.PhotoFinale {
         private Normero.PhotoFinale.Controls.TransparentButton text;
         private Normero.PhotoFinale.Controls.TransparentButton clipArt;
         private Normero.PhotoFinale.Controls.TransparentButton create;
+        private bool _viewerImageLoaded;
 
         public event ButtonClickEventHandler ButtonClick;
         /// <summary>
@@ -495,7 +496,7 @@ namespace Normero.PhotoFinale {
         }
 
         private void MainToolPanel_SizeChanged(object sender, EventArgs e) {
-            this.ValidateUI(true);
+            this.ValidateUI(_viewerImageLoaded);
         }
 
         #endregion
@@ -509,6 +510,7 @@ namespace Normero.PhotoFinale {
         #region PUBLIC METHODs
 
         public void ValidateUI(bool viewerImageLoaded) {
+            _viewerImageLoaded = viewerImageLoaded;
 
             // AllowTesting overrides the feature flags for web sharing and ordering.
             if (App.Data.Brand.AllowTesting || App.Data.WebShareEnabled) {
