@@ -515,7 +515,7 @@ namespace Normero.PhotoFinale {
 			// 
 			this.ok.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.ok.BackColor = System.Drawing.SystemColors.Control;
-			this.ok.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.ok.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.ok.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.ok.Location = new System.Drawing.Point(355, 343);
 			this.ok.Name = "ok";
@@ -595,6 +595,7 @@ namespace Normero.PhotoFinale {
 				// parsed the same text.
 				Config.SetValue("Direct Order Port", Convert.ToInt32(this.directOrderPort.Text));
 				Config.SetValue("InStore Ordering Interface Enabled", this.instoreUI.Checked);
+				this.DialogResult = System.Windows.Forms.DialogResult.OK;
 				this.Close();
 			}
 			catch (Exception ex) 
