@@ -117,7 +117,7 @@ namespace Normero.PhotoFinale
 			// Must stay last: ValidateQuickPick falls back to the last entry when no preset
 			// matches.
 			quickPickList.AddUserDataItem("Custom", "Select");
-			quickPickList.SelectedIndex = 0;
+			quickPickList.SelectedIndex = quickPickList.Items.Count - 1;
 		}
 
 
