@@ -132,6 +132,7 @@ namespace Normero.PhotoFinale {
             } catch(Exception exception) {
                 Log.Exception(exception);
                 MessageBox.Show("A error occurred while saving the file.", Application.ProductName);
+                return false;
             } finally {
                 _busyForm.Close();
             }
