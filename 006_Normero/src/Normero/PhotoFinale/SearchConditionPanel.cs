@@ -417,9 +417,10 @@ namespace Normero.PhotoFinale
       durationQuantityControl.Top = ActiveLocation;
       durationUnitControl.Top = ActiveLocation;
       // Runs the date handlers once so the condition holds a DateRange until the span handler
-      // overwrites it; with the order used here, the span set above is replaced by the DateRange.
+      // overwrites it; the span handler then runs again so the span is what stays.
       dateStart_ValueChange(null, null);
       dateEnd_ValueChange(null, null);
+      durationUnitControl_SelectedIndexChanged(null, null);
     }
 		private void ShowRatingControls()
 		{
