@@ -176,6 +176,7 @@ namespace Normero.PhotoFinale {
 			AddressBookForm abf = new AddressBookForm( App.Data.AddressBookFile);
 			DialogResult dr = abf.ShowDialog( this);
 			if ( dr == DialogResult.Cancel) return;
+			if ( abf.RecipientAddresses.Count == 0) return;
 			_recipientNames = abf.RecipientNames;
 			_recipientAddresses = abf.RecipientAddresses;
 			if ( _recipientAddresses.Count > 0) {
