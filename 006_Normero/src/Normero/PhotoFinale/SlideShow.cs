@@ -553,6 +553,8 @@ namespace Normero.PhotoFinale
 				countdown.Dispose();
 				countdown = null;
 			}
+
+			base.Dispose(disposing);
 		}
 
         #region Windows Form Designer generated code
