@@ -412,7 +412,10 @@ namespace Normero.PhotoFinale
 				// constructor reads it back as no music.
 				string musicFile=(string)musicList.GetUserData(index);
 				_slideShowData.MusicFiles.Clear();
-				_slideShowData.MusicFiles.Add(musicFile);
+				if(musicFile!="")
+				{
+					_slideShowData.MusicFiles.Add(musicFile);
+				}
 				Config.SetValue("Slideshow Music",musicFile);
 			}
 
@@ -430,7 +433,7 @@ namespace Normero.PhotoFinale
 
 			// The checkbox is inverted: showing controls means not full screen.
 			_slideShowData.FullScreen=!showControls.Checked;
-			Config.SetValue("SlideShow Show Controls",_slideShowData.FullScreen);
+			Config.SetValue("Slideshow Show FullScreen",_slideShowData.FullScreen);
 
 			// Looping is always turned on, whatever was loaded.
 			_slideShowData.Loop=true;
