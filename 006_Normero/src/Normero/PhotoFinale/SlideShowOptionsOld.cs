@@ -400,7 +400,8 @@ namespace Normero.PhotoFinale
 				int selected = musicList.SelectedIndex;
 				string filename = (string)musicList.GetUserData(selected);
 				_slideShowData.MusicFiles.Clear();
-				_slideShowData.MusicFiles.Add(filename);
+				if( filename != "" )
+					_slideShowData.MusicFiles.Add(filename);
 
 				Config.SetValue("Slideshow Music", filename);
 			}
@@ -420,7 +421,7 @@ namespace Normero.PhotoFinale
 			Config.SetValue("Slideshow Delay", _slideShowData.Delay);
 
 			_slideShowData.FullScreen = !showControls.Checked;
-			Config.SetValue("SlideShow Show Controls", _slideShowData.FullScreen);
+			Config.SetValue("Slideshow Show FullScreen", _slideShowData.FullScreen);
 
 			_slideShowData.Loop = loop.Checked;
 			Config.SetValue("Slideshow Loop",_slideShowData.Loop);
