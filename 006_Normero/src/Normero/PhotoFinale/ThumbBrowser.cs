@@ -613,7 +613,7 @@ namespace Normero.PhotoFinale
         {
             if (scroll.InvokeRequired)
             {
-                _calculateDisplayMetricsDelegate();
+                scroll.Invoke(_calculateDisplayMetricsDelegate);
             }
             else
             {
@@ -674,7 +674,7 @@ namespace Normero.PhotoFinale
         {
             if (scroll.InvokeRequired)
             {
-                _calculateScrollValuesDelegate();
+                scroll.Invoke(_calculateScrollValuesDelegate);
             }
             else
             {
@@ -745,7 +745,7 @@ namespace Normero.PhotoFinale
         {
             if (scroll.InvokeRequired)
             {
-                _calculateDisplayRangeDelegate();
+                scroll.Invoke(_calculateDisplayRangeDelegate);
             }
             else
             {
@@ -763,8 +763,20 @@ namespace Normero.PhotoFinale
 
             // The first index is the scroll row times the number of columns. For example, position
             // 3 with 4 columns gives first = 12. With 5 rows, slots = 20 and last = 32, or Count
-            // if that is smaller.
+            // if that is smaller. With stacks shown, that place among the shown photos is turned
+            // into the photo's index in the collection below.
             _first = scroll.Position * _columns;
+            if (_stackPhotos)
+            {
+                if (_first < Photos.DisplayCount)
+                {
+                    _first = Photos.IndexOf(Photos.ItemFromVisibleIndex(_first));
+                }
+                else
+                {
+                    _first = count;
+                }
+            }
             _slots = _rows * _columns;
             if (_first + _slots > count)
             {
@@ -1159,9 +1171,8 @@ namespace Normero.PhotoFinale
 
                 case SelectedThumbPosition.Last:
                     {
-                        // Last uses the full photo count, while the other moves are bounded by the
-                        // displayed count.
-                        current = Photos.Count - 1;
+                        // Last uses the displayed count, like the other moves.
+                        current = count - 1;
                         break;
                     }
 
@@ -1217,6 +1228,9 @@ namespace Normero.PhotoFinale
 
         public bool SetSingleSelectedPhoto(PhotoInfo photoInfo, bool notify)
         {
+            // Handlers read the new selection (EditIcon enables OK from it), so it is replaced
+            // before asking and put back on a veto.
+            PhotoCollection previousSelection = new PhotoCollection(SelectedPhotos);
             if (photoInfo != null)
             {
                 SelectedPhotos.Clear();
@@ -1228,6 +1242,9 @@ namespace Normero.PhotoFinale
                 // Give parent a chance to veto
                 if ((SelectionChanged != null) && !SelectionChanged(photoInfo))
                 {
+                    SelectedPhotos.Clear();
+                    SelectedPhotos.AddRange(previousSelection);
+                    InvalidateDisplay();
                     return false;
                 }
             }
@@ -2308,6 +2325,7 @@ namespace Normero.PhotoFinale
         {
             // The font is disposed only on an explicit Dispose. The back buffer is disposed and
             // the tooltip hidden in both cases.
+            StopBackgroundDrawing();
             if (disposing && _font != null)
             {
                 _font.Dispose();
@@ -2918,6 +2936,14 @@ namespace Normero.PhotoFinale
         /// </summary>
         private void UpdateAll()
         {
+            // Off the UI thread (a collection event, or the drawing thread removing a photo of no
+            // size while it holds the buffer lock that OnPaint waits for) the update is posted, not
+            // waited for.
+            if (scroll.InvokeRequired)
+            {
+                scroll.BeginInvoke(new UIThread.Delegate(UpdateAll));
+                return;
+            }
             CalculateDisplayMetrics();
             CalculateScrollValues();
             CalculateDisplayRange();
