@@ -85,6 +85,11 @@ namespace Normero.PhotoFinale {
                     if (this.SourceCategory.Id == 104) {
                         return false;
                     }
+
+                    // cannot move a category into itself
+                    if (this.SourceCategory.Id == this.TargetCategory.Id) {
+                        return false;
+                    }
                 }
 
                 return true;
