@@ -62,8 +62,12 @@ namespace Normero.PhotoFinale {
             } else {
                 ValidateUI(true);
             }
-            // Runs in the constructor, so the popup and cursor positions come from the form's
-            // location at construction time.
+            // Runs once the form is shown, so the popup and cursor positions come from the form's
+            // final screen location.
+            this.Shown += new EventHandler(Welcome_Shown);
+        }
+
+        private void Welcome_Shown(object sender, EventArgs e) {
             SuggestFindPhotosFeature();
         }
 
