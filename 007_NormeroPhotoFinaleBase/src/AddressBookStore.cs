@@ -125,7 +125,7 @@ namespace Normero.PhotoFinale.Base
 							else if (leftSide == "E-Mail" && newAddress!=null)
 							{
 								newAddress.EMail = rightSide;
-								addressList.Add(newAddress.Key, newAddress); 
+								addressList[newAddress.Key] = newAddress; 
 								newAddress = null;
 							}
 						}
