@@ -40,8 +40,7 @@ namespace Normero.PhotoFinale.Base
 		{
 			get
 			{
-				// This throws when no categories were loaded, which includes the Load path that
-				// adds "No category" to an empty file.
+				// This throws when no categories were loaded.
 				return _privateRoot.Children[0];
 			}
 		}
@@ -116,7 +115,10 @@ namespace Normero.PhotoFinale.Base
 				categoryInfo.Id = 1;
 				categoryInfo.IconPath = "todo.png";
 				categoryInfo.Visible = true;
-				FirstRoot.AddChild(categoryInfo);
+				// With no categories loaded there is no first root to hold it; PhotoArchive then
+				// writes the standard categories and loads again.
+				if (_privateRoot.Children.Count > 0)
+					FirstRoot.AddChild(categoryInfo);
 			}
 		}
 

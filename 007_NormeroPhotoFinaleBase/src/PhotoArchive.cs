@@ -100,6 +100,13 @@ namespace Normero.PhotoFinale.Base
 			}
 			_categories = new Categories();
 			_categories.Load(CategoryDataFile, true);
+			if (_categories.Roots.Count == 0)
+			{
+				// A category file without categories is taken as a missing one.
+				WriteStandardCategories(CategoryDataFile);
+				_categories = new Categories();
+				_categories.Load(CategoryDataFile, true);
+			}
 
 			_folders = new SortedList(StringComparer.Ordinal);
 			foreach (DataRow row in _store.Folder.Rows)
