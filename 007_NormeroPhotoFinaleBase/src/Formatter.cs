@@ -259,6 +259,7 @@ namespace Normero.PhotoFinale.Base {
 					result = info.FlashFiredString;
 					break;
 
+				case "DPI":
 				case "XResolution":
 					result = info.XResolution.ToString();
 					break;
