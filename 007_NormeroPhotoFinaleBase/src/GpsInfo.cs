@@ -357,7 +357,7 @@ namespace Normero.PhotoFinale.Base
 
 		public string AltitudeRefString
 		{
-			get{return _gpsAltitudeRef.ToString("0.#") + " meters";}
+			get{return _gpsAltitudeRef == 1 ? "Below sea level" : "Above sea level";}
 		}
 
 		public string  Satellites
