@@ -490,7 +490,7 @@ namespace Normero.PhotoFinale.Base
 			// 
 			this.cancel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right) )));
 			this.cancel.BackColor = System.Drawing.SystemColors.Control;
-			this.cancel.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.cancel.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.cancel.Location = new System.Drawing.Point(665, 465);
 			this.cancel.Name = "cancel";
