@@ -35,6 +35,7 @@ namespace Normero.PhotoFinale.Base
 			Size				size;
 			FileFormatInfo	fi;
 			Bitmap			image = null;
+			string			tempPath = null;
 
 			size = new Size();
 
@@ -71,7 +72,7 @@ namespace Normero.PhotoFinale.Base
 								MediaDetClass media = new MediaDetClass();
 								media.Filename = photoInfo.FileInfo.FullName;
 								media.CurrentStream = 0;
-								string path = Path.GetTempFileName();
+								string path = tempPath = Path.GetTempFileName();
 								// Captures the frame at one second into the stream, at the photo's
 								// full size, into a temporary file.
 								media.WriteBitmapBits(1.0, photoInfo.Width, photoInfo.Height, path);
@@ -127,6 +128,9 @@ namespace Normero.PhotoFinale.Base
 			{
 				if (font != null) { font.Dispose(); }
 				if (image != null) { image.Dispose(); }
+				if (tempPath != null) {
+					try { File.Delete(tempPath); } catch { }
+				}
 				if (g != null) {
 					if (hdc != IntPtr.Zero) {
 						g.ReleaseHdc(hdc);
