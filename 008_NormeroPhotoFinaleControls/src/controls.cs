@@ -33,7 +33,6 @@ namespace Normero.PhotoFinale.Controls
 			// The background is only cleared in design mode, so at run time the drawing code must
 			// paint the whole panel itself.
 			if (ControlSystem.DesignMode) pe.Graphics.Clear(this.BackColor);
-			pe.Dispose();
 		}
 	} // DrawingPanel
 	#endregion
