@@ -399,13 +399,13 @@ namespace Normero.PhotoFinale.Order
 
                 Normero.POS.ClientAgent clientAgent = new Normero.POS.ClientAgent();
 
-                // The plan sent is the user's current plan, found by idMembershipPlan, not the row
-                // mp chosen in the list. The expiry is sent as the first day of the chosen month.
+                // The plan sent is the row mp chosen in the list. The expiry is sent as the first
+                // day of the chosen month.
                 Normero.POS.WSClient.RenewMembershipResult ret = clientAgent.RenewMembership(
                     _appDef.DealerCode,
                     Normero.Security.NormeroUser.Current.EMail,
                     Normero.Security.NormeroUser.Current.UserData.Password,
-                    _appDef.MembershipPlans.FindByidMembershipPlan(Normero.Security.NormeroUser.Current.UserData.idMembershipPlan),
+                    mp,
                     pmt,
                     creditCardNumber.Text,
                     new DateTime((int)expirationYear.Value, (int)expirationMonth.Value, 1),
@@ -514,11 +514,11 @@ namespace Normero.PhotoFinale.Order
             try
             {
                 int selectedIndex = membershipList.SelectedIndex;
-                MembershipPlanDataSet.MembershipPlanRow mp = (MembershipPlanDataSet.MembershipPlanRow)membershipList.GetUserData(selectedIndex);
+                MembershipPlanDataSet.MembershipPlanRow mp = selectedIndex < 0 ? null : (MembershipPlanDataSet.MembershipPlanRow)membershipList.GetUserData(selectedIndex);
 
-                // Payment entry is hidden when there are no payment methods or the selected plan
-                // costs nothing.
-                if (_appDef.PaymentMethods.Count == 0 || mp.Price <= 0)
+                // Payment entry is hidden when there are no payment methods, no plan is selected
+                // or the selected plan costs nothing.
+                if (_appDef.PaymentMethods.Count == 0 || mp == null || mp.Price <= 0)
                 {				
                     ShowPaymentFields(false);
                 }
