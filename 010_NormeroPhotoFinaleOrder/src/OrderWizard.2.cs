@@ -10,6 +10,8 @@ namespace Normero.PhotoFinale.Order
 {
     public partial class OrderWizard : Form
     {
+        private System.Drawing.Image _remotePreview;
+
         void InitializeSummaryPage()
         {
             summary.Columns.Add("Photo name", 1, HorizontalAlignment.Left);
@@ -102,9 +104,11 @@ namespace Normero.PhotoFinale.Order
             int listItem = pictureList.SelectedIndices[0];
 
             var item = (PhotoInfo)pictureList.GetUserData(listItem);
+            System.Drawing.Image previousRemote = _remotePreview;
             if (!item.Remote)
             {
                 this.preview.Image = ImageCache.GetPhoto(item, this.preview.Size);
+                _remotePreview = null;
             }
             else
             {
@@ -112,8 +116,12 @@ namespace Normero.PhotoFinale.Order
                 // file open until the image is disposed.
                 string fileName = item.DownloadRemoteImage(preview.Size.Width);
 
-                this.preview.Image = new System.Drawing.Bitmap(fileName);
+                var bitmap = new System.Drawing.Bitmap(fileName);
+                this.preview.Image = bitmap;
+                _remotePreview = bitmap;
             }
+
+            if (previousRemote != null && previousRemote != _remotePreview) previousRemote.Dispose();
         }
 
     }
