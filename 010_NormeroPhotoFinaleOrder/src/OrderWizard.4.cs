@@ -233,6 +233,10 @@ namespace Normero.PhotoFinale.Order {
 					_basket.Gift = true;
 					_basket.GiftText = this.giftOptionMessage.Text;
 				}
+				else {
+					_basket.Gift = false;
+					_basket.GiftText = "";
+				}
 
 				// This step runs on every page change and delivery toggle, so any CD item is
 				// removed first and re-added only when ticked; the basket never holds more than
@@ -604,6 +608,7 @@ namespace Normero.PhotoFinale.Order {
 				e.Cancel = true;
 				_basket.Dispose();
 				Close();
+				return;
 			}
 
 			if (!this.SignIn()) {
