@@ -101,6 +101,10 @@ using Normero.Storage;
                         uploadWorkerThread.ExecuteFailure += new ExecuteFailureEventHandler(UploadPhotosBackgroundThreadFailure);
                         // The upload runs on a worker thread, so its events arrive off the UI
                         // thread. The progress handler updates uploadProgress through UIThread.
+                        // Set now so a second call starts no second worker; with no photos the
+                        // provider never runs, so it would never end this state.
+                        if (_basket.PhotoData.Photo.Count > 0)
+                            _transferState = FileTransferState.Uploading;
                         uploadWorkerThread.Start(true, ThreadPriority.BelowNormal);
                         Log.Trace("_basket.UploadPhotos() - Call returned");
                     }
@@ -147,12 +151,13 @@ using Normero.Storage;
                 transferProvider.BeforeFileUpload += new BeforeFileTransferEventHandler (this.transferProvider_BeforeFileUpload);
                 _basket.UploadPhotos(transferProvider);
                 // Complete is set only when UploadPhotos returns normally. If it throws, the
-                // exception is logged here and the flag keeps its earlier value.
+                // exception is logged here and passed on to the worker's failure handler.
                 _basketProcessingComplete = BasketProcessing.Complete;
             }
             catch (Exception ex)
             {
                 Log.Exception(ex);
+                throw;
             }
 
         }
@@ -333,6 +338,7 @@ using Normero.Storage;
             }
             catch (Exception ex)
             {
+                _checkBoxEventInProgress = false;
                 Log.Exception(ex);
             }
             finally
@@ -366,6 +372,7 @@ using Normero.Storage;
             }
             catch (Exception ex)
             {
+                _checkBoxEventInProgress = false;
                 Log.Exception(ex);
             }
             finally
@@ -399,6 +406,7 @@ using Normero.Storage;
             }
             catch (Exception ex)
             {
+                _checkBoxEventInProgress = false;
                 Log.Exception(ex);
             }
             finally
@@ -432,6 +440,7 @@ using Normero.Storage;
             }
             catch (Exception ex)
             {
+                _checkBoxEventInProgress = false;
                 Log.Exception(ex);
             }
             finally
@@ -465,6 +474,7 @@ using Normero.Storage;
             }
             catch (Exception ex)
             {
+                _checkBoxEventInProgress = false;
                 Log.Exception(ex);
             }
             finally
@@ -498,6 +508,7 @@ using Normero.Storage;
             }
             catch (Exception ex)
             {
+                _checkBoxEventInProgress = false;
                 Log.Exception(ex);
             }
             finally
