@@ -822,12 +822,17 @@ namespace Normero.PhotoFinale.Order
 		/// </summary>
 		public void RemoveProductFromOrder(ProductDataSet.ProductRow product)
 		{
+			List<BasketItem> matchingItems = new List<BasketItem>();
 			foreach (BasketItem item in _basket.Items)
 			{
 				if (item.Product != null && item.Product.idProduct == product.idProduct)
 				{
-					_basket.Items.Remove(item);
+					matchingItems.Add(item);
 				}
+			}
+			foreach (BasketItem item in matchingItems)
+			{
+				_basket.Items.Remove(item);
 			}
 		}
 
