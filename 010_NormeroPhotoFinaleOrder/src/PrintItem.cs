@@ -176,6 +176,11 @@ namespace Normero.PhotoFinale.Order
 				{
 					image.Dispose();
 				}
+				if( timer != null )
+				{
+					timer.Dispose();
+					timer = null;
+				}
 			}
 			base.Dispose( disposing );
 		}
@@ -401,6 +406,10 @@ namespace Normero.PhotoFinale.Order
 			{
 				if( quantity.MouseDown( e ) )
 				{
+					if( timer != null )
+					{
+						timer.Dispose();
+					}
 					timer = new Timer();
 					timer.Tick += new EventHandler(timer_Tick);
 					timer.Interval = 500;
@@ -510,12 +519,19 @@ namespace Normero.PhotoFinale.Order
 
 		/// <summary>
 		/// Repeats the press at the current cursor position, every 75 ms after the first 500 ms
-		/// tick. Errors are swallowed so the repeat keeps running until MouseUp.
+		/// tick. Errors are swallowed; the repeat runs until MouseUp or until capture is lost.
 		/// </summary>
 		private void timer_Tick(object sender, EventArgs e)
 		{
 			try
 			{	
+				if( !this.Capture )
+				{
+					timer.Dispose();
+					timer = null;
+					return;
+				}
+
 				Point mouse = Control.MousePosition;
 				Point localPoint = this.PointToClient( mouse );
 				MouseEventArgs mouseArgs = new MouseEventArgs( MouseButtons.Left, 1, localPoint.X, localPoint.Y, 0 );
