@@ -177,6 +177,7 @@ namespace Normero.PhotoFinale.Slideshow
             catch (System.Exception exc)
             {
                 Log.Exception(exc);
+                m_eventSlideCompleted.Set();
             }
         }
 
@@ -251,13 +252,13 @@ namespace Normero.PhotoFinale.Slideshow
 
                         m_nCurFrame++;
                         // The next frame is scheduled only after this one renders; if rendering
-                        // throws, no restart happens and the slide is not marked complete from
-                        // this branch.
+                        // throws, no restart happens and the slide is marked complete instead.
                         timerAnimate.Start();
                     }
                     catch (System.Exception exc)
                     {
                         Log.Exception(exc);
+                        m_eventSlideCompleted.Set();
                     }
                 }
                 else
