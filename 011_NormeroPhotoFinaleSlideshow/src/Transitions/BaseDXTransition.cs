@@ -48,6 +48,7 @@ namespace Normero.PhotoFinale.Slideshow.Transitions
 
 		Thread m_th = null;
 		ManualResetEvent m_eventReady = new ManualResetEvent(false);
+		private bool m_bLoaded = false;
 
 		public BaseDXTransition()
 		{
@@ -236,6 +237,7 @@ namespace Normero.PhotoFinale.Slideshow.Transitions
 			m_rcBound = rcBound;
 			m_strFirstImage = strFirstImage;
 			m_strSecondImage = strSecondImage;
+			m_bLoaded = false;
 
 			// With a background thread this returns at once; callers must wait on
 			// TransitionWaitHandle before rendering.
@@ -250,7 +252,7 @@ namespace Normero.PhotoFinale.Slideshow.Transitions
 				BackgroundLoaderThread();
 			}
 					
-			return true;
+			return useBackgroundThread || m_bLoaded;
 
 		}
 
@@ -267,7 +269,10 @@ namespace Normero.PhotoFinale.Slideshow.Transitions
 			m_device.SamplerState[0].AddressU = TextureAddress.Clamp;
 			m_device.SamplerState[0].AddressV = TextureAddress.Clamp;			
 			
-			InternalRenderTransitionFrame(rcBound, nFrame, nFrameCount);
+			if (m_bLoaded)
+			{
+				InternalRenderTransitionFrame(rcBound, nFrame, nFrameCount);
+			}
 
 			m_device.EndScene();
 
@@ -522,8 +527,12 @@ namespace Normero.PhotoFinale.Slideshow.Transitions
 					surfFirst.Dispose();
 					surfSecond.Dispose();
 				}
+				m_bLoaded = true;
 			}
-			catch {}
+			catch(Exception exc)
+			{
+				Trace.WriteLine(exc.Message);
+			}
 			finally
 			{
 				// Always signalled, even on failure, so a waiting caller is never blocked forever.
