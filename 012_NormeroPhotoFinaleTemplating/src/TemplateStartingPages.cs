@@ -70,9 +70,9 @@ namespace Normero.PhotoFinale.Templating
 				if(t.Groups["inverse"].Success) memberdescending = !descending;
 				else memberdescending = descending;
 				if(member == "Type")
-					rVal = new TypeComparer(memberdescending, null, rVal);
+					rVal = new TypeComparer(memberdescending, new StringCollectionComparer(), rVal);
 				else if(member == "Design")
-					rVal = new DesignComparer(memberdescending, null, rVal);
+					rVal = new DesignComparer(memberdescending, new StringCollectionComparer(), rVal);
 				else
 					throw new System.ArgumentException("invalid sort expression", "sortExpression");
 			}
@@ -84,6 +84,24 @@ namespace Normero.PhotoFinale.Templating
 		/// the pattern is ignored because of IgnorePatternWhitespace.
 		/// </summary>
 		private static System.Text.RegularExpressions.Regex GetComparer_Expression = new System.Text.RegularExpressions.Regex("(?<inverse>!)*(?<member>\\w+)\r\n\\((?<subexpression>\r\n(?>\r\n [^()]+\r\n |\\( (?<DEPTH>)\r\n |\\)(?<-DEPTH>)\r\n)*(?(DEPTH)(?!))\r\n)\\)\r\n|(?<inverse>!)*(?<member>\\w+)", System.Text.RegularExpressions.RegexOptions.Compiled | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace);
+
+		private class StringCollectionComparer : System.Collections.IComparer
+		{
+			public int Compare(object x, object y)
+			{
+				System.Collections.Specialized.StringCollection a = (System.Collections.Specialized.StringCollection)x;
+				System.Collections.Specialized.StringCollection b = (System.Collections.Specialized.StringCollection)y;
+				if(a == null) return (b == null) ? 0 : -1;
+				if(b == null) return 1;
+				int n = System.Math.Min(a.Count, b.Count);
+				for(int i = 0; i < n; i++)
+				{
+					int r = System.Collections.Comparer.Default.Compare(a[i], b[i]);
+					if(r != 0) return r;
+				}
+				return a.Count.CompareTo(b.Count);
+			}
+		}
 
 		/// <summary>
 		/// Orders TemplateStartingPages by their Type collections, using the supplied
