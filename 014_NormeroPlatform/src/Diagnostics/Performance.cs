@@ -59,13 +59,25 @@ namespace Normero.Platform.Diagnostics {
 					if(_counters.Contains(name)) {
 						counter = (PerformanceCounter)_counters[name];
 					} else {
-						// The category is created once, registering only the name requested first
-						// as its counter; creating it needs administrative rights.
+						// The category is created with the requested name as its counter and recreated
+						// to register any name it lacks; changing it needs administrative rights.
 						if(!PerformanceCounterCategory.Exists("Normero")) {
 							PerformanceCounterCategory.Create("Normero",
 								"Normero customer performance counters.",
 								PerformanceCounterCategoryType.SingleInstance,
 								name, string.Empty);
+						} else if(!PerformanceCounterCategory.CounterExists(name, "Normero")) {
+							CounterCreationDataCollection data = new CounterCreationDataCollection();
+							foreach(PerformanceCounter existing in new PerformanceCounterCategory("Normero").GetCounters()) {
+								data.Add(new CounterCreationData(existing.CounterName, existing.CounterHelp, existing.CounterType));
+								existing.Dispose();
+							}
+							data.Add(new CounterCreationData(name, string.Empty, PerformanceCounterType.NumberOfItems32));
+							PerformanceCounterCategory.Delete("Normero");
+							PerformanceCounterCategory.Create("Normero",
+								"Normero customer performance counters.",
+								PerformanceCounterCategoryType.SingleInstance,
+								data);
 						}
 
 						// Opened writable so Increment and Decrement can change it.
