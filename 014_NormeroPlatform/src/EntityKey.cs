@@ -41,6 +41,10 @@ namespace Normero.Platform
         public override int GetHashCode()
         {
             // An empty key always hashes to -1.
+            // Text that reads as a number hashes like that number, so "42" and 42 agree.
+            int parsed;
+            if (_value is string && int.TryParse((string)_value, out parsed))
+                return parsed.GetHashCode();
             if (_value != null)
                 return _value.GetHashCode();
             else
