@@ -107,7 +107,7 @@ namespace Normero.Platform
 			// a placeholder with no matching argument makes string.Format throw FormatException.
 			var text = string.Format(format, args);
 			// ReSharper disable once AssignNullToNotNullAttribute
-			var exception = (Exception)Activator.CreateInstance(type, text, innerException);
+			var exception = (Exception)type.GetConstructor(new[] { typeof(string), typeof(Exception) }).Invoke(new object[] { text, innerException });
 			// The exception is returned rather than thrown, so callers write "throw
 			// Error.IOException(...)" and keep the throw site in their own stack trace.
 			return Trace(exception);
