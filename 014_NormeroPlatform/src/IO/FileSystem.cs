@@ -201,14 +201,14 @@ namespace Normero.Platform.IO {
 				fileSize = (int)byteCount;
 				fileWord = byteWord;
 			} else if(byteCount < Megabyte) {
-				fileSize = (int)decimal.Round(byteCount / Kilobyte, 0);
+				fileSize = (int)decimal.Round((decimal)byteCount / Kilobyte, 0);
 				fileWord = kiloWord;
 			} else if(byteCount < Gigabyte) {
-				// Example: 5242880 bytes divides by 10485 to 500, then by 100 to 5 MB.
-				fileSize = (int)decimal.Round((byteCount / (Megabyte / 100) / 100), 0);
+				// Example: 5242880 bytes divides by 10485 to about 500, then by 100 and rounds to 5 MB.
+				fileSize = (int)decimal.Round(((decimal)byteCount / (Megabyte / 100) / 100), 0);
 				fileWord = megWord;
 			} else {
-				fileSize = (int)decimal.Round((byteCount / (Gigabyte / 100) / 100), 0);
+				fileSize = (int)decimal.Round(((decimal)byteCount / (Gigabyte / 100) / 100), 0);
 				fileWord = gigWord;
 			}
 
