@@ -66,7 +66,7 @@ namespace Normero.Platform.IO
 			SHGFI_OVERLAYINDEX      = 0x000000040,     // Get the index of the overlay
 		}
 
-		[DllImport("shell32.dll")]
+		[DllImport("shell32.dll", CharSet=CharSet.Auto)]
 		private static extern Int32 SHGetFileInfo(string pszPath, Int32 dwFileAttributes, ref SHFILEINFO psfi, UInt32 cbFileInfo, UInt32 uFlags);
 
 		[DllImport("user32.dll", CharSet=CharSet.Auto)]
@@ -109,7 +109,7 @@ namespace Normero.Platform.IO
 
 		/// <summary>
 		/// Shared by all instances and keyed by extension, so every file of one type gets the same
-		/// icon and type name.
+		/// icon and type name; .exe and .ico files, whose icons are their own, get no cached icon.
 		/// </summary>
 		private static Hashtable _iconCache;
 
@@ -134,7 +134,7 @@ namespace Normero.Platform.IO
 
 		private static void CacheIcon(Icon icon, string extension)
 		{
-			if (extension.IndexOf(".exe") == -1 || extension.IndexOf(".ico") == -1) {
+			if (extension.IndexOf(".EXE") == -1 && extension.IndexOf(".ICO") == -1) {
 				IconCache[extension] = icon;
 			}
 		}
@@ -234,6 +234,9 @@ namespace Normero.Platform.IO
 					if (displayName == null) {
 						var info = GetFileInfo(SHGetFileInfoConstants.SHGFI_ICON | SHGetFileInfoConstants.SHGFI_DISPLAYNAME | SHGetFileInfoConstants.SHGFI_TYPENAME | SHGetFileInfoConstants.SHGFI_ATTRIBUTES | SHGetFileInfoConstants.SHGFI_EXETYPE);
 						displayName = info.szDisplayName;
+						if (info.hIcon != IntPtr.Zero) {
+							DestroyIcon(info.hIcon);
+						}
 					}
 					return displayName;
 				}
@@ -266,7 +269,11 @@ namespace Normero.Platform.IO
 					// since the as-casts would yield null on a type mismatch.
 					string typeName = IconCache[key] as string;
 					if (typeName == null) {
-						typeName = GetFileInfo(SHGetFileInfoConstants.SHGFI_ICON | SHGetFileInfoConstants.SHGFI_DISPLAYNAME | SHGetFileInfoConstants.SHGFI_TYPENAME | SHGetFileInfoConstants.SHGFI_ATTRIBUTES | SHGetFileInfoConstants.SHGFI_EXETYPE).szTypeName;
+						var info = GetFileInfo(SHGetFileInfoConstants.SHGFI_ICON | SHGetFileInfoConstants.SHGFI_DISPLAYNAME | SHGetFileInfoConstants.SHGFI_TYPENAME | SHGetFileInfoConstants.SHGFI_ATTRIBUTES | SHGetFileInfoConstants.SHGFI_EXETYPE);
+						typeName = info.szTypeName;
+						if (info.hIcon != IntPtr.Zero) {
+							DestroyIcon(info.hIcon);
+						}
 						IconCache[key] = typeName;
 					}
 					return typeName;
