@@ -79,6 +79,7 @@ namespace Normero.Platform
 					// image's lifetime.
 					System.IO.MemoryStream stream = new System.IO.MemoryStream(imageBytes.Length);
 					stream.Write(imageBytes, 0, imageBytes.Length);
+					stream.Position = 0;
 					map = new Bitmap(stream);
 				}
 			}
