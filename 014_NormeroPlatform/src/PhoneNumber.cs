@@ -361,7 +361,7 @@ namespace Normero.Platform {
 						// Empty is emitted as a reference to the Empty member, so generated code
 						// does not spell out five null arguments.
 						if (t == PhoneNumber.Empty) {
-							return new System.ComponentModel.Design.Serialization.InstanceDescriptor(typeof(PhoneNumber).GetProperty("Empty"), null, true);
+							return new System.ComponentModel.Design.Serialization.InstanceDescriptor(typeof(PhoneNumber).GetField("Empty"), null, true);
 						}
 						object[] args = new object[] { t.CountryCode, t.AreaCode, t.Prefix, t.Number, t.Extension };
 						Type[] argTypes = new Type[] { typeof(string), typeof(string), typeof(string), typeof(string), typeof(string) };
@@ -370,7 +370,7 @@ namespace Normero.Platform {
 				}
 			} else {
 				if (destinationType == typeof(System.ComponentModel.Design.Serialization.InstanceDescriptor)) {
-					return new System.ComponentModel.Design.Serialization.InstanceDescriptor(typeof(PhoneNumber).GetProperty("Empty"), null, true);
+					return new System.ComponentModel.Design.Serialization.InstanceDescriptor(typeof(PhoneNumber).GetField("Empty"), null, true);
 				}
 			}
 			return base.ConvertTo(context, culture, value, destinationType);
