@@ -53,7 +53,20 @@ namespace Normero.POS
                         // FileShare.ReadWrite lets the file be read while another process still
                         // holds it open for writing.
                         using( FileStream fs = File.Open( this.Filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite ) )
-                            _image = Image.FromStream( fs );
+                        {
+                            // The image keeps reading from its stream, so it gets an in-memory copy
+                            // that stays open for the image's lifetime.
+                            byte[] data = new byte[fs.Length];
+                            int read = 0;
+                            while( read < data.Length )
+                            {
+                                int n = fs.Read( data, read, data.Length - read );
+                                if( n <= 0 )
+                                    break;
+                                read += n;
+                            }
+                            _image = Image.FromStream( new MemoryStream( data, 0, read ) );
+                        }
                     }
                     else
                     {
@@ -80,10 +93,11 @@ namespace Normero.POS
 
             set
             {
-                // With a Photo present, the new name goes to the row and the cached image is kept.
+                // With a Photo present, the new name goes to the row and the cached image is dropped.
                 if( this.Photo != null )
                 {
                     this.Photo.Filename = value;
+                    _image = null;
                 }
                 else if( _filename == null || !_filename.Equals( value ) )
                 {
