@@ -213,10 +213,14 @@ namespace Normero.Security
 				UserDataSet userData = (UserDataSet)ReadData(typeof(UserDataSet), userCacheKey, TimeSpan.Zero);
 
 				// confirm cached hash against the supplied password
-				if (userData != null && userData.User.Count > 0 &&
+				if (!(e is System.Web.Services.Protocols.SoapException &&
+					 String.Compare(((System.Web.Services.Protocols.SoapException)e).Code.Name,TrustFault.FailedAuthenticationCode.Name,false,System.Globalization.CultureInfo.InvariantCulture) == 0) &&
+					userData != null && userData.User.Count > 0 &&
 					String.Compare(userData.User[0].Password, Crypto.Hash(credentials.Password), false, System.Globalization.CultureInfo.InvariantCulture) == 0)
 				{
 					_securityToken = credentials.GetToken();
+					_authority = authority;
+					_credentials = credentials;
 					DealerDataSet dealerData = (DealerDataSet)ReadData(typeof(DealerDataSet), dealerCacheKey, TimeSpan.Zero);
 
 					result = new NormeroUser(userData, credentials.Domain, dealerData);
