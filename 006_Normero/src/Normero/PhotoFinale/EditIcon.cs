@@ -97,7 +97,7 @@ namespace Normero.PhotoFinale
             // 
             this.ok.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             this.ok.BackColor = System.Drawing.SystemColors.Control;
-            this.ok.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.ok.DialogResult = System.Windows.Forms.DialogResult.None;
             this.ok.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.ok.Location = new System.Drawing.Point(507, 118);
             this.ok.Name = "ok";
