@@ -2239,6 +2239,8 @@ namespace Normero.PhotoFinale.Order
 
 				if ( dr == DialogResult.Cancel )
 					return;
+				if ( abf.RecipientAddresses.Count == 0 )
+					return;
 
 				this._recipientNames = abf.RecipientNames;
 				this._recipientAddresses = abf.RecipientAddresses;
