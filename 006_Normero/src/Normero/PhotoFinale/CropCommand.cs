@@ -62,8 +62,14 @@ namespace Normero.PhotoFinale
 			ShowBusy(this.DisplayName);	
 			AddUndoRegion(Area, false, this.Image);
 			CommandStack.Add(this);
-			Action();
-			ClearBusy();
+			try
+			{
+				Action();
+			}
+			finally
+			{
+				ClearBusy();
+			}
 		}
 
 		public override void Action()
