@@ -27,5 +27,29 @@ namespace PhotoFinale.Tests.Base
 			Assert.True(last.Exists("Adam Jones", "adam.jones@example.com"));
 			Assert.False(last.Exists("Zoe Smith", "zoe@example.com"));
 		}
+
+		/// <summary>
+		/// The file is plain text that may be edited by hand; a record written twice is read once,
+		/// and the records after it are still read.
+		/// </summary>
+		[Fact]
+		public void ARecordWrittenTwiceKeepsTheRecordsAfterIt()
+		{
+			string file = Path.Combine(TestPhotos.NewDirectory("addresses"), "AddressBook.txt");
+			File.WriteAllLines(file, new[]
+			{
+				"Name: Adam Jones",
+				"E-Mail: adam@example.com",
+				"Name: Adam Jones",
+				"E-Mail: adam@example.com",
+				"Name: Zoe Smith",
+				"E-Mail: zoe@example.com",
+			});
+
+			AddressBookStore book = new AddressBookStore(file);
+			Assert.Equal(2, book.Items.Count);
+			Assert.True(book.Exists("Adam Jones", "adam@example.com"));
+			Assert.True(book.Exists("Zoe Smith", "zoe@example.com"));
+		}
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using Normero.PhotoFinale.Base;
 using Xunit;
 
@@ -60,6 +61,24 @@ namespace PhotoFinale.Tests.Base
 			Assert.Null(PhotoArchive.Categories.Find("Relatives"));
 			Assert.Equal(0, PhotoArchive.GetPhotos(reloaded).Count);
 			Assert.Empty(PhotoArchive.FindFolder(folderPath)[1].Categories);
+		}
+
+		/// <summary>
+		/// A category file that holds no categories is taken as a missing one: the catalogue opens
+		/// with the standard categories, "No category" under "All Photos".
+		/// </summary>
+		[Fact]
+		public void ACategoryFileWithoutCategoriesOpensWithTheStandardOnes()
+		{
+			string archive = TestPhotos.NewDirectory("archive");
+			File.WriteAllText(Path.Combine(archive, "Categories.xml"),
+				"<?xml version='1.0'?><CategoryList xmlns='http://www.normero.com/category'><Name>Category List</Name></CategoryList>");
+
+			PhotoArchive.Initialize(archive);
+
+			Categories categories = PhotoArchive.Categories;
+			Assert.Equal("All Photos", categories.FirstRoot.Name);
+			Assert.Same(categories.FirstRoot, categories.Find((int)SpecialCategory.NoCategory).Parent);
 		}
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Normero.Lab.Entity;
+using Normero.PhotoFinale.Order;
 using Normero.POS;
 using Xunit;
 
@@ -100,6 +101,26 @@ namespace PhotoFinale.Tests.Order
 
 			basket.ShipToAddress.ZipCode = "10001";
 			Assert.Equal(0m, basket.Tax);
+		}
+
+		/// <summary>
+		/// A quantity of zero in the order wizard's confirmation removes the product from the order:
+		/// every item of it, whatever its photos, and no item of another product.
+		/// </summary>
+		[Fact]
+		public void RemovingAProductFromTheOrderRemovesAllItsItems()
+		{
+			Basket basket = LoadBasket();
+			ProductDataSet.ProductRow print4x6 = basket.ApplicationDefinition.Products.FindByidProduct(OrderTestData.Print4x6);
+			ProductDataSet.ProductRow print5x7 = basket.ApplicationDefinition.Products.FindByidProduct(OrderTestData.Print5x7);
+			basket.Items.Add(print5x7, 2, PhotoPath("beach.jpg"));
+			basket.Items.Add(print5x7, 2, PhotoPath("garden.jpg"));
+			basket.Items.Add(print4x6, 1, PhotoPath("garden.jpg"));
+
+			new POSHelper(basket.ApplicationDefinition, basket).RemoveProductFromOrder(print5x7);
+
+			Assert.Equal(1, basket.Items.Count);
+			Assert.Equal(1, basket.PrintCount);
 		}
 	}
 }

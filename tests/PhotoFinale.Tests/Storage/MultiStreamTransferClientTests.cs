@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Threading.Tasks;
 using Normero.Storage.IO;
 using Xunit;
 
@@ -60,6 +61,44 @@ namespace PhotoFinale.Tests.Storage
 			Assert.Equal(new[] { StreamTransferState.Started, StreamTransferState.Cancelled }, states.ToArray());
 			Assert.Equal(100, first.Length);
 			Assert.Equal(0, second.Length);
+		}
+
+		/// <summary>
+		/// A single stream's transfer aborted by its progress handler ends Cancelled, not Finished,
+		/// although part of the stream is left uncopied.
+		/// </summary>
+		[Fact]
+		public void AnAbortedStreamTransferEndsCancelled()
+		{
+			MemoryStream destination = new MemoryStream();
+			StreamTransferClient client = new StreamTransferClient(Source(100, 1), destination);
+			client.ChunkSize = 40;
+			client.TransferProgress += (sender, e) => e.Abort();
+
+			client.Start();
+
+			Assert.Equal(StreamTransferState.Cancelled, client.State);
+			Assert.Equal(40, destination.Length);
+		}
+
+		/// <summary>
+		/// A source that ends before its length is read (here one already half read) stops the
+		/// transfer with an IOException instead of reading nothing forever.
+		/// </summary>
+		[Fact]
+		public void ASourceEndingBeforeItsLengthStopsTheTransfer()
+		{
+			MemoryStream source = Source(100, 1);
+			source.Position = 50;
+			StreamTransferClient client = new StreamTransferClient(source, new MemoryStream());
+
+			Task transfer = Task.Run(() => client.Start());
+
+			// The wait is limited, so a transfer that never ends fails the test instead of hanging
+			// it: Wait then returns false and throws nothing.
+			AggregateException error = Assert.Throws<AggregateException>(() => transfer.Wait(TimeSpan.FromSeconds(5)));
+			Assert.IsType<IOException>(error.InnerException);
+			Assert.Equal(StreamTransferState.Stopped, client.State);
 		}
 	}
 }

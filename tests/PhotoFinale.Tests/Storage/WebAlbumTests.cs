@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Threading.Tasks;
 using System.Web.Services.Protocols;
 using System.Xml.Linq;
 using Normero.Lab.Entity;
@@ -257,6 +258,39 @@ namespace PhotoFinale.Tests.Storage
 			PhotoDataSet.PhotoRow first = photos.GetAt(0);
 			Assert.False(first.IsidFileNull());
 			Assert.True(first.idPhoto < 0);
+		}
+
+		/// <summary>
+		/// A cancelled upload leaves a remote file stored with the photo's length but without its
+		/// bytes. Downloading it fails, rather than waiting for bytes that never come, and leaves
+		/// no file.
+		/// </summary>
+		[Fact]
+		public void DownloadingTheFileOfACancelledUploadFailsAndLeavesNoFile()
+		{
+			string sea = Jpeg("sea.jpg", 320, 240, Color.SkyBlue);
+			RemotePhotoCollection photos = new RemotePhotoCollection(new[] { sea });
+			// Smaller chunks, so that the upload is cancelled before the photo's end is sent.
+			photos.TransferProvider.ChunkSize = 1024;
+			bool cancelled = false;
+			// WebWizard's cancel, at the upload's first progress event only.
+			photos.TransferProvider.FileTransferProgress += (sender, e) =>
+			{
+				e.Cancel = !cancelled;
+				cancelled = true;
+			};
+			photos.Upload();
+
+			// With its local copy gone, the photo's file is fetched from the store.
+			File.Delete(sea);
+			Task download = Task.Run(() => photos.Download());
+
+			// The wait is limited, so a download that never ends fails the test instead of hanging
+			// it: Wait then returns false and throws nothing.
+			AggregateException error = Assert.Throws<AggregateException>(() => download.Wait(TimeSpan.FromSeconds(20)));
+			Assert.IsType<IOException>(error.InnerException);
+			// Neither the photo nor the part of it downloaded is left in its folder.
+			Assert.Empty(Directory.GetFiles(_folder));
 		}
 	}
 }
