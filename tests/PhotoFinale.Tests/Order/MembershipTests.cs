@@ -73,12 +73,14 @@ namespace PhotoFinale.Tests.Order
 
 		/// <summary>
 		/// In the sign-in dialog the user follows "Become a member", joins the free plan, types the
-		/// password and signs in; in the member's information they renew and close.
+		/// password and signs in; in the member's information they renew choosing Premium, which is
+		/// paid for at its own price (the service declines the card), then renew and close.
 		/// </summary>
 		[Fact]
 		public void AMemberJoinsSignsInAndRenews()
 		{
-			bool renewed = false;
+			int renewals = 0;
+			int payments = ServiceRows("Payment").Length;
 			_user.OnDialog<MembershipSignIn>(signIn =>
 			{
 				OrderUser.Click(signIn, "newMember");
@@ -108,12 +110,17 @@ namespace PhotoFinale.Tests.Order
 				Assert.True(OrderUser.WaitFor(() => !notice(), 15), "The welcome notice stays.");
 				Assert.Equal("Basic", OrderUser.Field<Label>(information, "membershipName").Text);
 				OrderUser.Click(information, "renewMembership");
+				OrderUser.Click(information, "renewMembership");
 				OrderUser.Click(information, "ok1");
 			});
 			_user.OnDialog<MembershipRenew>(renew =>
 			{
+				if (renewals++ == 0)
+				{
+					OrderUser.Field<ComboBox>(renew, "membershipList").SelectedIndex = 1;
+					TypeCard(renew);
+				}
 				OrderUser.Click(renew, "ok");
-				renewed = true;
 			});
 
 			ShowMemberInfo();
@@ -122,7 +129,11 @@ namespace PhotoFinale.Tests.Order
 			Assert.True(AuthenticationService.IsAuthenticated);
 			Assert.Equal(_email, NormeroUser.Current.UserName);
 			Assert.Equal("Lee", NormeroUser.Current.LastName);
-			Assert.True(renewed);
+			Assert.Equal(2, renewals);
+			Assert.Contains("Please make sure the payment information is valid and try again.", _user.Messages);
+			XElement payment = Assert.Single(ServiceRows("Payment").Skip(payments));
+			Assert.Equal("Membership", (string)payment.Element("Kind"));
+			Assert.Equal(24.95m, (decimal)payment.Element("Amount"));
 			Assert.Contains("Your password has been renewed.", _user.Messages);
 			// The free membership is ordered at joining and again at renewal.
 			int dealerId = _dealer.DealerKey;

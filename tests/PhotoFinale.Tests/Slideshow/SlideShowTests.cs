@@ -6,6 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Slideshow;
+using PhotoFinale.Tests.Order;
 using Xunit;
 
 namespace PhotoFinale.Tests.Slideshow
@@ -78,6 +79,50 @@ namespace PhotoFinale.Tests.Slideshow
 			Assert.Contains(names[2], captions[slides[2]]);
 			Assert.True(times[slides[1]] - times[slides[0]] >= TimeSpan.FromMilliseconds(data.Delay));
 			Assert.True(times[slides[2]] - times[slides[1]] >= TimeSpan.FromMilliseconds(data.Delay));
+			Directory.Delete(dir, true);
+		}
+
+		/// <summary>
+		/// Job: a photo that can no longer be read (its file was overwritten after it was chosen)
+		/// does not stop the show, which still ends by itself.
+		/// </summary>
+		[Fact]
+		public void AShowWithAnUnreadablePhotoStillEnds()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "pf-slideshow-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			SlideShowData data = new SlideShowData();
+			foreach (string name in new[] { "one.jpg", "two.jpg", "three.jpg" })
+			{
+				data.PhotoCollection.Add(new PhotoInfo(SolidJpeg(Path.Combine(dir, name), Color.Red)));
+			}
+			File.WriteAllText(Path.Combine(dir, "two.jpg"), "not a picture");
+			data.Delay = 1000;
+			data.Loop = false;
+			data.KenBurnsEffect = false;
+			data.Transition = TransitionType.PushRight;
+
+			bool stuck = false;
+			using (SlideShowForm form = new SlideShowForm(new SlideShowLoader(data)))
+			{
+				form.WindowState = FormWindowState.Normal;
+				form.ClientSize = new Size(160, 120);
+				// a show still playing after 30 s is stuck: its playback thread, which closing the
+				// window waits for, is stopped so that the test fails instead of hanging
+				Timer guard = new Timer();
+				guard.Interval = 30000;
+				guard.Tick += delegate
+				{
+					guard.Stop();
+					stuck = true;
+					OrderUser.Field<System.Threading.Thread>(form, "m_thPlayback").Abort();
+					form.Close();
+				};
+				guard.Start();
+				form.ShowDialog();
+				guard.Stop();
+			}
+			Assert.False(stuck, "the show did not end by itself");
 			Directory.Delete(dir, true);
 		}
 

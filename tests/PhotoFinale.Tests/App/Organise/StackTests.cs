@@ -35,6 +35,11 @@ namespace PhotoFinale.Tests.Organise
 				Assert.Same(a, PhotoArchive.GetTopOfStack(a.StackId));
 				Assert.Equal(new[] { a }, browser.SelectedPhotos.ToArray());
 
+				// the stack shows only its top photo, so of the two photos shown c is the last
+				OrganiseApp.Click(mainForm, "menuItem_SortFilename");
+				OrganiseApp.Click(mainForm, "menuItem_SortOrder_Ascending");
+				Assert.Same(c, browser.GetSpecialPositionPhoto(SelectedThumbPosition.Last, false));
+
 				// the stack view shows both photos; its top photo can be changed there
 				OrganiseApp.WhenShown<StackView>(delegate(StackView view)
 				{

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
@@ -76,6 +77,27 @@ namespace PhotoFinale.Tests.Organise
 				Check(mainForm, "menuItem_SortCameraModel", delegate(PhotoInfo p) { return p.Model ?? ""; });
 				// Ascending puts the most stars first.
 				Check(mainForm, "menuItem_SortRating", delegate(PhotoInfo p) { return -p.Rating; });
+			});
+		}
+
+		[Fact]
+		public void MovingOnFromAnUnsavedEditAndCancellingKeepsThePhotoSelected()
+		{
+			OrganiseApp.Run(delegate
+			{
+				MainForm mainForm = OrganiseApp.Fresh();
+				ThumbBrowser browser = mainForm._thumbBrowser;
+				PhotoFolder folder = OrganiseApp.AddFolder("unsaved", 2);
+				PhotoInfo a = OrganiseApp.Photo(folder, "a.jpg");
+				browser.SetSingleSelectedPhoto(a);
+				OrganiseApp.Click(mainForm, "menuItem_RotateRight");
+
+				// Next asks to save the turned photo; Cancel stays on it
+				OrganiseApp.WhenShown<SaveImageConfirm>(form => OrganiseApp.Click(form, "cancel"));
+				OrganiseApp.Click(mainForm, "next");
+				PhotoInfo[] selected = browser.SelectedPhotos.ToArray();
+				OrganiseApp.Click(mainForm, "editMenu_Undo");
+				Assert.Equal(new[] { a }, selected);
 			});
 		}
 

@@ -81,6 +81,48 @@ namespace PhotoFinale.Tests.Share
 				Directory.Delete(dir, true);
 			}
 		}
+
+		/// <summary>
+		/// Job: direct order settings. OK with a port out of range is refused with a message and
+		/// the dialog (shown modally, as the program shows it) stays open, its result still none,
+		/// for the port to be put right.
+		/// </summary>
+		[Fact]
+		public void OKWithAPortOutOfRangeKeepsTheDialogOpen()
+		{
+			string dir = NewDirectory("maintenance");
+			try
+			{
+				OrderUser.StartProgramData(dir);
+				DialogResult afterOK = DialogResult.Abort;
+				using (Answers answers = new Answers(delegate(Form window)
+				{
+					if (window is Maintenance)
+					{
+						window.BeginInvoke(new MethodInvoker(delegate
+						{
+							OrderUser.Type(window, "directOrderPort", "70000");
+							Click(window, "ok");
+							afterOK = window.DialogResult;
+							Click(window, "cancel");
+						}));
+					}
+					AnswerMessageBox(window, DialogResult.OK);
+				}))
+				{
+					using (Maintenance form = new Maintenance(MaintenanceMode.DirectOrder))
+					{
+						form.ShowDialog();
+					}
+					Assert.Equal("Please enter a port number between 0 and 65535.", Assert.Single(answers.Messages));
+				}
+				Assert.Equal(DialogResult.None, afterOK);
+			}
+			finally
+			{
+				Directory.Delete(dir, true);
+			}
+		}
 	}
 
 	/// <summary>
