@@ -9,6 +9,7 @@ using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Imaging;
 using PhotoFinale.Tests.Base;
+using PhotoFinale.Tests.Share;
 using SharpLibrary.WinControls;
 using Xunit;
 using static PhotoFinale.Tests.Edit.EditTestSupport;
@@ -158,6 +159,28 @@ namespace PhotoFinale.Tests.Edit
 			}
 			Assert.Equal(target, saveAs.PhotoInfo.FileInfo.FullName);
 			Assert.NotNull(PhotoArchive.FindFolder(saveAs.PhotoInfo));
+		}
+
+		/// <summary>
+		/// A Save As that cannot write (the folder named is a file) says so and answers Cancel, so
+		/// the edits do not count as saved.
+		/// </summary>
+		[Fact]
+		public void SaveAsThatCannotWriteAnswersCancel()
+		{
+			string path = Grey("beach.jpg");
+			SaveAs saveAs = new SaveAs(new PhotoInfo(path), new PFImage(path));
+			using (ShareTestSupport.Answers answers = new ShareTestSupport.Answers(window => ShareTestSupport.AnswerMessageBox(window, DialogResult.OK)))
+			{
+				DialogResult result = ShowDialog<Normero.PhotoFinale.Controls.SaveFileDialog>(() => saveAs.ShowDialog(null), dialog =>
+				{
+					dialog.FileName = Path.Combine(path, "beach.png");
+					Click(Find<Button>(dialog, "save"));
+				});
+
+				Assert.Equal(new[] { "A error occurred while saving the file." }, answers.Messages);
+				Assert.Equal(DialogResult.Cancel, result);
+			}
 		}
 
 		/// <summary>

@@ -138,7 +138,7 @@ namespace PhotoFinale.Tests.GetPhotos
 
 				string folder = Path.Combine(target, "from camera");
 				string[] copies = Directory.GetFiles(folder, "*.jpg");
-				Assert.Equal(2, copies.Length);
+				Assert.Equal(new[] { "Photo 001.jpg", "Photo 002.jpg" }, copies.Select(Path.GetFileName).OrderBy(name => name));
 				Assert.Equal(2, PhotoArchive.FindFolder(folder).Count);
 				Assert.Equal(2, Directory.GetFiles(camera).Length);
 			});

@@ -58,6 +58,12 @@ namespace PhotoFinale.Tests.Organise
 				calendar.Selection.EndDate = new DateTime(2019, 5, 31);
 				Assert.Equal(new[] { "c.jpg" }, Shown());
 				calendar.DisplayMode = CalendarDisplayMode.Months;
+
+				// a selection over three years shows the photos of the year in the middle
+				PhotoArchive.ClearQuery();
+				calendar.Selection.StartDate = new DateTime(2018, 12, 1);
+				calendar.Selection.EndDate = new DateTime(2020, 1, 31);
+				Assert.Equal(new[] { "a.jpg", "b.jpg", "c.jpg" }, Shown());
 			});
 		}
 

@@ -82,6 +82,35 @@ namespace PhotoFinale.Tests.Organise
 		}
 
 		/// <summary>
+		/// A date condition "is in the last" 1 week, as the panel sets it up, finds the photos
+		/// taken today and leaves out an older one.
+		/// </summary>
+		[Fact]
+		public void AnAdvancedSearchForTheLastWeekShowsThePhotosOfToday()
+		{
+			OrganiseApp.Run(delegate
+			{
+				MainForm mainForm = OrganiseApp.Fresh();
+				PhotoFolder folder = Photos();
+				OrganiseApp.Photo(folder, "a.jpg").DateTaken = DateTime.Today;
+				OrganiseApp.Photo(folder, "b.jpg").DateTaken = DateTime.Now;
+				OrganiseApp.Photo(folder, "c.jpg").DateTaken = DateTime.Today.AddMonths(-2);
+				mainForm.ShowAdvancedSearch(true, false);
+				SearchPanelAdvanced panel = mainForm.SearchPanelAdvanced;
+				List<SearchConditionPanel> conditions = OrderUser.Field<List<SearchConditionPanel>>(panel, "conditionList");
+				while (conditions.Count > 1)
+				{
+					OrganiseApp.Click(conditions[1], "removeConditionButton");
+				}
+				Select(OrderUser.Field<ComboBox>(conditions[0], "conditionObjectList"), ConditionObject.Date);
+				Select(OrderUser.Field<ComboBox>(conditions[0], "conditionOperatorList"), ConditionOperator.IsInTheLast);
+
+				OrganiseApp.Click(panel, "startSearch");
+				Assert.Equal(new[] { "a.jpg", "b.jpg" }, Shown());
+			});
+		}
+
+		/// <summary>
 		/// Three photos: a and b captioned with beaches, c with a forest.
 		/// </summary>
 		private static PhotoFolder Photos()

@@ -87,6 +87,58 @@ namespace PhotoFinale.Tests.Share
 		}
 
 		/// <summary>
+		/// A backup that failed to write (a file stands where the disc's folder goes) is written
+		/// when OK is clicked again in the same dialog.
+		/// </summary>
+		[Fact]
+		public void ABackupRetriedAfterAWriteErrorIsWritten()
+		{
+			string photos = Path.Combine(dir, "photos");
+			Directory.CreateDirectory(photos);
+			Jpeg(photos, "a.jpg", 60, 40, Color.Orange);
+			PhotoArchive.AddFolder(new PhotoFolder(photos));
+			string disc = Path.Combine(discs, "Disc 1");
+
+			OrganiseApp.OnWindowThread(delegate
+			{
+				using (Form owner = new Form())
+				{
+					owner.Show();
+					using (CreateDVD form = new CreateDVD(owner, PhotoArchive.AllPhotos))
+					{
+						// The message boxes are answered apart from the user's clicks, which wait for them.
+						using (Answers answers = new Answers(window => AnswerMessageBox(window, DialogResult.OK)))
+						using (Answers user = new Answers(window =>
+						{
+							if (window != form)
+							{
+								return;
+							}
+							Directory.CreateDirectory(discs);
+							File.WriteAllText(disc, "");
+							Click(form, "ok");
+							OrderUser.WaitFor(() => answers.Messages.Count == 1, 20);
+							File.Delete(disc);
+							Click(form, "ok");
+							if (!OrderUser.WaitFor(() => answers.Messages.Count == 2, 20))
+							{
+								form.Close();
+							}
+						}))
+						{
+							form.ShowDialog(owner);
+							Assert.Equal(2, answers.Messages.Count);
+							Assert.StartsWith("There was an error writing this disc", answers.Messages[0]);
+							Assert.StartsWith("The disc has been successfully written (1 items", answers.Messages[1]);
+						}
+					}
+				}
+			});
+
+			Assert.Equal(new[] { "a.jpg" }, Directory.GetFiles(disc).Select(Path.GetFileName));
+		}
+
+		/// <summary>
 		/// Job: order a DVD. The order folder the order wizard made, with its sub folders, is
 		/// written on a disc, and the dialog closes when the disc is done.
 		/// </summary>

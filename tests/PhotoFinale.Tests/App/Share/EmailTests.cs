@@ -92,7 +92,8 @@ namespace PhotoFinale.Tests.Share
 		}
 
 		/// <summary>
-		/// An address that is no e-mail address is refused: the dialog stays open and nothing is sent.
+		/// An address that is no e-mail address is refused: the dialog stays open and nothing is sent,
+		/// also when OK is clicked again without a change.
 		/// </summary>
 		[Fact]
 		public void AnInvalidAddressIsRefusedAndNothingSent()
@@ -107,6 +108,8 @@ namespace PhotoFinale.Tests.Share
 				{
 					Click(form, "OK");
 					Assert.Equal(new[] { "Please enter a valid e-mail address." }, answers.Messages);
+					Click(form, "OK");
+					Assert.Equal(new[] { "Please enter a valid e-mail address.", "Please enter a valid e-mail address." }, answers.Messages);
 				}
 				Assert.True(form.Visible);
 			}
