@@ -1,6 +1,6 @@
 // Stands in for System.Windows.Forms.AxHost, which under Mono can't host an ActiveX control (it
-// throws as soon as the control is shown). It is the base of the AxDVDWriterPro2 wrapper (part
-// 001): a plain control that creates the managed class of the wrapper's CLSID (the disc writer
+// throws as soon as the control is shown). It is the base of the AxDVDWriterPro2
+// wrapper: a plain control that creates the managed class of the wrapper's CLSID (the disc writer
 // stand-in in stubs/DVDPROX2Lib) when its initialisation ends, hands it to the wrapper and
 // connects the wrapper's event sink to it. Types of the namespace AxDVDPROX2Lib come before
 // those of its using directives, so the wrapper's AxHost is this class.

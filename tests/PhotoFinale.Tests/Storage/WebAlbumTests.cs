@@ -21,7 +21,7 @@ using Xunit;
 namespace PhotoFinale.Tests.Storage
 {
 	/// <summary>
-	/// Share &gt; web albums through part 004 as the program calls it (WebWizard, NavigationControl's web
+	/// Share &gt; web albums through Normero.Storage as the program calls it (WebWizard, NavigationControl's web
 	/// panel, MainForm's web photo commands), for a member made at the services' stand-in and signed in.
 	/// </summary>
 	[Collection("NormeroServices")]

@@ -10,7 +10,7 @@ using Xunit;
 namespace PhotoFinale.Tests.Templating
 {
 	/// <summary>
-	/// The Create jobs on the templates that ship in 012_NormeroPhotoFinaleTemplating/data.
+	/// The Create jobs on the templates that ship in Normero.PhotoFinale.Templating/data.
 	/// </summary>
 	public class TemplateViewTests
 	{
@@ -192,7 +192,7 @@ namespace PhotoFinale.Tests.Templating
 			{
 				// the repository is three folders above this source file
 				string root = Path.GetFullPath(Path.Combine(SourceDirectory(), "..", "..", ".."));
-				return Path.Combine(root, "012_NormeroPhotoFinaleTemplating", "data", "Graphics", "Projects");
+				return Path.Combine(root, "Normero.PhotoFinale.Templating", "data", "Graphics", "Projects");
 			}
 		}
 

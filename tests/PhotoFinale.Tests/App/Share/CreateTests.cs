@@ -29,7 +29,7 @@ namespace PhotoFinale.Tests.Share
 		public CreateTests(NormeroServicesFixture services)
 		{
 			OrderUser.StartProgramData(dir);
-			CopyFolder(Path.Combine(RepositoryRoot(), "012_NormeroPhotoFinaleTemplating", "data", "Graphics", "Projects"), PFApp.Data.ProjectsDataDirectory);
+			CopyFolder(Path.Combine(RepositoryRoot(), "Normero.PhotoFinale.Templating", "data", "Graphics", "Projects"), PFApp.Data.ProjectsDataDirectory);
 			creations = Path.Combine(dir, "creations") + Path.DirectorySeparatorChar;
 			Config.SetValue("User Project Directory", creations);
 			LoadLabDefinition(() => PFApp.Data.Brand.PFLabDealer != null);

@@ -39,7 +39,7 @@ namespace PhotoFinale.Tests.Share
 			OrderUser.StartProgramData(dir);
 			string templates = PFApp.Data.ApplicationDataDirectory + @"\Print Templates\";
 			Directory.CreateDirectory(templates);
-			foreach (string file in Directory.GetFiles(Path.Combine(RepositoryRoot(), "006_Normero", "data", "Print Templates"), "*.xml"))
+			foreach (string file in Directory.GetFiles(Path.Combine(RepositoryRoot(), "Normero.PhotoFinale", "data", "Print Templates"), "*.xml"))
 			{
 				File.Copy(file, templates + Path.GetFileName(file), true);
 			}
