@@ -16,7 +16,7 @@ namespace PhotoFinale.Tests.Organise
 {
 	/// <summary>
 	/// The main window for the organising tests: built once, behind the licence check (the test
-	/// sets the QuickStart package first, as PLAN.md says), on one thread of its own that runs
+	/// sets the QuickStart package first, as README says), on one thread of its own that runs
 	/// the message loop, so that modal dialogs, timers and the window's idle work run as they do
 	/// for a user. The tests run on that thread (ProgramTestFramework) and hand their steps to Run.
 	/// </summary>
