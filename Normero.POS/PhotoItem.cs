@@ -56,16 +56,10 @@ namespace Normero.POS
                         {
                             // The image keeps reading from its stream, so it gets an in-memory copy
                             // that stays open for the image's lifetime.
-                            byte[] data = new byte[fs.Length];
-                            int read = 0;
-                            while( read < data.Length )
-                            {
-                                int n = fs.Read( data, read, data.Length - read );
-                                if( n <= 0 )
-                                    break;
-                                read += n;
-                            }
-                            _image = Image.FromStream( new MemoryStream( data, 0, read ) );
+                            MemoryStream copy = new MemoryStream();
+                            fs.CopyTo( copy );
+                            copy.Position = 0;
+                            _image = Image.FromStream( copy );
                         }
                     }
                     else

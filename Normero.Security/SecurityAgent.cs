@@ -208,13 +208,14 @@ namespace Normero.Security
 				_securityToken = null;
 				Log.Trace(e);
 				Log.Trace("Authentication failure. Trying cached credentials.");
+				bool failedAuthentication = e is System.Web.Services.Protocols.SoapException &&
+					String.Compare(((System.Web.Services.Protocols.SoapException)e).Code.Name,TrustFault.FailedAuthenticationCode.Name,false,System.Globalization.CultureInfo.InvariantCulture) == 0;
 
 				// requery cache for the raw user data ignoring last modified date.
 				UserDataSet userData = (UserDataSet)ReadData(typeof(UserDataSet), userCacheKey, TimeSpan.Zero);
 
 				// confirm cached hash against the supplied password
-				if (!(e is System.Web.Services.Protocols.SoapException &&
-					 String.Compare(((System.Web.Services.Protocols.SoapException)e).Code.Name,TrustFault.FailedAuthenticationCode.Name,false,System.Globalization.CultureInfo.InvariantCulture) == 0) &&
+				if (!failedAuthentication &&
 					userData != null && userData.User.Count > 0 &&
 					String.Compare(userData.User[0].Password, Crypto.Hash(credentials.Password), false, System.Globalization.CultureInfo.InvariantCulture) == 0)
 				{
@@ -226,9 +227,7 @@ namespace Normero.Security
 					result = new NormeroUser(userData, credentials.Domain, dealerData);
 				}
 				
-				if (result == null && 
-					(!(e is System.Web.Services.Protocols.SoapException) || 
-					 String.Compare(((System.Web.Services.Protocols.SoapException)e).Code.Name,TrustFault.FailedAuthenticationCode.Name,false,System.Globalization.CultureInfo.InvariantCulture) != 0))
+				if (result == null && !failedAuthentication)
 					throw;
 			}
 
