@@ -216,6 +216,7 @@ namespace Normero.POS
 								}
 							}
 						}
+						item.Photo.Template = templateView.ToString( );
 					}
 				}
 			}

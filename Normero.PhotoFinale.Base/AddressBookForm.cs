@@ -312,7 +312,14 @@ namespace Normero.PhotoFinale.Base
 				addressBook.Remove(theItem.SubItems[0].Text, theItem.SubItems[1].Text);
 				addressList.Items.Remove(theItem); 
 			}
-			addressBook.Save();
+			try
+			{
+				addressBook.Save();
+			}
+			catch (Exception exception)
+			{
+				MessageBox.Show(this, "The address book could not be saved - " + exception.Message, Application.ProductName);
+			}
 		}
 
 		private void addressList_DoubleClick(object sender, System.EventArgs e)

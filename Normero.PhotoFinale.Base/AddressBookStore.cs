@@ -180,6 +180,7 @@ namespace Normero.PhotoFinale.Base
 			catch (Exception exc)
 			{
 				Log.Exception(exc);
+				throw;
 			}
 			finally 
 			{

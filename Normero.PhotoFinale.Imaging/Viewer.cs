@@ -411,6 +411,12 @@ namespace Normero.PhotoFinale.Imaging
 					_mediaPlayer.Visible = true;
 					_mediaPlayer.URL = imtemp;
 					_mediaPlayer.Ctlcontrols.currentPosition = 0;
+
+					_photoInfo = photoInfo;
+					if (ContentChanged != null)
+					{
+						ContentChanged(photoInfo);
+					}
 				}
 			}
 			catch (Exception ex)

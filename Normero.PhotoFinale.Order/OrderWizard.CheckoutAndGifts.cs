@@ -821,6 +821,13 @@ namespace Normero.PhotoFinale.Order
 			// Reached through Invoke from GiftDownload, so it always runs on the UI thread.
 			Debug.Assert(!this.giftList.InvokeRequired, "This method should be invoked only from the UI thread.");
 
+			// Each list is tagged with its category. A download for a category no longer shown
+			// finishes too late and is dropped.
+			if (this.giftList.LargeImageList.Tag != imageList.Tag)
+			{
+				return;
+			}
+
 			// Update the image list.
 			this.giftList.LargeImageList = imageList;
 
@@ -836,6 +843,7 @@ namespace Normero.PhotoFinale.Order
 				// One placeholder per product, so every item added below has a valid image index
 				// before the downloads finish.
 				ImageList imageList = CreateDefaultGiftImageList(items.Length);
+				imageList.Tag = category;
 				this.giftList.Items.Clear();
 				this.giftList.LargeImageList = imageList;
 
@@ -895,6 +903,7 @@ namespace Normero.PhotoFinale.Order
 				imageList = new ImageList();
 				imageList.ColorDepth = ColorDepth.Depth24Bit;
 				imageList.ImageSize = new Size(OrderWizard.GiftThumbnailSize, OrderWizard.GiftThumbnailSize);
+				imageList.Tag = category;
 
 				// Get the gifts for this category.
 				ProductDataSet.ProductRow[] items = _posHelper.GetCategoryProductList(category);

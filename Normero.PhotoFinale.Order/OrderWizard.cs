@@ -403,18 +403,18 @@ namespace Normero.PhotoFinale.Order
                 _basket.BasketItemAdded += new BasketItemAddedEventHandler(_basket_BasketItemAdded);
                 _posHelper = new POSHelper(_appDef, _basket);
 
+                _directOrderEnabled = (bool)Config.GetValue("Direct Order Enabled");
+                // _InStoreUIEnabled is assigned before InitializeStartPage, which reads it. Both
+                // casts throw if the setting is missing or not a bool, and the catch below turns
+                // that into a SystemException.
+                _InStoreUIEnabled = (bool)Config.GetValue("InStore Ordering Interface Enabled");
+
                 // Runs after _appDef and _posHelper exist, because the page setup reads both.
                 RemoveOptionalPages();
                 InitializeStartPage();
 
                 Text = _appDef.Brand.Name;
                 wizard.FormAcceptButton = WizardAcceptButtonDefault.TryPerformClick;
-
-                _directOrderEnabled = (bool)Config.GetValue("Direct Order Enabled");
-                // _InStoreUIEnabled is assigned here, after InitializeStartPage has already run
-                // above. Both casts throw if the setting is missing or not a bool, and the catch
-                // below turns that into a SystemException.
-                _InStoreUIEnabled = (bool)Config.GetValue("InStore Ordering Interface Enabled");
 
                 // With the locator disabled, both locator pages are removed and the pickup combo
                 // stays as it was.

@@ -454,17 +454,19 @@ namespace Normero.PhotoFinale.Order
 				this.uploadProgressForm.Show();
 				Application.DoEvents();
 
+				// Set before the worker starts, so a state the worker sets at once is not
+				// overwritten.
+				this.transferState = FileTransferState.Uploading;
+
 				this.uploadWorkerThread = new WorkerThread();
 				this.uploadWorkerThread.Execute += new ExecuteEventHandler(UploadPhotosBackgroundThread);
 				this.uploadWorkerThread.ExecuteFailure += new ExecuteFailureEventHandler( UploadPhotosBackgroundThreadFailure );
 				this.uploadWorkerThread.Start(true, ThreadPriority.BelowNormal);
 
-				this.transferState = FileTransferState.Uploading;
-
 				// The UI thread stays in this loop, pumping messages and redrawing progress every
 				// 400 ms while the worker thread does the work. Only a state change ends it:
-				// StopPhotoUpload or transferProvider_TransferStateChanged setting transferState
-				// to something other than Uploading.
+				// StopPhotoUpload, transferProvider_TransferStateChanged or the worker, done or
+				// failed, setting transferState to something other than Uploading.
 				while ( transferState == FileTransferState.Uploading )
 				{
 					try
@@ -512,6 +514,15 @@ namespace Normero.PhotoFinale.Order
 				if ( this._requestedStorage > this._availableStorage )
 				{
 					MessageBox.Show( "The items you are uploading have a size of " + StringUtil.FormatStorageSize(this._requestedStorage) + "\r\n\r\nThe remaining free storage in your account is " + StringUtil.FormatStorageSize(this._availableStorage) + "\r\n\r\nPlease see your membership details for more information on account limits.", "Not Enough Storage in Your Account" );
+					this.Close();
+					return true;
+				}
+
+				// A failed upload does not go on to share the album or show the completed page.
+				if ( this.transferState != FileTransferState.Finished )
+				{
+					MessageBox.Show( "An error occurred uploading the photos.", Application.ProductName );
+					this.DialogResult = DialogResult.Cancel;
 					this.Close();
 					return true;
 				}
@@ -600,6 +611,8 @@ namespace Normero.PhotoFinale.Order
 				rpc.Upload();
 
 				this._targetAlbum.AddPhotos( rpc );
+				// The upload is done only once the photos are in the album.
+				this.transferState = FileTransferState.Finished;
 			}
 			finally
 			{
@@ -611,6 +624,8 @@ namespace Normero.PhotoFinale.Order
 		private void UploadPhotosBackgroundThreadFailure( object sender, ExecuteFailureEventArgs fe )
 		{
 			Log.Exception( fe.Exception );
+			// Ends the polling loop in UploadAlbumPhotos, which reports the failure.
+			this.transferState = FileTransferState.Failed;
 		}
 
 		#region Photo image conversion and preparation
@@ -2142,7 +2157,9 @@ namespace Normero.PhotoFinale.Order
 
 		private void transferProvider_TransferStateChanged(object sender, TransferStateChangedEventArgs state)
 		{
-			this.transferState = state.TransferState;
+			// Finished is left to the worker, which still adds the photos to the album.
+			if ( state.TransferState != FileTransferState.Finished )
+				this.transferState = state.TransferState;
 		}
 
 		private void transferProvider_FileTransferProgress(object sender, FileTransferProgressEventArgs e)

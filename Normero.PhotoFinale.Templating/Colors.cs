@@ -707,13 +707,14 @@ namespace Normero.PhotoFinale.Templating {
                 
                 // NameComparer and ColorComparer here require a memberComparer and do not fall
                 // back to a default one. This is because StringCollection and
-                // TemplateColorListColorCollection are compared as whole collections.
+                // TemplateColorListColorCollection are compared as whole collections: Name entry by
+                // entry, Color by the sort expression in its parentheses, as in "Color(Length)".
                 if ( member == "List") {
                     comparer= new ListComparer(inverse, null, comparer);
                 } else if ( member == "Name") {
-                    comparer= new NameComparer(inverse, null, comparer);
+                    comparer= new NameComparer(inverse, new TemplateStartingPages.StringCollectionComparer(), comparer);
                 } else if ( member == "Color") {
-                    comparer= new ColorComparer(inverse, null, comparer);
+                    comparer= new ColorComparer(inverse, TemplateColorListColorCollection.GetComparer(subexpression, false, null), comparer);
                 } else {
                     throw new System.ArgumentException("invalid sort expression", "sortExpression");
                 }
@@ -1032,12 +1033,12 @@ namespace Normero.PhotoFinale.Templating {
                     inverse= descending;
                 }
                 
-                // A "Font" entry reaches FontComparer with a null memberComparer, and that
+                // A "Font" entry gives FontComparer a comparer of the two font name lists, as that
                 // constructor throws ArgumentNullException when given null.
                 if ( member == "Name") {
                     comparer= new NameComparer(inverse, null, comparer);
                 } else if ( member == "Font") {
-                    comparer= new FontComparer(inverse, null, comparer);
+                    comparer= new FontComparer(inverse, new TemplateStartingPages.StringCollectionComparer(), comparer);
                 } else {
                     throw new System.ArgumentException("invalid sort expression", "sortExpression");
                 }

@@ -85,7 +85,7 @@ namespace Normero.PhotoFinale.Templating
 		/// </summary>
 		private static System.Text.RegularExpressions.Regex GetComparer_Expression = new System.Text.RegularExpressions.Regex("(?<inverse>!)*(?<member>\\w+)\r\n\\((?<subexpression>\r\n(?>\r\n [^()]+\r\n |\\( (?<DEPTH>)\r\n |\\)(?<-DEPTH>)\r\n)*(?(DEPTH)(?!))\r\n)\\)\r\n|(?<inverse>!)*(?<member>\\w+)", System.Text.RegularExpressions.RegexOptions.Compiled | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace);
 
-		private class StringCollectionComparer : System.Collections.IComparer
+		internal class StringCollectionComparer : System.Collections.IComparer
 		{
 			public int Compare(object x, object y)
 			{

@@ -5,13 +5,11 @@ namespace Normero.PhotoFinale.Utility
 {
     /// <summary>
     /// Values are explicit and out of order, so a new member needs a number not already used.
-    /// AnyVideo and Bmp share 2, so they compare equal and a switch cannot have separate cases for
-    /// both.
     /// </summary>
     public enum ImageFileFormat
     {
         AnyPhoto = 1,
-        AnyVideo = 2,
+        AnyVideo = 3,
         AdobeDng = 70,
         AdobePhotoShopPsd = 31,
         ApplePict = 33,

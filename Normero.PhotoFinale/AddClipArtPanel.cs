@@ -262,13 +262,11 @@ namespace Normero.PhotoFinale
 
 
         /// <summary>
-        /// The tool is released from the viewer before the selection is read, so the frame no
-        /// longer responds to the mouse.
+        /// An empty selection keeps the tool on the viewer; otherwise the tool is released, so the
+        /// frame no longer responds to the mouse.
         /// </summary>
         private void ok_Click(object sender, EventArgs e)
         {
-            Log.Trace("AddImagePanel viewer.StopUsingTool");
-            viewer.StopUsingTool(selectionTool);
             Rectangle imageSelectionRectangle = selectionTool.SelectionRectangleImage;
             // An empty frame shows a message and returns without closing, leaving the panel open.
             if (imageSelectionRectangle.Width <= 0 || imageSelectionRectangle.Height <= 0)
@@ -279,6 +277,8 @@ namespace Normero.PhotoFinale
                     MessageBoxButtons.OK);
                 return;
             }
+            Log.Trace("AddImagePanel viewer.StopUsingTool");
+            viewer.StopUsingTool(selectionTool);
             AddGraphicCommand commandApplyFilter = new AddGraphicCommand();
             // When the command is unavailable nothing is applied, but the panel still closes as if
             // confirmed.

@@ -263,10 +263,6 @@ namespace Normero.PhotoFinale
 
         private void ok_Click(object sender, EventArgs e)
         {
-            Log.Trace("AddPictureInPicture viewer.StopUsingTool");
-            // Stopping the tool first fixes the selection before its image-space rectangle is
-            // read.
-            viewer.StopUsingTool(selectionTool);
             Rectangle imageSelectionRectangle = selectionTool.SelectionRectangleImage;
             // A zero or negative width or height cancels the apply and keeps the panel open for
             // another try.
@@ -278,6 +274,8 @@ namespace Normero.PhotoFinale
                     MessageBoxButtons.OK);
                 return;
             }
+            Log.Trace("AddPictureInPicture viewer.StopUsingTool");
+            viewer.StopUsingTool(selectionTool);
             AddGraphicCommand commandApplyFilter = new AddGraphicCommand();
             // The close event fires whether or not the command was available and ran.
             if (App.Command.Available(commandApplyFilter))

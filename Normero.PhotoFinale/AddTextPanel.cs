@@ -485,8 +485,6 @@ namespace Normero.PhotoFinale
 
 			try
 			{
-				_viewer.StopUsingTool(_selectionTool);
-
 				Config.SetValue("Photo Text Font", _font.Name);
 				Config.SetValue("Photo Text Size", (int) _font.Size);
 				Config.SetValue("Photo Text Style", (int) _font.Style);
@@ -501,6 +499,8 @@ namespace Normero.PhotoFinale
 					MessageBox.Show("   The area width and height cannot be zero.   ", Application.ProductName, MessageBoxButtons.OK);
 					return;
 				}
+
+				_viewer.StopUsingTool(_selectionTool);
 
 				AddTextCommand command = new AddTextCommand();
 

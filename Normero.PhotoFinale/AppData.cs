@@ -276,8 +276,7 @@ namespace Normero.PhotoFinale
         {
             get
             {
-                // This resolves to the same folder as ProjectsDataDirectory.
-                string dir = ApplicationDataDirectory + @"\Graphics\Projects\";
+                string dir = ApplicationDataDirectory + @"\Graphics\Clipart\";
                 if (!Directory.Exists(dir))
                 {
                     Directory.CreateDirectory(dir);

@@ -126,6 +126,13 @@ namespace Normero.PhotoFinale
 					int index = searchLocationComboBox.IndexOfUserData(AutoFindLocations.AllLocalDrives);
 					this.searchLocationComboBox.SelectedIndex = index;
 				}
+				// A saved location that is no longer listed selects nothing, and with a single local
+				// drive there is no "All Local Drives" entry: the default is then all local drives,
+				// or else the first entry, the only local drive when there is one.
+				if (this.searchLocationComboBox.SelectedIndex == -1)
+				{
+					this.searchLocationComboBox.SelectedIndex = Math.Max(searchLocationComboBox.IndexOfUserData(AutoFindLocations.AllLocalDrives), 0);
+				}
 				
 
 				// Read the minimum size

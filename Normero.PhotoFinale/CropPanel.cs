@@ -503,8 +503,6 @@ namespace Normero.PhotoFinale
 
 		private void ok_Click(object sender, System.EventArgs e)
 		{
-			HideSelection();
-
 			Rectangle rect	= selectionTool.SelectionRectangleImage;
 
 			if (rect.Width <= 0  || rect.Height <= 0)
@@ -514,6 +512,8 @@ namespace Normero.PhotoFinale
 														MessageBoxButtons.OK);
 				return;
 			}
+
+			HideSelection();
 
 			// Create and configure command
 			CropCommand command = new CropCommand();

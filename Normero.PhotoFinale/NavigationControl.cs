@@ -177,7 +177,7 @@ namespace Normero.PhotoFinale
             _categoryTreeView.CheckedImageList = this._checkBox32;
 
             // Subscribes to the shared category events. Calling this again, as ResetPhotoData
-            // does, adds the handlers a second time, so each category event is then handled twice.
+            // does, first drops the handlers added before, so each category event is handled once.
             this.InitializePrimaryCategoryTree(this._categoryTreeView);
 
             NavigationControl.AddStartingWebNodes(this._webTreeView);
@@ -232,6 +232,10 @@ namespace Normero.PhotoFinale
         /// </summary>
         public void InitializePrimaryCategoryTree(SharpLibrary.WinControls.TreeViewEx treeView)
         {
+            PhotoArchive.Categories.CategoryAdded -= new Categories.CategoryAddedEventHandler(Categories_CategoryAdded);
+            PhotoArchive.Categories.CategoryInserted -= new Categories.CategoryInsertedEventHandler(Categories_CategoryInserted);
+            PhotoArchive.Categories.CategoryRemoved -= new Categories.CategoryRemovedEventHandler(Categories_CategoryRemoved);
+            PhotoArchive.Categories.CategoryChanged -= new Categories.CategoryChangedEventHandler(Categories_CategoryChanged);
             PhotoArchive.Categories.CategoryAdded += new Categories.CategoryAddedEventHandler(Categories_CategoryAdded);
             PhotoArchive.Categories.CategoryInserted += new Categories.CategoryInsertedEventHandler(Categories_CategoryInserted);
             PhotoArchive.Categories.CategoryRemoved += new Categories.CategoryRemovedEventHandler(Categories_CategoryRemoved);
@@ -1482,7 +1486,7 @@ namespace Normero.PhotoFinale
 
                         int currentTargetIndex = args.SourceCategory.Index;
 
-                        foreach(CategoryInfo childCategoryInfo in args.SourceCategory.Children)
+                        foreach(CategoryInfo childCategoryInfo in args.SourceCategory.Children.ToArray())
                         {
                             // The photo set is captured before the remove, and the category is put
                             // back on those photos after the reinsert. This assumes Remove strips

@@ -223,9 +223,19 @@ namespace Normero.Storage
 
         public void RemovePhotos(int[] photoIds)
         {
-            using (PhotoAgent agent = new PhotoAgent())
+            // Only this album's links to the photos are deleted; the photos stay, and so do other
+            // albums' links to them.
+            AlbumDataSet albumData = (AlbumDataSet)Row.Table.DataSet;
+            foreach (AlbumDataSet.AlbumPhotoRow albumPhotoRow in Row.GetAlbumPhotoRows())
             {
-                agent.DeletePhotos(photoIds);
+                if (Array.IndexOf(photoIds, albumPhotoRow.idPhoto) >= 0)
+                {
+                    albumPhotoRow.Delete();
+                }
+            }
+            using (AlbumAgent agent = new AlbumAgent())
+            {
+                agent.SaveAlbums(albumData);
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.IO;
 using System.Text;
 using Normero.Platform;
 using Normero.Platform.Data;
@@ -50,9 +51,11 @@ namespace Normero.Platform.Data
 			string typeName = (string)info.GetString("DataSetType");
 // ReSharper disable once AssignNullToNotNullAttribute
 			Type dsType = Type.GetType(typeName);
+			// The value is the data set's XML, as GetObjectData wrote it.
 // ReSharper disable once AssignNullToNotNullAttribute
 // ReSharper disable once PossibleNullReferenceException
-			_dataSet = (DataSet)info.GetValue(dsType.FullName, dsType);
+			_dataSet = (DataSet)Activator.CreateInstance(dsType);
+			_dataSet.ReadXml(new MemoryStream((byte[])info.GetValue(dsType.FullName, typeof(byte[]))));
 		}
 
 	    /// <summary>
@@ -83,7 +86,7 @@ namespace Normero.Platform.Data
 // ReSharper disable once AssignNullToNotNullAttribute
 // ReSharper disable once PossibleNullReferenceException
 // ReSharper disable once AssignNullToNotNullAttribute
-			info.AddValue("DataSetType", dsType.FullName);
+			info.AddValue("DataSetType", dsType.AssemblyQualifiedName);
 			// WriteMode itself is not stored. After deserialization the instance keeps the default
 			// of IgnoreSchema.
 			var serializedDataSet = DataUtil.SerializeDataSet(DataSet,  this.WriteMode);

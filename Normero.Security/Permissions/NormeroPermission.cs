@@ -35,8 +35,8 @@ namespace Normero.Security.Permissions
 		// 
 		public IPermission Intersect(IPermission target) 
 		{
-			// Intersect, IsSubsetOf and Union are not implemented as set operations. They always
-			// return null or false.
+			// Intersect and IsSubsetOf are not implemented as set operations. They always return
+			// null or false.
 			return null;
 		}
 		//
@@ -53,7 +53,15 @@ namespace Normero.Security.Permissions
 
 		public IPermission Union(IPermission target) 
 		{
-			return null;
+			// The union demands what both demand: authentication if either asks for it, and
+			// every name, kept in one comma-separated name.
+			if (target == null)
+				return Copy();
+			NormeroPermission other = (NormeroPermission)target;
+			string permission = Permission;
+			if (other.Permission != null && other.Permission.Length > 0)
+				permission = (permission == null || permission.Length == 0) ? other.Permission : permission + "," + other.Permission;
+			return new NormeroPermission(permission, _authenticated || other._authenticated);
 		}
 
 		public void Demand() 
@@ -63,7 +71,8 @@ namespace Normero.Security.Permissions
 			bool permitted = false;
 			//
 			permitted = _authenticated? user.IsAuthenticated : true ;
-			permitted &= user.HasPermission(Permission);
+			foreach (string name in (Permission == null ? string.Empty : Permission).Split(','))
+				permitted &= user.HasPermission(name);
 			//
 			if (!permitted)
 			{

@@ -29,6 +29,19 @@ namespace PhotoFinale.Tests.Base
 		}
 
 		/// <summary>
+		/// A save that cannot write the file fails, so the address dialog can say so.
+		/// </summary>
+		[Fact]
+		public void ASaveThatCannotWriteFails()
+		{
+			string file = Path.Combine(TestPhotos.NewDirectory("addresses"), "gone", "AddressBook.txt");
+			AddressBookStore book = new AddressBookStore(file);
+			book.Add("Zoe Smith", "zoe@example.com");
+
+			Assert.ThrowsAny<IOException>(() => book.Save());
+		}
+
+		/// <summary>
 		/// The file is plain text that may be edited by hand; a record written twice is read once,
 		/// and the records after it are still read.
 		/// </summary>

@@ -1,9 +1,11 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using Normero.PhotoFinale.Base;
+using Normero.PhotoFinale.Utility;
 using Xunit;
 
 namespace PhotoFinale.Tests.Base
@@ -84,6 +86,28 @@ namespace PhotoFinale.Tests.Base
 			Assert.True(folder.All(p => inFolder.Match(p)));
 			Assert.Equal(new[] { false, true, false }, folder.Select(p => wide.Match(p)).ToArray());
 			Assert.Equal(new[] { true, true, false }, folder.Select(p => lastMonth.Match(p)).ToArray());
+		}
+
+		/// <summary>
+		/// The type list offers "video" beside each readable format: picking bmp finds the bitmaps,
+		/// and video finds none of them.
+		/// </summary>
+		[Fact]
+		public void ATypeConditionForBitmapsMatchesTheBitmapsAndNotTheVideos()
+		{
+			TestPhotos.NewArchive();
+			string folderPath = TestPhotos.NewDirectory("search");
+			TestPhotos.Jpeg(folderPath, "cake.jpg", 10, 10, Color.White);
+			using (Bitmap bitmap = new Bitmap(10, 10))
+			{
+				bitmap.Save(Path.Combine(folderPath, "logo.bmp"), ImageFormat.Bmp);
+			}
+			PhotoFolder folder = new PhotoFolder(folderPath);
+			SearchCondition bitmaps = Condition(ConditionObject.Type, ConditionOperator.TypeIs, (int)ImageFileFormat.Bmp);
+			SearchCondition videos = Condition(ConditionObject.Type, ConditionOperator.TypeIs, (int)ImageFileFormat.Video);
+
+			Assert.Equal(new[] { "logo.bmp" }, folder.Where(p => bitmaps.Match(p)).Select(p => p.FileName).ToArray());
+			Assert.False(folder.Any(p => videos.Match(p)));
 		}
 	}
 }

@@ -72,5 +72,30 @@ namespace PhotoFinale.Tests.Imaging
 				Assert.Equal(new SizeF(400, 300), viewer.ViewerDisplayArea.Size);
 			}
 		}
+
+		/// <summary>
+		/// Job: a movie chosen in the thumbnails is shown in the viewer as its item, as a photo is.
+		/// </summary>
+		[Fact]
+		public void AMovieShownIsTheViewersItem()
+		{
+			string path = Path.Combine(dir, "clip.avi");
+			File.WriteAllBytes(path, new byte[16]);
+			using (Form form = new Form())
+			{
+				Viewer viewer = new Viewer();
+				viewer.Dock = DockStyle.Fill;
+				form.Controls.Add(viewer);
+				form.Show();
+				PhotoInfo shown = null;
+				viewer.ContentChanged += p => shown = p;
+
+				PhotoInfo movie = new PhotoInfo(path);
+				viewer.LoadImage(movie);
+				Assert.True(viewer.ContentLoaded);
+				Assert.Same(movie, viewer.PhotoInfo);
+				Assert.Same(movie, shown);
+			}
+		}
 	}
 }

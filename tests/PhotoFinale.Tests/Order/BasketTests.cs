@@ -2,7 +2,9 @@ using System;
 using System.IO;
 using Normero.Lab.Entity;
 using Normero.PhotoFinale.Order;
+using Normero.PhotoFinale.Templating;
 using Normero.POS;
+using PhotoFinale.Tests.Templating;
 using Xunit;
 
 namespace PhotoFinale.Tests.Order
@@ -121,6 +123,38 @@ namespace PhotoFinale.Tests.Order
 
 			Assert.Equal(1, basket.Items.Count);
 			Assert.Equal(1, basket.PrintCount);
+		}
+
+		/// <summary>
+		/// Write Order to CD: a photo already uploaded, with a border, is saved with its key in the
+		/// border's photo place, as the order's lines know it.
+		/// </summary>
+		[Fact]
+		public void ASavedOrderHasTheBorderedPhotosKeyInItsBorder()
+		{
+			Basket basket = LoadBasket();
+			ProductDataSet.ProductRow print4x6 = basket.ApplicationDefinition.Products.FindByidProduct(OrderTestData.Print4x6);
+			File.WriteAllBytes(PhotoPath("beach.jpg"), new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
+			basket.Items.Add(print4x6, 1, PhotoPath("beach.jpg"));
+			PhotoDataSet.PhotoRow photo = basket.PhotoData.Photo[0];
+			photo.idFile = 7;
+			using (TemplateView border = new TemplateView())
+			{
+				border.DisableUI = true;
+				border.LoadTemplate(Path.Combine(TemplateViewTests.ProjectsDirectory, "Borders", "Simple Border_6x4_Landscape.xml"));
+				border.Template.Page[0].ImageContent[0].Image.Value = photo.Filename;
+				photo.Template = border.ToString();
+			}
+
+			PhotoDataSet saved = new PhotoDataSet();
+			saved.ReadXml(Path.Combine(basket.Save(_storage), "photos.tof"));
+
+			using (TemplateView border = new TemplateView())
+			{
+				border.DisableUI = true;
+				border.FromString(saved.Photo[0].Template);
+				Assert.Equal(photo.idPhoto.ToString(), border.Template.Page[0].ImageContent[0].Image.Value);
+			}
 		}
 	}
 }

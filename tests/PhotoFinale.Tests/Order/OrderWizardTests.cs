@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using ActiproSoftware.Wizard;
+using Normero.Lab.Entity;
 using Normero.PhotoFinale;
 using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Order;
@@ -40,6 +41,8 @@ namespace PhotoFinale.Tests.Order
 		public void Dispose()
 		{
 			Config.SetValue("Direct Order Enabled", false);
+			Config.SetValue("InStore Ordering Interface Enabled", false);
+			Config.SetValue("My EMail Address", "");
 			_user.Dispose();
 			if (_wizard != null)
 				_wizard.Dispose();
@@ -195,6 +198,59 @@ namespace PhotoFinale.Tests.Order
 			Assert.Equal(2, lines.Length);
 			Assert.All(lines, l => Assert.Equal(2, (int)l.Element("Quantity")));
 			Assert.Equal(2, ServiceRows("OrderLineItemPhoto").Count(p => lines.Any(l => (int)l.Element("idOrderLineItem") == (int)p.Element("idOrderLineItem"))));
+		}
+
+		/// <summary>
+		/// The in-store interface, set in Maintenance, leaves the start page's sign-in empty: the
+		/// address saved at an earlier sign-in is not shown to the next customer.
+		/// </summary>
+		[Fact]
+		public void TheInStoreInterfaceShowsNoSavedSignIn()
+		{
+			Config.SetValue("My EMail Address", "ann@example.com");
+			Config.SetValue("InStore Ordering Interface Enabled", true);
+			StartWizard(false, OrderUser.Jpeg(_folder, "beach.jpg", Color.SkyBlue));
+
+			Assert.Equal("", OrderUser.Field<TextBox>(_wizard, "logonEMail").Text);
+		}
+
+		/// <summary>
+		/// Gifts in two categories: when the user moves on to the second before the first one's
+		/// thumbnails have come, those, coming last, are not shown for the second one's gifts.
+		/// </summary>
+		[Fact]
+		public void AGiftCategorysThumbnailsComingLateLeaveTheNextOnesAlone()
+		{
+			ApplicationDefinition definition = OrderTestData.CreateDefinition(_dealerCode);
+			ProductDataSet products = (ProductDataSet)definition.Products.DataSet;
+			definition.Categories.AddCategoryRow(1, "Mugs");
+			definition.Categories.AddCategoryRow(2, "Shirts");
+			int[] categories = { 1, 1, 2 };
+			for (int i = 0; i < categories.Length; i++)
+			{
+				ProductDataSet.ProductRow gift = products.Product.AddProductRow(10 + i, "Gift " + i, "", 9.99m, (int)ProductType.Template, 0, 0.5, 0f, 0f, 150, false, 0, 0);
+				gift.SetidTemplateNull();
+				products.ProductCategory.AddProductCategoryRow(10 + i, gift, categories[i]);
+			}
+			products.AcceptChanges();
+			definition.Categories.DataSet.AcceptChanges();
+			OrderTestData.CacheDefinition(definition);
+			StartWizard(false, OrderUser.Jpeg(_folder, "beach.jpg", Color.SkyBlue));
+
+			// The gifts page shows the first category and fetches its thumbnails.
+			Wizard.SelectedPage = PageNamed("pageOrderGifts");
+			Normero.PhotoFinale.Controls.DataListView categoryList = OrderUser.Field<Normero.PhotoFinale.Controls.DataListView>(_wizard, "categoryList");
+			ListView giftList = OrderUser.Field<ListView>(_wizard, "giftList");
+			CategoryDataSet.CategoryRow mugs = (CategoryDataSet.CategoryRow)categoryList.GetUserData(0);
+			categoryList.Items[1].Selected = true;
+			ImageList waiting = giftList.LargeImageList;
+			Assert.True(OrderUser.WaitFor(() => giftList.LargeImageList != waiting && giftList.LargeImageList.Images.Count == 1, 30));
+
+			// The mugs' thumbnails come last, as they may when the user is quick.
+			typeof(OrderWizard).GetMethod("GiftDownload", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(_wizard, new object[] { mugs });
+
+			Assert.Single(giftList.Items);
+			Assert.Equal(1, giftList.LargeImageList.Images.Count);
 		}
 
 		/// <summary>

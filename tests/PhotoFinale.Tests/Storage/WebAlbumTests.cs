@@ -147,18 +147,41 @@ namespace PhotoFinale.Tests.Storage
 			PhotoDataSet.PhotoRow sea = photos.GetAt(0);
 			int seaId = sea.idPhoto;
 
-			// The album's photos are renamed by saving their rows, and deleted through the album.
+			// The album's photos are renamed by saving their rows, and deleted as MainForm's Delete
+			// command deletes a web photo.
 			sea.Name = "waves.jpg";
 			photos.Save();
 			Assert.Equal(DataRowState.Unchanged, sea.RowState);
 			Assert.Equal(new[] { "waves.jpg", "sand.jpg" }, new Album(album.Row).Photos.Cast<PhotoDataSet.PhotoRow>().Select(p => p.Name).ToArray());
 
-			album.RemovePhotos(new[] { seaId });
+			using (PhotoAgent agent = new PhotoAgent())
+			{
+				agent.DeletePhotos(new[] { seaId });
+			}
 			Assert.Equal(new[] { "sand.jpg" }, new Album(album.Row).Photos.Cast<PhotoDataSet.PhotoRow>().Select(p => p.Name).ToArray());
 			Assert.Equal(1, UserAlbums().Album[0].PhotoCount);
 			using (Photo deleted = new Photo((EntityKey)seaId))
 			{
 				Assert.ThrowsAny<SoapException>(() => deleted.Download());
+			}
+		}
+
+		[Fact]
+		public void PhotosRemovedFromAnAlbumStayInTheOthers()
+		{
+			Album beach = ShareNewAlbum("Beach", Jpeg("sea.jpg", 320, 240, Color.SkyBlue), Jpeg("sand.jpg", 240, 320, Color.Khaki));
+			RemotePhotoCollection photos = new Album(beach.Row).Photos;
+			int seaId = photos.GetAt(0).idPhoto;
+			Album best = Album.Create("Best", "Best", true, false, NormeroUser.Current);
+			best.AddPhotos(photos);
+
+			beach.RemovePhotos(new[] { seaId });
+			Assert.Equal(new[] { "sand.jpg" }, new Album(beach.Row).Photos.Cast<PhotoDataSet.PhotoRow>().Select(p => p.Name).ToArray());
+			Assert.Equal(1, beach.PhotoCount);
+			Assert.Equal(new[] { "sea.jpg", "sand.jpg" }, new Album(best.Row).Photos.Cast<PhotoDataSet.PhotoRow>().Select(p => p.Name).ToArray());
+			using (Photo sea = new Photo((EntityKey)seaId))
+			{
+				Assert.True(File.Exists(sea.Download()));
 			}
 		}
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Specialized;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -182,6 +183,28 @@ namespace PhotoFinale.Tests.Templating
 
 				Assert.Throws<TemplateIOException>(() => stored.FromString("<Order>not a template</Order>"));
 			}
+		}
+
+		/// <summary>
+		/// A template's font and colour lists sort by their fonts, their colour names and their
+		/// number of colours.
+		/// </summary>
+		[Fact]
+		public void FontAndColourListsSortByTheirEntries()
+		{
+			TemplateFontListCollection fonts = new TemplateFontListCollection();
+			fonts.Add(new TemplateFontList("Modern", new StringCollection { "Verdana" }));
+			fonts.Add(new TemplateFontList("Classic", new StringCollection { "Georgia", "Times New Roman" }));
+			Assert.Equal("Classic", fonts.ToSortedCollection(TemplateFontList.GetComparer("Font", false, null))[0].Name);
+
+			TemplateColorListColorCollection two = new TemplateColorListColorCollection();
+			two.Add(new TemplateColorListColor(255, 255, 0, 0));
+			two.Add(new TemplateColorListColor(255, 255, 128, 0));
+			TemplateColorListCollection colours = new TemplateColorListCollection();
+			colours.Add(new TemplateColorList("Warm", new StringCollection { "Red", "Orange" }, two));
+			colours.Add(new TemplateColorList("Cool", new StringCollection { "Blue" }, new TemplateColorListColorCollection()));
+			Assert.Equal("Cool", colours.ToSortedCollection(TemplateColorList.GetComparer("Name", false, null))[0].List);
+			Assert.Equal("Cool", colours.ToSortedCollection(TemplateColorList.GetComparer("Color(Length)", false, null))[0].List);
 		}
 
 		#region Helpers

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -7,6 +8,7 @@ using Normero.PhotoFinale.Base;
 using Normero.PhotoFinale.Controls;
 using Normero.PhotoFinale.Imaging;
 using PhotoFinale.Tests.Base;
+using PhotoFinale.Tests.Share;
 using SharpLibrary.WinControls;
 using Xunit;
 using static PhotoFinale.Tests.Edit.EditTestSupport;
@@ -78,6 +80,32 @@ namespace PhotoFinale.Tests.Edit
 
 			Assert.Equal(new Size(451, 301), new Size(viewer.PFImage.Width, viewer.PFImage.Height));
 			Assert.Equal(1, CommandStack.UndoLevelsAvailable);
+		}
+
+		/// <summary>
+		/// Job: crop, with OK pressed on an empty selection: the warning is shown, the photo stays
+		/// as it is and the selection stays on it, for the user to draw one.
+		/// </summary>
+		[Fact]
+		public void AnEmptyCropSelectionIsRefusedAndTheSelectionStays()
+		{
+			string path = Photo(dir, "beach.jpg", 800, 600, g => g.Clear(Color.SteelBlue));
+			Viewer viewer = ShowInViewer(window, path, 400, 300);
+			CropPanel panel = new CropPanel(viewer);
+			Host(panel);
+			panel.ShowSelection();
+			SelectionTool tool = (SelectionTool)Field(panel, "selectionTool");
+			tool.SelectionRectangleScreen = new RectangleF(100, 100, 0, 0);
+
+			using (ShareTestSupport.Answers answers = new ShareTestSupport.Answers(form => ShareTestSupport.AnswerMessageBox(form, DialogResult.OK)))
+			{
+				Click(Find<Control>(panel, "ok"));
+				Assert.Contains("cannot be zero", answers.Messages[0]);
+			}
+
+			Assert.True(tool.Visible);
+			Assert.Equal(new Size(800, 600), new Size(viewer.PFImage.Width, viewer.PFImage.Height));
+			Assert.Equal(0, CommandStack.UndoLevelsAvailable);
 		}
 
 		/// <summary>
@@ -242,6 +270,41 @@ namespace PhotoFinale.Tests.Edit
 				insetPanel.Dispose();
 				Assert.Equal(Color.FromArgb(0, 255, 0), At(viewer.PFImage, 200, 150));
 			}
+		}
+
+		/// <summary>
+		/// Jobs: add text, clip art and a picture in picture, with OK pressed on an empty
+		/// selection: each panel warns, lays nothing on the photo and keeps its selection in use
+		/// on the viewer, for the user to place it again.
+		/// </summary>
+		[Fact]
+		public void AnEmptySelectionIsRefusedAndTheSelectionStaysForTextClipArtAndPictureInPicture()
+		{
+			string path = Photo(dir, "wall.png", 400, 300, g => g.Clear(Color.White));
+			Viewer viewer = ShowInViewer(window, path, 400, 300);
+			using (Bitmap picture = new Bitmap(40, 40))
+			{
+				Func<UserControl>[] panels = { () => new AddTextPanel(viewer), () => new AddClipArtPanel(viewer, picture), () => new AddPictureInPicturePanel(viewer, picture) };
+				foreach (Func<UserControl> open in panels)
+				{
+					UserControl panel = open();
+					Host(panel);
+					SelectionTool tool = (SelectionTool)Field(panel, panel is AddTextPanel ? "_selectionTool" : "selectionTool");
+					tool.SelectionRectangleScreen = new RectangleF(100, 100, 0, 0);
+
+					using (ShareTestSupport.Answers answers = new ShareTestSupport.Answers(form => ShareTestSupport.AnswerMessageBox(form, DialogResult.OK)))
+					{
+						Click(Find<Control>(panel, "ok"));
+						Assert.Contains("cannot be zero", answers.Messages[0]);
+					}
+
+					Assert.Contains(tool, (List<Tool>)Field(viewer, "_toolList"));
+					tools.Controls.Remove(panel);
+					panel.Dispose();
+				}
+			}
+			Assert.Equal(Color.FromArgb(255, 255, 255), At(viewer.PFImage, 100, 100));
+			Assert.Equal(0, CommandStack.UndoLevelsAvailable);
 		}
 	}
 }

@@ -91,6 +91,34 @@ namespace PhotoFinale.Tests.GetPhotos
 		}
 
 		/// <summary>
+		/// Job: find photos automatically when the place searched last is gone (its drive taken
+		/// out): the dialog starts on a place that is there, and OK searches that.
+		/// </summary>
+		[Fact]
+		public void AutoFindStartsOnAPlaceThereWhenTheLastOneIsGone()
+		{
+			OrganiseApp.Run(delegate
+			{
+				OrganiseApp.Fresh();
+				object last = Config.GetValue("Auto Find Last Search");
+				Config.SetValue("Auto Find Last Search", "Q:\\");
+				try
+				{
+					using (AutoFindIntro intro = new AutoFindIntro())
+					{
+						OrganiseApp.Call(intro, "OK_Click", intro, EventArgs.Empty);
+						Assert.NotEmpty(intro.AutoFindOptions.SearchLocations);
+						Assert.All(intro.AutoFindOptions.SearchLocations, location => Assert.True(Directory.Exists(location), location));
+					}
+				}
+				finally
+				{
+					Config.SetValue("Auto Find Last Search", last);
+				}
+			});
+		}
+
+		/// <summary>
 		/// Job: Help > Welcome > View CD adds the CD's photo folder, and a folder dropped on the
 		/// folder list is added; each is listed once.
 		/// </summary>

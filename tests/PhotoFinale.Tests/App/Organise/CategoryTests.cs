@@ -6,6 +6,7 @@ using Normero.PhotoFinale.Base;
 using PhotoFinale.Tests.Order;
 using SharpLibrary.WinControls;
 using Xunit;
+using static PhotoFinale.Tests.Share.ShareTestSupport;
 
 namespace PhotoFinale.Tests.Organise
 {
@@ -134,6 +135,63 @@ namespace PhotoFinale.Tests.Organise
 				Assert.Equal(2, inPets.Count);
 				Assert.True(OrganiseApp.Photo(folder, "a.jpg").HasCategory(pets.Id));
 				Assert.False(OrganiseApp.Photo(folder, "b.jpg").HasCategory(pets.Id));
+			});
+		}
+
+		/// <summary>
+		/// After "Reset folders and categories" a category kept from before is removed from the
+		/// tree with no error.
+		/// </summary>
+		[Fact]
+		public void AfterAResetACategoryIsRemovedWithoutAnError()
+		{
+			OrganiseApp.Run(delegate
+			{
+				MainForm mainForm = OrganiseApp.Fresh();
+				CategoryInfo other = PhotoArchive.Categories.Find((int)SpecialCategory.Other);
+				CategoryInfo trips = Add(other, Unique("Trips"));
+				OrganiseApp.Call(mainForm, "ResetPhotoData", false);
+				TreeNode otherNode = (TreeNode)other.Tag;
+				using (Answers answers = new Answers(window => { }))
+				{
+					PhotoArchive.Categories.Remove(trips);
+					Assert.Empty(answers.Messages);
+				}
+				Assert.Equal(other.Children.Count, otherNode.Nodes.Count);
+			});
+		}
+
+		/// <summary>
+		/// A category dragged onto one of its own children: its children move up to its parent,
+		/// and it goes under the child it was dropped on.
+		/// </summary>
+		[Fact]
+		public void ACategoryDraggedOntoItsChildGoesUnderItAndItsChildrenMoveUp()
+		{
+			OrganiseApp.Run(delegate
+			{
+				MainForm mainForm = OrganiseApp.Fresh();
+				NavigationControl navigation = mainForm.NavigationControl;
+				CategoryInfo other = PhotoArchive.Categories.Find((int)SpecialCategory.Other);
+				CategoryInfo trips = Add(other, Unique("Trips"));
+				CategoryInfo rome = Add(trips, Unique("Rome"));
+				CategoryInfo paris = Add(trips, Unique("Paris"));
+
+				DataObject data = new DataObject();
+				data.SetData("PhotoFinale.TreeNode.Category", trips);
+				TreeViewEx tree = navigation.CategoryTreeView;
+				TreeNode target = (TreeNode)paris.Tag;
+				target.EnsureVisible();
+				Rectangle bounds = target.Bounds;
+				Point screen = tree.PointToScreen(new Point(bounds.Left + 4, bounds.Top + bounds.Height / 2));
+				OrganiseApp.Call(navigation, "categoryTreeView_DragDrop", tree,
+					new DragEventArgs(data, 0, screen.X, screen.Y, DragDropEffects.All, DragDropEffects.Move));
+
+				Assert.Same(other, rome.Parent);
+				Assert.Same(other, paris.Parent);
+				Assert.Same(paris, trips.Parent);
+				Assert.Empty(trips.Children);
+				Assert.Same(paris, ((TreeNode)trips.Tag).Parent.Tag);
 			});
 		}
 

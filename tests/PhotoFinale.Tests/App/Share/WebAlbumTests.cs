@@ -211,6 +211,34 @@ namespace PhotoFinale.Tests.Share
 		}
 
 		/// <summary>
+		/// Job: add more photos to a web album (the Web tab's menu), the album meanwhile removed on
+		/// its web page: the upload fails, which is said, and the wizard closes.
+		/// </summary>
+		[Fact]
+		public void AnUploadThatFailsIsReportedAndClosesTheWebWizard()
+		{
+			Album album = Album.Create("Summer", "Summer", false, false, NormeroUser.Current);
+			PhotoCollection photos = new PhotoCollection();
+			photos.Add(Jpeg(dir, "a.jpg", 80, 60, Color.Red), false, true);
+			using (OrderUser user = new OrderUser())
+			using (Normero.PhotoFinale.Order.WebWizard wizard = new Normero.PhotoFinale.Order.WebWizard(DealerCode, photos, dir + "\\", Path.Combine(dir, "AddressBook.txt"), album))
+			{
+				wizard.Show();
+				ActiproSoftware.Wizard.Wizard pages = OrderUser.Field<ActiproSoftware.Wizard.Wizard>(wizard, "wizard");
+				OrderUser.Press(pages, "Next >");
+				OrderUser.Press(pages, "Next >");
+				using (AlbumAgent agent = new AlbumAgent())
+				{
+					agent.DeleteAlbums(new int[] { album.Row.idAlbum });
+				}
+				OrderUser.Press(pages, "Next >");
+
+				Assert.Equal("An error occurred uploading the photos.", user.LastMessage);
+				Assert.Equal(DialogResult.Cancel, wizard.DialogResult);
+			}
+		}
+
+		/// <summary>
 		/// Job: share photos on the web, given up. Share &gt; Share Photos on the Web shows the
 		/// wizard with its Cancel inside it; Cancel closes the wizard.
 		/// </summary>
