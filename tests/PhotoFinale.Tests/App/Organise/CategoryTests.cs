@@ -122,14 +122,7 @@ namespace PhotoFinale.Tests.Organise
 				dragged.Add(OrganiseApp.Photo(folder, "c.jpg"));
 				DataObject data = new DataObject();
 				data.SetData(typeof(PhotoCollection).ToString(), dragged);
-
-				TreeViewEx tree = navigation.CategoryTreeView;
-				TreeNode target = (TreeNode)pets.Tag;
-				target.EnsureVisible();
-				Rectangle bounds = target.Bounds;
-				Point screen = tree.PointToScreen(new Point(bounds.Left + 4, bounds.Top + bounds.Height / 2));
-				OrganiseApp.Call(navigation, "categoryTreeView_DragDrop", tree,
-					new DragEventArgs(data, 0, screen.X, screen.Y, DragDropEffects.All, DragDropEffects.Copy));
+				DropOn(navigation, pets, data, DragDropEffects.Copy);
 
 				PhotoCollection inPets = PhotoArchive.GetPhotos(pets);
 				Assert.Equal(2, inPets.Count);
@@ -179,13 +172,7 @@ namespace PhotoFinale.Tests.Organise
 
 				DataObject data = new DataObject();
 				data.SetData("PhotoFinale.TreeNode.Category", trips);
-				TreeViewEx tree = navigation.CategoryTreeView;
-				TreeNode target = (TreeNode)paris.Tag;
-				target.EnsureVisible();
-				Rectangle bounds = target.Bounds;
-				Point screen = tree.PointToScreen(new Point(bounds.Left + 4, bounds.Top + bounds.Height / 2));
-				OrganiseApp.Call(navigation, "categoryTreeView_DragDrop", tree,
-					new DragEventArgs(data, 0, screen.X, screen.Y, DragDropEffects.All, DragDropEffects.Move));
+				DropOn(navigation, paris, data, DragDropEffects.Move);
 
 				Assert.Same(other, rome.Parent);
 				Assert.Same(other, paris.Parent);
@@ -208,6 +195,20 @@ namespace PhotoFinale.Tests.Organise
 			});
 			MainWindow().NavigationControl.UserAddCategory();
 			return PhotoArchive.Categories.Find(name);
+		}
+
+		/// <summary>
+		/// Drops the data on the category's node in the tree, as the mouse lets it go there.
+		/// </summary>
+		private static void DropOn(NavigationControl navigation, CategoryInfo category, DataObject data, DragDropEffects effect)
+		{
+			TreeViewEx tree = navigation.CategoryTreeView;
+			TreeNode target = (TreeNode)category.Tag;
+			target.EnsureVisible();
+			Rectangle bounds = target.Bounds;
+			Point screen = tree.PointToScreen(new Point(bounds.Left + 4, bounds.Top + bounds.Height / 2));
+			OrganiseApp.Call(navigation, "categoryTreeView_DragDrop", tree,
+				new DragEventArgs(data, 0, screen.X, screen.Y, DragDropEffects.All, effect));
 		}
 
 		private static MainForm MainWindow()
