@@ -57,6 +57,33 @@ namespace PhotoFinale.Tests.Edit
 		}
 
 		/// <summary>
+		/// An 800x600 photo in the viewer with the crop panel open on it, its selection shown.
+		/// </summary>
+		private CropPanel ShowCropPanel(out Viewer viewer)
+		{
+			string path = Photo(dir, "beach.jpg", 800, 600, g => g.Clear(Color.SteelBlue));
+			viewer = ShowInViewer(window, path, 400, 300);
+			CropPanel panel = new CropPanel(viewer);
+			Host(panel);
+			panel.ShowSelection();
+			return panel;
+		}
+
+		/// <summary>
+		/// Empties the tool's selection and presses the panel's OK, which must warn that the
+		/// selection cannot be zero; the warning is answered.
+		/// </summary>
+		private static void PressOkOnAnEmptySelection(Control panel, SelectionTool tool)
+		{
+			tool.SelectionRectangleScreen = new RectangleF(100, 100, 0, 0);
+			using (ShareTestSupport.Answers answers = new ShareTestSupport.Answers(form => ShareTestSupport.AnswerMessageBox(form, DialogResult.OK)))
+			{
+				Click(Find<Control>(panel, "ok"));
+				Assert.Contains("cannot be zero", answers.Messages[0]);
+			}
+		}
+
+		/// <summary>
 		/// Job: crop to a chosen size. Picking 6" x 4" makes a selection of that shape over the
 		/// photo (450 x 300 pixels of it); OK crops the photo in the viewer to it, its right and
 		/// bottom edge kept (ImageOperations.Crop).
@@ -64,11 +91,8 @@ namespace PhotoFinale.Tests.Edit
 		[Fact]
 		public void CropsThePhotoToTheSizeChosen()
 		{
-			string path = Photo(dir, "beach.jpg", 800, 600, g => g.Clear(Color.SteelBlue));
-			Viewer viewer = ShowInViewer(window, path, 400, 300);
-			CropPanel panel = new CropPanel(viewer);
-			Host(panel);
-			panel.ShowSelection();
+			Viewer viewer;
+			CropPanel panel = ShowCropPanel(out viewer);
 
 			ListView sizes = Find<ListView>(panel, "cropSizeList");
 			sizes.SelectedItems.Clear();
@@ -89,19 +113,10 @@ namespace PhotoFinale.Tests.Edit
 		[Fact]
 		public void AnEmptyCropSelectionIsRefusedAndTheSelectionStays()
 		{
-			string path = Photo(dir, "beach.jpg", 800, 600, g => g.Clear(Color.SteelBlue));
-			Viewer viewer = ShowInViewer(window, path, 400, 300);
-			CropPanel panel = new CropPanel(viewer);
-			Host(panel);
-			panel.ShowSelection();
+			Viewer viewer;
+			CropPanel panel = ShowCropPanel(out viewer);
 			SelectionTool tool = (SelectionTool)Field(panel, "selectionTool");
-			tool.SelectionRectangleScreen = new RectangleF(100, 100, 0, 0);
-
-			using (ShareTestSupport.Answers answers = new ShareTestSupport.Answers(form => ShareTestSupport.AnswerMessageBox(form, DialogResult.OK)))
-			{
-				Click(Find<Control>(panel, "ok"));
-				Assert.Contains("cannot be zero", answers.Messages[0]);
-			}
+			PressOkOnAnEmptySelection(panel, tool);
 
 			Assert.True(tool.Visible);
 			Assert.Equal(new Size(800, 600), new Size(viewer.PFImage.Width, viewer.PFImage.Height));
@@ -290,14 +305,7 @@ namespace PhotoFinale.Tests.Edit
 					UserControl panel = open();
 					Host(panel);
 					SelectionTool tool = (SelectionTool)Field(panel, panel is AddTextPanel ? "_selectionTool" : "selectionTool");
-					tool.SelectionRectangleScreen = new RectangleF(100, 100, 0, 0);
-
-					using (ShareTestSupport.Answers answers = new ShareTestSupport.Answers(form => ShareTestSupport.AnswerMessageBox(form, DialogResult.OK)))
-					{
-						Click(Find<Control>(panel, "ok"));
-						Assert.Contains("cannot be zero", answers.Messages[0]);
-					}
-
+					PressOkOnAnEmptySelection(panel, tool);
 					Assert.Contains(tool, (List<Tool>)Field(viewer, "_toolList"));
 					tools.Controls.Remove(panel);
 					panel.Dispose();
