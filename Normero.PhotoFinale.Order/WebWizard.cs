@@ -2319,6 +2319,7 @@ namespace Normero.PhotoFinale.Order
 				this._recipientAddresses[i] = StringUtil.RemoveInvalidFilenameCharacters( this._recipientAddresses[i] );
 				if ( !CheckValid.EMail( this._recipientAddresses[i] ) )
 				{
+					this._recipientAddresses = null;
 					MessageBox.Show( "Please check that the e-mail address is valid.", Application.ProductName );
 					return false;
 				}

@@ -181,10 +181,13 @@ namespace Normero.PhotoFinale.Slideshow
             }
         }
 
-        //Initialize the player
-        public void Initialize()
+        //Initialize the player; false when the device cannot be created
+        public bool Initialize()
         {
-            DXInitialize(m_ctrlDest);
+            if (!DXInitialize(m_ctrlDest))
+            {
+                return false;
+            }
 
             m_eventPause.Reset();
             m_eventResume.Set();
@@ -224,6 +227,7 @@ namespace Normero.PhotoFinale.Slideshow
             }
            
             BaseDXTransition.DXDevice = m_device;
+            return true;
         }
 
         /// This is where the real work gets done

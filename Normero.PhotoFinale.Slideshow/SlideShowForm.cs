@@ -80,7 +80,13 @@ namespace Normero.PhotoFinale.Slideshow
             m_player = new Player(m_loader, m_ctrlSlide, m_mediaPlayer);
             m_player.BeginPlayback += new SlideEventHandler(OnBeginPlayback);
             m_player.EndPlayback += new SlideEventHandler(OnEndPlayback);
-            m_player.Initialize();
+            if (!m_player.Initialize())
+            {
+                m_player = null;
+                MessageBox.Show("An error occurred while starting the slideshow.", Application.ProductName);
+                Close();
+                return;
+            }
 
             m_thPlayback = new Thread(new ThreadStart(Playback));
             m_thPlayback.IsBackground = true;

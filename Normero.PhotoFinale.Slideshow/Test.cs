@@ -54,8 +54,11 @@ namespace Normero.PhotoFinale.Slideshow
 
 
             Form form = new Form();
-            // The return value is ignored, so if device creation fails, m_device stays null.
-            DXInitialize(form);
+            // DXInitialize has said why the device could not be created.
+            if (!DXInitialize(form))
+            {
+                return;
+            }
 
 
             form.Visible = true;

@@ -1692,11 +1692,11 @@ namespace Normero.PhotoFinale
 
         private void PhotoArchive_QueryEnd()
         {
-            // The dialog is closed but the field is not cleared, so the next query looks at the
-            // old form's DialogResult rather than making a new dialog.
+            // The field is cleared, so the next query makes a new dialog.
             if (_queryProgressDialog != null)
             {
                 _queryProgressDialog.Close();
+                _queryProgressDialog = null;
             }
         }
 
@@ -4272,8 +4272,7 @@ namespace Normero.PhotoFinale
 
             // Checkbox
             tempImage = ResourceUtil.GetBitmap("Normero.PhotoFinale.Images.Navigation.Check 2 - 16x16.png");
-            // The 16px list is loaded Check 2, 1, 0 while the 32px list is loaded 0, 1, 2, so a
-            // given index does not show the same image in both sizes.
+            // Both sizes are loaded Check 2, 1, 0, so an index shows the same state in both.
             _checkBox16.Images.Add(tempImage);
 
             // CheckboxPartial
@@ -4286,7 +4285,7 @@ namespace Normero.PhotoFinale
 
 
             // Check Box
-            tempImage = ResourceUtil.GetBitmap("Normero.PhotoFinale.Images.Navigation.Check 0 - 32x32.png");
+            tempImage = ResourceUtil.GetBitmap("Normero.PhotoFinale.Images.Navigation.Check 2 - 32x32.png");
             _checkBox32.Images.Add(tempImage);
 
             // Checkbox Partial
@@ -4294,7 +4293,7 @@ namespace Normero.PhotoFinale
             _checkBox32.Images.Add(tempImage);
 
             // Checkbox Unchecked
-            tempImage = ResourceUtil.GetBitmap("Normero.PhotoFinale.Images.Navigation.Check 2 - 32x32.png");
+            tempImage = ResourceUtil.GetBitmap("Normero.PhotoFinale.Images.Navigation.Check 0 - 32x32.png");
             _checkBox32.Images.Add(tempImage);
 
 

@@ -924,7 +924,10 @@ namespace Normero.PhotoFinale
 
                     // Record its rectangle
                     thumbRect = new ThumbPlacement(photoInfo, new Rectangle(drawLocation.X, drawLocation.Y, autoCropSize.Width, autoCropSize.Height));
-                    _lastDrawnThumbRects.Add(thumbRect);
+                    lock (_lastDrawnThumbRects)
+                    {
+                        _lastDrawnThumbRects.Add(thumbRect);
+                    }
 
 
                     // Draw the filename
@@ -1064,21 +1067,24 @@ namespace Normero.PhotoFinale
 
         private void DrawSelectedThumbs(Graphics g)
         {
-            int count = _lastDrawnThumbRects.Count;
-            try
+            lock (_lastDrawnThumbRects)
             {
-                for (int index = 0; index < count; index++)
+                int count = _lastDrawnThumbRects.Count;
+                try
                 {
-                    ThumbPlacement thumbRect = _lastDrawnThumbRects[index];
-                    if (SelectedPhotos.Contains(thumbRect.PhotoInfo))
+                    for (int index = 0; index < count; index++)
                     {
-                        DrawQuickThumbHighlight(g, thumbRect.Bounds);
+                        ThumbPlacement thumbRect = _lastDrawnThumbRects[index];
+                        if (SelectedPhotos.Contains(thumbRect.PhotoInfo))
+                        {
+                            DrawQuickThumbHighlight(g, thumbRect.Bounds);
+                        }
                     }
                 }
-            }
-            catch (Exception ex)
-            {
-                Log.Exception(ex);
+                catch (Exception ex)
+                {
+                    Log.Exception(ex);
+                }
             }
         }
 
@@ -1092,12 +1098,15 @@ namespace Normero.PhotoFinale
             try
             {
                 // Get Filename support for selecting stacked photos
-                for (int i = 0; i < _lastDrawnThumbRects.Count; i++)
+                lock (_lastDrawnThumbRects)
                 {
-                    // Photos are matched by full file path, not by object.
-                    if (thumbPlacement.PhotoInfo.FileInfo.FullName == _lastDrawnThumbRects[i].PhotoInfo.FileInfo.FullName)
+                    for (int i = 0; i < _lastDrawnThumbRects.Count; i++)
                     {
-                        return i;
+                        // Photos are matched by full file path, not by object.
+                        if (thumbPlacement.PhotoInfo.FileInfo.FullName == _lastDrawnThumbRects[i].PhotoInfo.FileInfo.FullName)
+                        {
+                            return i;
+                        }
                     }
                 }
             }
@@ -1113,14 +1122,17 @@ namespace Normero.PhotoFinale
         {
             try
             {
-                for (int i = 0; i < _lastDrawnThumbRects.Count; i++)
+                lock (_lastDrawnThumbRects)
                 {
-                    ThumbPlacement thumbPlacement = _lastDrawnThumbRects[i];
-                    // The first rectangle containing the point wins. Only thumbs on the last drawn
-                    // page are searched.
-                    if (thumbPlacement.Bounds.Contains(x, y))
+                    for (int i = 0; i < _lastDrawnThumbRects.Count; i++)
                     {
-                        return thumbPlacement;
+                        ThumbPlacement thumbPlacement = _lastDrawnThumbRects[i];
+                        // The first rectangle containing the point wins. Only thumbs on the last drawn
+                        // page are searched.
+                        if (thumbPlacement.Bounds.Contains(x, y))
+                        {
+                            return thumbPlacement;
+                        }
                     }
                 }
             }
@@ -1713,8 +1725,12 @@ namespace Normero.PhotoFinale
                             _displayInvalidated = false;
                             // After the first completed pass, _thumbRects and _lastDrawnThumbRects
                             // are the same list, so this clear also empties the hit-test
-                            // rectangles before they are rebuilt.
-                            _thumbRects.Clear();
+                            // rectangles before they are rebuilt. The clear, each Add and the
+                            // readers take the list's lock.
+                            lock (_lastDrawnThumbRects)
+                            {
+                                _thumbRects.Clear();
+                            }
 
                             Graphics g = null;
 
@@ -2242,7 +2258,12 @@ namespace Normero.PhotoFinale
                 _originalPoint.X = -1;
                 _originalPoint.Y = -1;
 
-                int count = _lastDrawnThumbRects.Count;
+                ThumbPlacement[] lastDrawnThumbRects;
+                lock (_lastDrawnThumbRects)
+                {
+                    lastDrawnThumbRects = _lastDrawnThumbRects.ToArray();
+                }
+                int count = lastDrawnThumbRects.Length;
                 // The band was kept in screen coordinates for the reversible frame. It is turned
                 // back into client coordinates here to compare with the thumb bounds.
                 Rectangle selectionRect = new Rectangle(this.PointToClient(_lastSelectionRect.Location), _lastSelectionRect.Size);
@@ -2254,7 +2275,7 @@ namespace Normero.PhotoFinale
                 {
                     for (int i = 0; i < count; i++)
                     {
-                        ThumbPlacement thumbPlacement = _lastDrawnThumbRects[i];
+                        ThumbPlacement thumbPlacement = lastDrawnThumbRects[i];
                         if (selectionRect.IntersectsWith(thumbPlacement.Bounds))
                         {
                             if (SelectedPhotos.Contains(thumbPlacement.PhotoInfo))
@@ -2269,7 +2290,7 @@ namespace Normero.PhotoFinale
                 {
                     for (int i = 0; i < count; i++)
                     {
-                        ThumbPlacement thumbPlacement = _lastDrawnThumbRects[i];
+                        ThumbPlacement thumbPlacement = lastDrawnThumbRects[i];
                         if (selectionRect.IntersectsWith(thumbPlacement.Bounds))
                         {
                             if (!SelectedPhotos.Contains(thumbPlacement.PhotoInfo))
@@ -2286,7 +2307,7 @@ namespace Normero.PhotoFinale
                     invalidate = true;
                     for (int i = 0; i < count; i++)
                     {
-                        ThumbPlacement thumbPlacement = _lastDrawnThumbRects[i];
+                        ThumbPlacement thumbPlacement = lastDrawnThumbRects[i];
                         if (selectionRect.IntersectsWith(thumbPlacement.Bounds))
                         {
                             if (!SelectedPhotos.Contains(thumbPlacement.PhotoInfo))

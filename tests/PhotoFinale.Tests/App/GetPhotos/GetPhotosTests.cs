@@ -53,6 +53,30 @@ namespace PhotoFinale.Tests.GetPhotos
 			});
 		}
 
+		/// <summary>
+		/// Photos new to the catalogue (added unread, as Auto Find adds the folders it finds) are
+		/// read behind the Cataloging window; after its Continue Later, the next query with new
+		/// photos shows it again.
+		/// </summary>
+		[Fact]
+		public void CatalogingLeftForLaterIsTakenUpByTheNextQuery()
+		{
+			OrganiseApp.Run(delegate
+			{
+				OrganiseApp.Fresh();
+				Func<BusyProgressForm> cataloging = () => Application.OpenForms.OfType<BusyProgressForm>().FirstOrDefault(form => form.Visible);
+				PhotoArchive.AddFolder(new PhotoFolder(Photos(NewDirectory("later"), "a.jpg", "b.jpg"), false));
+				OnFirstProgress(() => cataloging().CancelButton.PerformClick());
+				PhotoArchive.Query();
+
+				PhotoArchive.AddFolder(new PhotoFolder(Photos(NewDirectory("next"), "c.jpg"), false));
+				bool shown = false;
+				OnFirstProgress(() => shown = cataloging() != null);
+				PhotoArchive.Query();
+				Assert.True(shown, "no Cataloging window");
+			});
+		}
+
 		[Fact]
 		public void AutoFindCataloguesThePhotoFoldersUnderTheChosenLocation()
 		{
@@ -417,6 +441,22 @@ namespace PhotoFinale.Tests.GetPhotos
 			};
 			timer.Start();
 			return timer;
+		}
+
+		/// <summary>
+		/// The step, taken at the next query's first progress, once the program's own handlers
+		/// have had it.
+		/// </summary>
+		private static void OnFirstProgress(Action step)
+		{
+			PhotoArchive.QueryProgressHandler once = null;
+			once = delegate
+			{
+				PhotoArchive.QueryProgress -= once;
+				step();
+				return true;
+			};
+			PhotoArchive.QueryProgress += once;
 		}
 
 		/// <summary>

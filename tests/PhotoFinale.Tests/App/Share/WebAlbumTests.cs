@@ -211,8 +211,9 @@ namespace PhotoFinale.Tests.Share
 		}
 
 		/// <summary>
-		/// Job: add more photos to a web album (the Web tab's menu), the album meanwhile removed on
-		/// its web page: the upload fails, which is said, and the wizard closes.
+		/// Job: add more photos to a web album (the Web tab's menu). A mistyped recipient is refused
+		/// at each Next; the album meanwhile removed on its web page, the upload fails, which is
+		/// said, and the wizard closes.
 		/// </summary>
 		[Fact]
 		public void AnUploadThatFailsIsReportedAndClosesTheWebWizard()
@@ -227,6 +228,11 @@ namespace PhotoFinale.Tests.Share
 				ActiproSoftware.Wizard.Wizard pages = OrderUser.Field<ActiproSoftware.Wizard.Wizard>(wizard, "wizard");
 				OrderUser.Press(pages, "Next >");
 				OrderUser.Press(pages, "Next >");
+				OrderUser.Field<TextBox>(wizard, "recipients").Text = "bob@";
+				OrderUser.Press(pages, "Next >");
+				OrderUser.Press(pages, "Next >");
+				Assert.Equal(new[] { "Please check that the e-mail address is valid.", "Please check that the e-mail address is valid." }, user.Messages);
+				OrderUser.Field<TextBox>(wizard, "recipients").Text = "";
 				using (AlbumAgent agent = new AlbumAgent())
 				{
 					agent.DeleteAlbums(new int[] { album.Row.idAlbum });
