@@ -87,8 +87,12 @@ namespace Normero.PhotoFinale.Base
 			Directory.CreateDirectory(IconsFolderSmall);
 			MakeStandardIcons();
 
-			_store = new ArchiveDataSet();
-			_store.Load(_archiveDirectory + ArchiveFileName);
+			// Under the store's lock, so that no thread adds a record to the store half read.
+			lock (StoreLock)
+			{
+				_store = new ArchiveDataSet();
+				_store.Load(_archiveDirectory + ArchiveFileName);
+			}
 			_photos = new Dictionary<string, PhotoInfo>();
 			_queryItems = new PhotoCollection();
 			_updateDepth = 0;
@@ -148,8 +152,12 @@ namespace Normero.PhotoFinale.Base
 					FolderRemoved(photoFolder);
 				}
 			}
-			_store.Clear();
-			_photos.Clear();
+			// Under the store's lock: the thumb drawer may be adding a photo's record meanwhile.
+			lock (StoreLock)
+			{
+				_store.Clear();
+				_photos.Clear();
+			}
 			Save();
 			ComputeDateRange();
 		}

@@ -1001,9 +1001,10 @@ namespace Normero.PhotoFinale
                     }
 
                     // Drawing a thumbnail that was not cached can be slow. So the buffer lock is
-                    // released briefly, letting OnPaint run on the UI thread. Then the lock is
-                    // taken again, the Graphics is rebuilt on the buffer, and the partial page is
-                    // copied to the panel so thumbs appear one by one.
+                    // released briefly, and the UI thread repaints the panel from the partial
+                    // page, so thumbs appear one by one. Then the lock is taken again and the
+                    // Graphics is rebuilt on the buffer. The copy is not drawn from this thread:
+                    // under X11 a window drawn from two threads can hang both.
                     if (thumbnailCached == false)
                     {
                         backBufferGraphics.Dispose();
@@ -1012,12 +1013,17 @@ namespace Normero.PhotoFinale
                         // Do brief display update
                         _syncDisplayBufferAccess.ReleaseMutex();
                         Log.Trace("Draw Collection Lock Release - Pulse");
-
-                        _syncDisplayBufferAccess.WaitOne();
+                        try
+                        {
+                            Invoke((UIThread.Delegate)(this.Refresh));
+                        }
+                        finally
+                        {
+                            _syncDisplayBufferAccess.WaitOne();
+                        }
                         Log.Trace("Draw Collection Lock - Pulse");
 
                         backBufferGraphics = Graphics.FromImage(BackgroundBuffer);
-                        panelGraphics.DrawImageUnscaled(BackgroundBuffer, 0, 0);
                     }
 
 

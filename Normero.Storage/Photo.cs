@@ -17,6 +17,7 @@ namespace Normero.Storage
         private int _size;
         private IFileTransferProvider _transferProvider;
         private Image _image;
+        private static readonly object _downloadLock = new object();
 
         /// <summary>
         /// The photo as it was uploaded.
@@ -53,10 +54,15 @@ namespace Normero.Storage
         /// </summary>
         public string Download()
         {
-            using (PhotoAgent agent = new PhotoAgent())
+            // One download at a time: two threads fetching the same file (the thumb drawer and
+            // the window asking a remote photo's size) would race on its temporary copy.
+            lock (_downloadLock)
             {
-                PhotoDataSet photoData = agent.GetPhoto(_key, _size);
-                return agent.DownloadPhotos(photoData, TransferProvider)[0];
+                using (PhotoAgent agent = new PhotoAgent())
+                {
+                    PhotoDataSet photoData = agent.GetPhoto(_key, _size);
+                    return agent.DownloadPhotos(photoData, TransferProvider)[0];
+                }
             }
         }
 

@@ -165,7 +165,7 @@ namespace PhotoFinale.Tests.Share
 				Assert.Equal(DialogResult.OK, form.DialogResult);
 			}
 
-			Assert.Contains("sent to bob@example.com: New Photos from Ann", services.Output);
+			Assert.Contains("sent to bob@example.com: New Photos from Ann", services.OutputWith("sent to bob@example.com: New Photos from Ann"));
 			string[] attachments = Directory.GetFiles(mailData).OrderBy(f => File.GetLastWriteTime(f)).ToArray();
 			Assert.Equal(attachmentsBefore + 1, attachments.Length);
 			Assert.Equal(new Size(640, 480), ImageSize(attachments[attachments.Length - 1]));

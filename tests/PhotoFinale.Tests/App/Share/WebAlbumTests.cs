@@ -77,7 +77,7 @@ namespace PhotoFinale.Tests.Share
 				}
 				Assert.Equal(DialogResult.OK, form.DialogResult);
 			}
-			Assert.Contains("sent to bob@example.com", services.Output);
+			Assert.Contains("sent to bob@example.com", services.OutputWith("sent to bob@example.com"));
 
 			using (AlbumAgent agent = new AlbumAgent())
 			{
