@@ -197,19 +197,6 @@ namespace PhotoFinale.Tests.Services
 		}
 
 		/// <summary>
-		/// What the stand-in has written, once it holds the text or ten seconds have passed: a line
-		/// reaches the test a little after the call that it tells of has returned.
-		/// </summary>
-		public string OutputWith(string text)
-		{
-			for (int i = 0; i < 200 && !Output.Contains(text); i++)
-			{
-				Thread.Sleep(50);
-			}
-			return Output;
-		}
-
-		/// <summary>
 		/// The stand-in writes its first line once it listens; it stops at once when the port is taken.
 		/// </summary>
 		private void OnOutput(object sender, DataReceivedEventArgs e)

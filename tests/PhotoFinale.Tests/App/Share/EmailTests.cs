@@ -165,7 +165,9 @@ namespace PhotoFinale.Tests.Share
 				Assert.Equal(DialogResult.OK, form.DialogResult);
 			}
 
-			Assert.Contains("sent to bob@example.com: New Photos from Ann", services.OutputWith("sent to bob@example.com: New Photos from Ann"));
+			// The stand-in's line reaches the test a little after the call has returned.
+			OrderUser.WaitFor(() => services.Output.Contains("sent to bob@example.com: New Photos from Ann"), 10);
+			Assert.Contains("sent to bob@example.com: New Photos from Ann", services.Output);
 			string[] attachments = Directory.GetFiles(mailData).OrderBy(f => File.GetLastWriteTime(f)).ToArray();
 			Assert.Equal(attachmentsBefore + 1, attachments.Length);
 			Assert.Equal(new Size(640, 480), ImageSize(attachments[attachments.Length - 1]));

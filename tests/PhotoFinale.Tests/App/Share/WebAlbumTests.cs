@@ -77,7 +77,9 @@ namespace PhotoFinale.Tests.Share
 				}
 				Assert.Equal(DialogResult.OK, form.DialogResult);
 			}
-			Assert.Contains("sent to bob@example.com", services.OutputWith("sent to bob@example.com"));
+			// The stand-in's line reaches the test a little after the call has returned.
+			OrderUser.WaitFor(() => services.Output.Contains("sent to bob@example.com"), 10);
+			Assert.Contains("sent to bob@example.com", services.Output);
 
 			using (AlbumAgent agent = new AlbumAgent())
 			{
